@@ -1,0 +1,1072 @@
+using System;
+using AL4;
+
+namespace EvviTor
+{
+    /// <summary>  Математические функции для AL4-программ. Переход на .NET.
+    /// </summary>
+    public class Methods_C_Mathematics: Methods_AL4_object
+    {
+        public C_Mathematics THIS
+        {
+            get
+            {
+                // With no bound object, the shared "none" instance is returned, so callers never
+                // get null here.
+                if (This_obj == null)
+                {
+                    return C_Mathematics.NoneObj_C_Mathematics;
+                }
+                else
+                {
+                    return (C_Mathematics) This_obj;
+                }
+            }
+        }
+
+        public Methods_C_Mathematics(C_Mathematics obj_this)
+        {
+            This_obj = obj_this;
+        }
+        public Methods_C_Mathematics()
+        {
+        }
+    }
+
+    /// <summary>  Математические функции для AL4-программ. Переход на .NET.
+    /// </summary>
+    public partial class C_Mathematics: AL4_object
+    {
+        public static int First_localize_item_C_Mathematics;
+        public static C_Mathematics NoneObj_C_Mathematics;
+        public static C_Mathematics DummyObj_C_Mathematics;
+
+        /// <summary>
+        /// The hard link (kind 0) is the owning reference and the weak link (kind 1) is what Do
+        /// refers back through. Fields are initialised only after both links exist.
+        /// </summary>
+        public static new AL4.Ref_obj New()
+        {
+            C_Mathematics a_1 = new C_Mathematics();
+            a_1.hard_link = new AL4.Ref_obj(a_1, 0);
+            a_1.weak_link = new AL4.Ref_obj(a_1, 1);
+            a_1.Write = a_1;
+            a_1.Do.This_obj = a_1.weak_link.Obj;
+            Do_init_fields_simple(a_1);
+            Do_init_fields_not_simple(a_1);
+            return a_1.hard_link;
+        }
+
+        public static new void Do_init_fields_simple(C_Mathematics Result)
+        {
+        }
+
+        public static new void Do_init_fields_not_simple(C_Mathematics Result)
+        {
+        }
+
+        /// <summary>
+        /// Builds the object without running field initialisers. The hard link uses kind 2 here,
+        /// unlike New().
+        /// </summary>
+        public static new AL4.Ref_obj New_nofields()
+        {
+            C_Mathematics a_2 = new C_Mathematics();
+            a_2.hard_link = new AL4.Ref_obj(a_2, 2);
+            a_2.weak_link = new AL4.Ref_obj(a_2, 1);
+            a_2.Write = a_2;
+            a_2.Do.This_obj = a_2.weak_link.Obj;
+            return a_2.hard_link;
+        }
+
+        public static new AL4.Ref_obj New_owned(AL4.Ref_obj owner)
+        {
+            AL4.Ref_obj a_3 = New();
+            a_3.Obj.Owned_by(owner);
+            return a_3;
+        }
+
+        /// <summary>
+        /// The "none" object gets count -1 and the NONE flag. Its write target is redirected to a
+        /// separate dummy object, so writes aimed at "none" land on the dummy and leave "none"
+        /// itself unchanged.
+        /// </summary>
+        public static new void init_class_C_Mathematics()
+        {
+            NoneObj_C_Mathematics = (C_Mathematics) New_nofields().Obj;
+            NoneObj_C_Mathematics.hard_link.Count = -1;
+            NoneObj_C_Mathematics.Is_NONE_object = true;
+            DummyObj_C_Mathematics = (C_Mathematics) New_nofields().Obj;
+            NoneObj_C_Mathematics.write = DummyObj_C_Mathematics;
+            NoneObj_C_Mathematics.DO = new Noneclass_C_Mathematics(NoneObj_C_Mathematics);
+            DummyObj_C_Mathematics.DO = new Noneclass_C_Mathematics(DummyObj_C_Mathematics);
+        }
+
+        public override AL4_object NONE_base_obj()
+        {
+            return null;
+        }
+
+        public override AL4.Ref_obj NONE_obj_instance()
+        {
+            return NoneObj_C_Mathematics.hard_link;
+        }
+
+        public static FixAStr DATA;
+        public C_Mathematics Write
+        {
+            get
+            {
+                return ((C_Mathematics) write);
+            }
+            set
+            {
+                write = value;
+            }
+        }
+
+        public new Methods_C_Mathematics Do
+        {
+            get
+            {
+                return ((Methods_C_Mathematics) DO);
+            }
+        }
+
+        public C_Mathematics()
+        {
+            DO = new Methods_C_Mathematics(this);
+        }
+
+        /// <summary>  Квадрат числа
+        /// </summary>
+        public static double M_Square(double X_V)
+        {
+            double Result = 0;
+            Result = X_V*X_V;
+            return Result;
+        }
+
+        /// <summary>  Возведение в степень
+        /// </summary>
+        public static double M_Pow(double X_B, double X_Exp)
+        {
+            double Result = 0;
+            Result = Math.Pow(X_B, X_Exp);
+            return Result;
+        }
+
+        /// <summary>  Квадратный корень
+        /// </summary>
+        public static double M_sqrt(double X_X)
+        {
+            // Math.Sqrt does not throw for a negative argument; it returns NaN. So M_sqrt(-4) is
+            // NaN whichever path runs.
+            double Result = 0;
+            try
+            {
+                Result = Math.Sqrt(X_X);
+            }
+            catch (Exception exc5)
+            {
+                AL4_system.Any_exception(exc5);
+                Result = double.NaN;
+            }
+            return Result;
+        }
+
+        /// <summary>  "Это не число"
+        /// </summary>
+        /// <param name="X_V">  значение для проверки
+        /// </param>
+        public static bool M_Is_NAN(double X_V)
+        {
+            bool Result = false;
+            Result = double.IsNaN(X_V);
+            return Result;
+        }
+
+        /// <summary>  Модуль от числа
+        /// </summary>
+        public static double M_abs(double X_X)
+        {
+            double Result = 0;
+            // NaN is passed through unchanged, so NaN never compares as >= 0 below.
+            if (M_Is_NAN(X_X))
+            {
+                Result = X_X;
+                return Result;
+            }
+            if (X_X >= 0)
+            {
+                Result = X_X;
+            }
+            else
+            {
+                Result = -X_X;
+            }
+            return Result;
+        }
+
+        /// <summary>Модуль
+        /// </summary>
+        public static long M_Absolute_number(long X_X)
+        {
+            long Result = 0;
+            if (X_X >= 0)
+            {
+                Result = X_X;
+            }
+            else
+            {
+                Result = -X_X;
+            }
+            return Result;
+        }
+
+        /// <summary>Знак числа
+        /// </summary>
+        public static long M_sign(double X_X)
+        {
+            long Result = 0;
+            // NaN fails both tests and yields 0, the same as zero.
+            if (X_X < 0)
+            {
+                Result = -1;
+                return Result;
+            }
+            if (X_X > 0)
+            {
+                Result = 1;
+            }
+            return Result;
+        }
+
+        /// <summary>Знак числа
+        /// </summary>
+        public static long M_Sign_of_number(long X_X)
+        {
+            long Result = 0;
+            if (X_X < 0)
+            {
+                Result = -1;
+                return Result;
+            }
+            if (X_X > 0)
+            {
+                Result = 1;
+            }
+            return Result;
+        }
+
+        /// <summary>Округление вещественного числа до ближайшего целого
+        /// </summary>
+        public static double M_Round(double X_X)
+        {
+            double Result = 0;
+            // Math.Round with no mode rounds halves to the even neighbour: 2.5 gives 2 and 3.5
+            // gives 4.
+            Result = Math.Round(X_X);
+            return Result;
+        }
+
+        /// <summary>Сравнение вещественного числа
+        /// </summary>
+        /// <param name="X_X">  первое число
+        /// </param>
+        /// <param name="X_C">  второе число
+        /// </param>
+        /// <returns> "X_X B пределах погрешности около X_C"
+        /// </returns>
+        public static bool M_Near(double X_X, double X_C)
+        {
+            // The tolerance is 1e-9 times the smaller of the two magnitudes. Example: 1000 against
+            // 1000.0000005 gives a tolerance of 1e-6 and a difference of 5e-7, so the result is
+            // true. Any NaN argument always gives false.
+            bool Result = false;
+            double m_E = 0;
+            double l_E = 0;
+            if ((M_Is_NAN(X_X) || M_Is_NAN(X_C)))
+            {
+                return Result;
+            }
+            m_E = M_abs(X_X)*1e-9;
+            l_E = M_abs(X_C)*1e-9;
+            if (m_E > l_E)
+            {
+                m_E = l_E;
+            }
+            // When the relative tolerance is 1e-15 or less, an absolute floor of 1e-11 is used.
+            // Near zero this keeps the test from becoming exact equality: Near(0, 5e-12) is true.
+            if (m_E*1e+6 <= 1e-9)
+            {
+                m_E = 1e-11;
+            }
+            Result = M_abs(X_X - X_C) < m_E;
+            return Result;
+        }
+
+        /// <summary>Число ПИ (3,14...)
+        /// </summary>
+        public static double M_pi()
+        {
+            double Result = 0;
+            Result = Math.PI;
+            return Result;
+        }
+
+        /// <summary>Синус
+        /// </summary>
+        public static double M_sin(double X_X)
+        {
+            double Result = 0;
+            try
+            {
+                Result = Math.Sin(X_X);
+            }
+            catch (Exception exc5)
+            {
+                AL4_system.Any_exception(exc5);
+                Result = double.NaN;
+            }
+            return Result;
+        }
+
+        /// <summary>Косинус
+        /// </summary>
+        public static double M_cos(double X_X)
+        {
+            double Result = 0;
+            try
+            {
+                Result = Math.Cos(X_X);
+            }
+            catch (Exception exc5)
+            {
+                AL4_system.Any_exception(exc5);
+                Result = double.NaN;
+            }
+            return Result;
+        }
+
+        /// <summary>Обратная функция от косинуса
+        /// </summary>
+        public static double M_acos(double X_X)
+        {
+            double Result = 0;
+            try
+            {
+                Result = Math.Acos(X_X);
+            }
+            catch (Exception exc5)
+            {
+                AL4_system.Any_exception(exc5);
+                Result = double.NaN;
+            }
+            return Result;
+        }
+
+        /// <summary>Arctan
+        /// </summary>
+        public static double M_atan2(double X_Y, double X_X)
+        {
+            double Result = 0;
+            try
+            {
+                Result = Math.Atan2(X_Y, X_X);
+            }
+            catch (Exception exc5)
+            {
+                AL4_system.Any_exception(exc5);
+                Result = double.NaN;
+            }
+            return Result;
+        }
+
+        /// <summary>Преобразует строку, содержащую вещественное число
+        /// в это число
+        /// </summary>
+        /// <param name="X_S">Cтрока для перевода.
+        /// </param>
+        public static double M_Real(string X_S)
+        {
+            // Hand-written parser for the form [sign]digits[.digits][e|E[sign]digits]. '_' is
+            // skipped as a digit separator anywhere before the exponent. Worked example: "-12.5e2"
+            // gives 12, then 12.5, then times 10^2, then negated, so -1250. On an unexpected
+            // character the value read so far is returned with its sign applied.
+            double Result = 0;
+            long m_Negative = 0;
+            long l_I = 0;
+            long m_Stop = 0;
+            long p_Dot_pos = 0;
+            double q_Step = 0;
+            double r_Expon = 0;
+            m_Negative = 1;
+            long p_I = 0;
+            long q_ForLimit = X_S.Length - 1;
+            q_ForLimit++;
+            l_I = p_I;
+            int s_Case;
+            string t_P;
+            long r_ForLimit2, s_ForLimit3;
+            int t_Case;
+            string u_P;
+            int v_Case;
+            string w_P;
+            // Integer part. It stops at the first '.', 'e' or 'E' and records that position in
+            // p_Dot_pos. If no such character occurs, p_Dot_pos stays 0.
+            for (; l_I < q_ForLimit; l_I++)
+            {
+                s_Case = -1;
+                t_P = AL4_system.Single_symbol(X_S, (int) l_I);
+                switch ((t_P + "\0")[0])
+                {
+                    case '-':
+                        if (t_P == "-")
+                        {
+                            s_Case = 0;
+                        }
+                        break;
+                    case '+':
+                        if (t_P == "+")
+                        {
+                            s_Case = 1;
+                        }
+                        break;
+                    case '_':
+                        if (t_P == "_")
+                        {
+                            s_Case = 2;
+                        }
+                        break;
+                    case '0':
+                        if (t_P == "0")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '1':
+                        if (t_P == "1")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '2':
+                        if (t_P == "2")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '3':
+                        if (t_P == "3")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '4':
+                        if (t_P == "4")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '5':
+                        if (t_P == "5")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '6':
+                        if (t_P == "6")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '7':
+                        if (t_P == "7")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '8':
+                        if (t_P == "8")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '9':
+                        if (t_P == "9")
+                        {
+                            s_Case = 3;
+                        }
+                        break;
+                    case '.':
+                        if (t_P == ".")
+                        {
+                            s_Case = 4;
+                        }
+                        break;
+                    case 'e':
+                        if (t_P == "e")
+                        {
+                            s_Case = 4;
+                        }
+                        break;
+                    case 'E':
+                        if (t_P == "E")
+                        {
+                            s_Case = 4;
+                        }
+                        break;
+                    case ',':
+                        break;
+                    case '/':
+                        break;
+                    case ':':
+                        break;
+                    case ';':
+                        break;
+                    case '<':
+                        break;
+                    case '=':
+                        break;
+                    case '>':
+                        break;
+                    case '?':
+                        break;
+                    case '@':
+                        break;
+                    case 'A':
+                        break;
+                    case 'B':
+                        break;
+                    case 'C':
+                        break;
+                    case 'D':
+                        break;
+                }
+                switch (s_Case)
+                {
+                    case 2:
+                        break;
+                    case 0:
+                        // A sign is accepted only as the very first character. A later '-' or '+'
+                        // ends the parse with the digits read so far.
+                        if (l_I > 0)
+                        {
+                            return Result;
+                        }
+                        m_Negative = -1;
+                        break;
+                    case 1:
+                        if (l_I > 0)
+                        {
+                            return Result;
+                        }
+                        break;
+                    case 3:
+                        // Shifts the accumulated value left one decimal place and adds the new
+                        // digit: "12" becomes 1*10 + 2.
+                        Result = Result*10 + C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) l_I)) -
+                                 C_String_functions.M_Ord("0");
+                        break;
+                    case 4:
+                        p_Dot_pos = l_I;
+                        m_Stop = 1;
+                        break;
+                    default:
+                        Result *= m_Negative;
+                        return Result;
+                }
+                if (m_Stop != 0)
+                {
+                    break;
+                }
+            }
+            // q_Step holds the place value of the next fraction digit: 0.1, then 0.01, and so on.
+            q_Step = 1;
+            m_Stop = 0;
+            // The fraction loop runs only when the stop character was '.'. An 'e' found directly
+            // after the integer digits skips to the exponent step.
+            if (".".Equals(AL4_system.Single_symbol(X_S, (int) p_Dot_pos)))
+            {
+                r_ForLimit2 = p_Dot_pos + 1;
+                s_ForLimit3 = X_S.Length - 1;
+                s_ForLimit3++;
+                l_I = r_ForLimit2;
+                for (; l_I < s_ForLimit3; l_I++)
+                {
+                    t_Case = -1;
+                    u_P = AL4_system.Single_symbol(X_S, (int) l_I);
+                    switch ((u_P + "\0")[0])
+                    {
+                        case '_':
+                            if (u_P == "_")
+                            {
+                                t_Case = 0;
+                            }
+                            break;
+                        case '0':
+                            if (u_P == "0")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case '1':
+                            if (u_P == "1")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case '2':
+                            if (u_P == "2")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case '3':
+                            if (u_P == "3")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case '4':
+                            if (u_P == "4")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case '5':
+                            if (u_P == "5")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case '6':
+                            if (u_P == "6")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case '7':
+                            if (u_P == "7")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case '8':
+                            if (u_P == "8")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case '9':
+                            if (u_P == "9")
+                            {
+                                t_Case = 1;
+                            }
+                            break;
+                        case 'e':
+                            if (u_P == "e")
+                            {
+                                t_Case = 2;
+                            }
+                            break;
+                        case 'E':
+                            if (u_P == "E")
+                            {
+                                t_Case = 2;
+                            }
+                            break;
+                    }
+                    switch (t_Case)
+                    {
+                        case 0:
+                            break;
+                        case 1:
+                            q_Step *= 0.1;
+                            Result += q_Step*(C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) l_I)) -
+                                              C_String_functions.M_Ord("0"));
+                            break;
+                        case 2:
+                            p_Dot_pos = l_I;
+                            m_Stop = 1;
+                            break;
+                        default:
+                            Result *= m_Negative;
+                            return Result;
+                    }
+                    if (m_Stop != 0)
+                    {
+                        break;
+                    }
+                }
+            }
+            // The exponent part is read only if the recorded stop character is 'e' or 'E'. It is
+            // taken as an integer from the rest of the string, with an optional sign just after
+            // the letter.
+            if (AL4_system.Single_symbol(X_S, (int) p_Dot_pos).Length > 0 &&
+                "eE".IndexOf(AL4_system.Single_symbol(X_S, (int) p_Dot_pos)) >= 0)
+            {
+                t_Case = -1;
+                v_Case = -1;
+                w_P = AL4_system.Single_symbol(X_S, (int) (p_Dot_pos + 1));
+                switch ((w_P + "\0")[0])
+                {
+                    case '-':
+                        if (w_P == "-")
+                        {
+                            t_Case = 0;
+                        }
+                        break;
+                    case '+':
+                        if (w_P == "+")
+                        {
+                            t_Case = 1;
+                        }
+                        break;
+                }
+                if (t_Case == 0 || t_Case == 1)
+                {
+                    v_Case = t_Case;
+                }
+                switch (v_Case)
+                {
+                    case 0:
+                        r_Expon = -AL4_system.Int(AL4_system.Substring(X_S, (int) (p_Dot_pos + 2), X_S.Length - 1));
+                        break;
+                    case 1:
+                        r_Expon = AL4_system.Int(AL4_system.Substring(X_S, (int) (p_Dot_pos + 2), X_S.Length - 1));
+                        break;
+                    default:
+                        r_Expon = AL4_system.Int(AL4_system.Substring(X_S, (int) (p_Dot_pos + 1), X_S.Length - 1));
+                        break;
+                }
+                Result *= M_Pow(10, r_Expon);
+            }
+            Result *= m_Negative;
+            return Result;
+        }
+
+        /// <summary>Перевод вещественного числа в строку
+        /// </summary>
+        /// <param name="X_R">  число для перевода
+        /// </param>
+        /// <param name="X_Decimal_digits">  количество цифр после запятой.
+        /// X_Decimal_digits<0: максимально возможное
+        /// </param>
+        public static string M_S_float(double X_R, long X_Decimal_digits)
+        {
+            // Formats X_R with X_Decimal_digits digits after the point. A negative count uses its
+            // magnitude and switches how a cut exactly at digit 5 is rounded. AL4_system.Substring
+            // takes inclusive start and end indices here.
+            string Result = "";
+            long l_M = 0;
+            string m_Sgn = "";
+            long n_P = 0;
+            long o_Exp_val = 0;
+            long p_Tail_za = 0;
+            long q_J = 0;
+            // The default text form may use a comma or a lower-case 'e'. Both are normalised so
+            // the rest of the method looks only for '.' and 'E'.
+            Result = C_String_functions.M_Replace(C_String_functions.M_Upper(AL4_system.Str(X_R)), ",", ".");
+            l_M = X_Decimal_digits;
+            if (l_M < 0)
+            {
+                l_M = -l_M;
+            }
+            int q_Case;
+            string r_P;
+            long t_ForStart, u_ForLimit, v_ForStart;
+            long u_ForLimit2, y_ForStart;
+            q_Case = -1;
+            r_P = AL4_system.Single_symbol(Result, 0);
+            // The sign is removed and kept in m_Sgn so the digit work below sees only the unsigned
+            // text. It is put back in front of the final result.
+            switch ((r_P + "\0")[0])
+            {
+                case '+':
+                    if (r_P == "+")
+                    {
+                        q_Case = 0;
+                    }
+                    break;
+                case '-':
+                    if (r_P == "-")
+                    {
+                        q_Case = 1;
+                    }
+                    break;
+            }
+            switch (q_Case)
+            {
+                case 0:
+                    Result = AL4_system.Substring(Result, 1, Result.Length - 1);
+                    break;
+                case 1:
+                    Result = AL4_system.Substring(Result, 1, Result.Length - 1);
+                    m_Sgn = "-";
+                    break;
+            }
+            // Expands exponent notation into plain digits. Example: "1.5E-05" becomes "15" with
+            // exponent -6. It is padded to "0000015", and the point is put back to give
+            // "0.000015".
+            if ("E".Length > 0 && Result.IndexOf("E") >= 0)
+            {
+                n_P = Result.IndexOf("E");
+                o_Exp_val = AL4_system.Int(AL4_system.Substring(Result, (int) (n_P + 1), Result.Length - 1));
+                Result = AL4_system.Substring(Result, 0, (int) (n_P - 1));
+                if (o_Exp_val != 0 && ".".Length > 0 && Result.IndexOf(".") >= 0)
+                {
+                    n_P = Result.IndexOf(".");
+                    p_Tail_za = Result.Length - n_P - 1;
+                    Result = C_String_functions.M_Replace(Result, ".", "");
+                    o_Exp_val -= p_Tail_za;
+                }
+                // A positive exponent is turned into trailing zeros, with l_M extra zeros so the
+                // rounding stage has digits to cut. o_Exp_val then places the point l_M digits
+                // from the end.
+                if (o_Exp_val > 0)
+                {
+                    t_ForStart = 1;
+                    u_ForLimit = o_Exp_val + l_M;
+                    u_ForLimit++;
+                    q_J = t_ForStart;
+                    for (; q_J < u_ForLimit; q_J++)
+                    {
+                        Result += "0";
+                    }
+                    o_Exp_val = -l_M;
+                }
+                // Leading zeros are added so the number has at least one digit before the inserted
+                // point.
+                if (o_Exp_val < 0 && -o_Exp_val > Result.Length)
+                {
+                    v_ForStart = Result.Length;
+                    u_ForLimit2 = -o_Exp_val;
+                    u_ForLimit2++;
+                    q_J = v_ForStart;
+                    for (; q_J < u_ForLimit2; q_J++)
+                    {
+                        Result = "0" + Result;
+                    }
+                }
+                p_Tail_za = -o_Exp_val;
+                n_P = Result.Length - p_Tail_za;
+                Result = AL4_system.Substring(Result, 0, (int) (n_P - 1)) + "." +
+                         AL4_system.Substring(Result, (int) n_P, Result.Length - 1);
+            }
+            if (".".Equals(AL4_system.Single_symbol(Result, 0)))
+            {
+                Result = "0" + Result;
+            }
+            n_P = Result.IndexOf(".");
+            if (n_P < 0)
+            {
+                n_P = Result.Length;
+                Result = Result + ".";
+            }
+            // When the number has no more fraction digits than requested, it is padded with zeros
+            // instead of rounded. With zero digits the trailing '.' is removed, so 3 formats as
+            // "3".
+            p_Tail_za = Result.Length - n_P - 1;
+            if (l_M >= p_Tail_za)
+            {
+                y_ForStart = p_Tail_za + 1;
+                u_ForLimit2 = l_M;
+                u_ForLimit2++;
+                q_J = y_ForStart;
+                for (; q_J < u_ForLimit2; q_J++)
+                {
+                    Result += "0";
+                }
+                Result = m_Sgn + Result;
+                if (".".Equals(AL4_system.Single_symbol(Result, Result.Length - 1)))
+                {
+                    Result = AL4_system.Substring(Result, 0, Result.Length - 1 - 1);
+                }
+                return Result;
+            }
+            // n_P is the index of the last kept digit. For "3.14159" with 2 digits: n_P = 7-5+2-1
+            // = 3, the next digit is '1', and the result is cut to "3.14".
+            n_P = Result.Length - p_Tail_za + l_M - 1;
+            if (AL4_system.Single_symbol(Result, (int) (n_P + 1)).Length > 0 &&
+                "01234".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 1))) >= 0)
+            {
+                Result = m_Sgn + AL4_system.Substring(Result, 0, (int) n_P);
+                return Result;
+            }
+            if (AL4_system.Single_symbol(Result, (int) (n_P + 1)).Length > 0 &&
+                "6789".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 1))) >= 0)
+            {
+                Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
+                return Result;
+            }
+            // The cut digit is exactly 5. With a non-negative digit count, rounding goes up only
+            // if the digit after it is odd. With a negative count, it goes up if the digit after
+            // it is 5 or more. If there is no digit after it, the value is truncated.
+            if (X_Decimal_digits >= 0)
+            {
+                if (AL4_system.Single_symbol(Result, (int) (n_P + 2)).Length > 0 &&
+                    "13579".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 2))) >= 0)
+                {
+                    Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
+                }
+                else
+                {
+                    Result = m_Sgn + AL4_system.Substring(Result, 0, (int) n_P);
+                }
+            }
+            else if (AL4_system.Single_symbol(Result, (int) (n_P + 2)).Length > 0 &&
+                     "56789".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 2))) >= 0)
+            {
+                Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
+            }
+            else
+            {
+                Result = m_Sgn + AL4_system.Substring(Result, 0, (int) n_P);
+            }
+            return Result;
+        }
+
+        /// <summary>Прибавляет единицу к строке
+        /// </summary>
+        public static string M_increment(string X_S)
+        {
+            // Adds one to the last digit of a decimal string, carrying leftwards and skipping '.'.
+            // Example: "9.99" gives "10.00" and "1.24" gives "1.25".
+            string Result = "";
+            long l_I = 0;
+            Result = X_S;
+            long n_ForStop = Result.Length - 1;
+            long o_ForStep = 0;
+            o_ForStep--;
+            l_I = n_ForStop;
+            int q_Case;
+            string r_P;
+            int s_Case;
+            string t_P;
+            for (; l_I > o_ForStep; l_I--)
+            {
+                q_Case = -1;
+                r_P = AL4_system.Single_symbol(Result, (int) l_I);
+                switch ((r_P + "\0")[0])
+                {
+                    case '.':
+                        if (r_P == ".")
+                        {
+                            q_Case = 0;
+                        }
+                        break;
+                }
+                switch (q_Case)
+                {
+                    case 0:
+                        break;
+                    default:
+                        s_Case = -1;
+                        t_P = AL4_system.Single_symbol(Result, (int) l_I);
+                        switch ((t_P + "\0")[0])
+                        {
+                            case '0':
+                                if (t_P == "0")
+                                {
+                                    s_Case = 0;
+                                }
+                                break;
+                            case '1':
+                                if (t_P == "1")
+                                {
+                                    s_Case = 0;
+                                }
+                                break;
+                            case '2':
+                                if (t_P == "2")
+                                {
+                                    s_Case = 0;
+                                }
+                                break;
+                            case '3':
+                                if (t_P == "3")
+                                {
+                                    s_Case = 0;
+                                }
+                                break;
+                            case '4':
+                                if (t_P == "4")
+                                {
+                                    s_Case = 0;
+                                }
+                                break;
+                            case '5':
+                                if (t_P == "5")
+                                {
+                                    s_Case = 0;
+                                }
+                                break;
+                            case '6':
+                                if (t_P == "6")
+                                {
+                                    s_Case = 0;
+                                }
+                                break;
+                            case '7':
+                                if (t_P == "7")
+                                {
+                                    s_Case = 0;
+                                }
+                                break;
+                            case '8':
+                                if (t_P == "8")
+                                {
+                                    s_Case = 0;
+                                }
+                                break;
+                        }
+                        switch (s_Case)
+                        {
+                            case 0:
+                                // A digit 0–8 is bumped in place, which ends the carry.
+                                Result = AL4_system.Substring(Result, 0, (int) (l_I - 1)) +
+                                         C_String_functions.M_Char(C_String_functions.M_Ord(AL4_system.Single_symbol(
+                                             Result, (int) l_I)) + 1) + AL4_system.Substring(Result, (int) (l_I + 1),
+                                             Result.Length - 1);
+                                return Result;
+                            default:
+                                // A '9', or any other non-point character, becomes '0' and the
+                                // carry moves one place left.
+                                Result = AL4_system.Substring(Result, 0, (int) (l_I - 1)) + "0" +
+                                         AL4_system.Substring(Result, (int) (l_I + 1), Result.Length - 1);
+                                break;
+                        }
+                        break;
+                }
+            }
+            // The carry ran past the first character, so a leading "1" is added.
+            Result = "1" + Result;
+            return Result;
+        }
+
+        static C_Mathematics()
+        {
+            First_localize_item_C_Mathematics = 0;
+            string[] tmp_DATA_19 = new string[1];
+            tmp_DATA_19[0] = "";
+            DATA = new FixAStr(tmp_DATA_19);
+        }
+    }
+
+    /// <summary>
+    /// Placeholder behaviour for the "none" and dummy mathematics objects. The class has no
+    /// instance state, so only Erase needs to do nothing.
+    /// </summary>
+    public class Noneclass_C_Mathematics: Methods_C_Mathematics
+    {
+        public Noneclass_C_Mathematics(C_Mathematics obj_this):  base(obj_this)
+        {
+        }
+
+        public override void Erase()
+        {
+        }
+    }
+}

@@ -1,0 +1,370 @@
+using System;
+using AL4;
+
+namespace EvviTor
+{
+    /// <summary>  Матрица.
+    /// </summary>
+    public class Methods_C_Matrix: Methods_AL4_object
+    {
+        public C_Matrix THIS
+        {
+            get
+            {
+                if (This_obj == null)
+                {
+                    return C_Matrix.NoneObj_C_Matrix;
+                }
+                else
+                {
+                    return (C_Matrix) This_obj;
+                }
+            }
+        }
+
+        public Methods_C_Matrix(C_Matrix obj_this)
+        {
+            This_obj = obj_this;
+        }
+        public Methods_C_Matrix()
+        {
+        }
+
+        /// <summary>  Значение матрицы в указанной ячейке
+        /// </summary>
+        /// <param name="X_I">  строка
+        /// </param>
+        /// <param name="X_J">  столбец
+        /// </param>
+        public virtual double M_(long X_I, long X_J)
+        {
+            double Result = 0;
+            long l_V = 0;
+            // Values are stored row by row: cell (i, j) is at index i*F_NColumns + j. A column
+            // outside 0..F_NColumns-1 reads as 0. The row index is not checked here.
+            if ((X_J < 0 || X_J >= ((C_Matrix) THIS.hard_link.Obj).F_NColumns))
+            {
+                return Result;
+            }
+            l_V = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
+            Result = ((C_Matrix) THIS.hard_link.Obj).F_Items.get_real((int) l_V);
+            return Result;
+        }
+
+        /// <summary>  Занести значение в указанную ячейку
+        /// </summary>
+        /// <param name="X_I">  строка
+        /// </param>
+        /// <param name="X_J">  столбец
+        /// </param>
+        /// <param name="X_Value">  значение
+        /// </param>
+        public virtual void M_set_items(long X_I, long X_J, double X_Value)
+        {
+            long l_V = 0;
+            // An out-of-range column is ignored silently. The write goes through the write target,
+            // so a write on the "none" matrix lands on its dummy.
+            if ((X_J < 0 || X_J >= ((C_Matrix) THIS.hard_link.Obj).F_NColumns))
+            {
+                return;
+            }
+            l_V = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
+            ((C_Matrix) THIS.hard_link.Obj.write).F_Items.set_real((int) l_V, X_Value);
+        }
+
+        /// <summary>  Заносит вектор в строку матрицы
+        /// </summary>
+        /// <param name="X_R">  номер строки
+        /// </param>
+        /// <param name="X_V">  вектор
+        /// </param>
+        public virtual void M_Set_row(long X_R, AL4.Ref_obj X_V)
+        {
+            long j_ForLimit = 0;
+            long k_ForStep = 0;
+            // Copies exactly F_NColumns entries from the vector, whatever the vector's own length.
+            long l_ForLimit = ((C_Matrix) THIS.hard_link.Obj).F_NColumns - 1;
+            l_ForLimit++;
+            j_ForLimit = k_ForStep;
+            for (; j_ForLimit < l_ForLimit; j_ForLimit++)
+            {
+                THIS.Do.M_set_items(X_R, j_ForLimit, ((C_Vector) X_V.Obj).Do.M_(j_ForLimit));
+            }
+        }
+
+        public override void DESTRUCT()
+        {
+            try
+            {
+            }
+            finally
+            {
+                // Clearing sits in finally so the items are released and the base destructor runs
+                // even if the try body throws.
+                THIS.F_Items.Clear();
+                base.DESTRUCT();
+            }
+        }
+    }
+
+    /// <summary>  Матрица.
+    /// </summary>
+    public partial class C_Matrix: AL4_object
+    {
+        public DynAReal F_Items;
+        public long F_NRows;
+        public long F_NColumns;
+        public static int First_localize_item_C_Matrix;
+        public static C_Matrix NoneObj_C_Matrix;
+        public static C_Matrix DummyObj_C_Matrix;
+
+        public static new AL4.Ref_obj New()
+        {
+            C_Matrix a_4 = new C_Matrix();
+            a_4.hard_link = new AL4.Ref_obj(a_4, 0);
+            a_4.weak_link = new AL4.Ref_obj(a_4, 1);
+            a_4.Write = a_4;
+            a_4.Do.This_obj = a_4.weak_link.Obj;
+            Do_init_fields_simple(a_4);
+            Do_init_fields_not_simple(a_4);
+            return a_4.hard_link;
+        }
+
+        public static new void Do_init_fields_simple(C_Matrix Result)
+        {
+            Result.F_NRows = 0;
+            Result.F_NColumns = 0;
+        }
+
+        public static new void Do_init_fields_not_simple(C_Matrix Result)
+        {
+            Result.F_Items = new DynAReal();
+        }
+
+        public static new AL4.Ref_obj New_nofields()
+        {
+            C_Matrix a_5 = new C_Matrix();
+            a_5.hard_link = new AL4.Ref_obj(a_5, 2);
+            a_5.weak_link = new AL4.Ref_obj(a_5, 1);
+            a_5.Write = a_5;
+            a_5.Do.This_obj = a_5.weak_link.Obj;
+            return a_5.hard_link;
+        }
+
+        public static new AL4.Ref_obj New_owned(AL4.Ref_obj owner)
+        {
+            AL4.Ref_obj a_6 = New();
+            a_6.Obj.Owned_by(owner);
+            return a_6;
+        }
+
+        public static new void init_class_C_Matrix()
+        {
+            NoneObj_C_Matrix = (C_Matrix) New_nofields().Obj;
+            NoneObj_C_Matrix.hard_link.Count = -1;
+            NoneObj_C_Matrix.Is_NONE_object = true;
+            DummyObj_C_Matrix = (C_Matrix) New_nofields().Obj;
+            NoneObj_C_Matrix.write = DummyObj_C_Matrix;
+            NoneObj_C_Matrix.DO = new Noneclass_C_Matrix(NoneObj_C_Matrix);
+            DummyObj_C_Matrix.DO = new Noneclass_C_Matrix(DummyObj_C_Matrix);
+        }
+
+        public override AL4_object NONE_base_obj()
+        {
+            return null;
+        }
+
+        public override AL4.Ref_obj NONE_obj_instance()
+        {
+            return NoneObj_C_Matrix.hard_link;
+        }
+
+        public C_Matrix Write
+        {
+            get
+            {
+                return ((C_Matrix) write);
+            }
+            set
+            {
+                write = value;
+            }
+        }
+
+        public new Methods_C_Matrix Do
+        {
+            get
+            {
+                return ((Methods_C_Matrix) DO);
+            }
+        }
+
+        public C_Matrix()
+        {
+            DO = new Methods_C_Matrix(this);
+        }
+
+        public static FixAStr DATA;
+
+        /// <summary>  Создает экземпляр матрицы с числом строк, равным
+        /// X_Row, числом столбцов, равным X_Col и нулями в каждой ячейке
+        /// </summary>
+        public static AL4.Ref_obj M_New_matrix(long X_Row, long X_Col)
+        {
+            // Dimensions are raised to at least 1, so M_New_matrix(0, 5) gives 1x5. All
+            // F_NRows*F_NColumns cells start at 0.
+            AL4.Ref_obj Result = NoneObj_C_Matrix.hard_link;
+            long l_I = 0;
+            try
+            {
+                Object_assign_hard(ref Result, New().Obj);
+                ((C_Matrix) Result.Obj.write).F_NRows = C_Sorting.M_Max1(1, X_Row);
+                ((C_Matrix) Result.Obj.write).F_NColumns = C_Sorting.M_Max1(1, X_Col);
+                long o_ForStart = 1;
+                long p_ForLimit = ((C_Matrix) Result.Obj).F_NRows*((C_Matrix) Result.Obj).F_NColumns;
+                p_ForLimit++;
+                l_I = o_ForStart;
+                for (; l_I < p_ForLimit; l_I++)
+                {
+                    ((C_Matrix) Result.Obj.write).F_Items.Add(0);
+                }
+                return Result;
+            }
+            catch (OutOfMemoryException exc8)
+            {
+                AL4_system.Any_exception(exc8);
+                if (AL4_system.Recursion_counter > 1)
+                {
+                    throw;
+                }
+                return NoneObj_C_Matrix.hard_link;
+            }
+        }
+
+        /// <summary>  Создает матрицу 3х3, поставив вектор X_A в строку 0, X_B - в строку 1,
+        /// X_C - в строку 2
+        /// </summary>
+        public static AL4.Ref_obj M_New_matrix_3x3(AL4.Ref_obj X_A, AL4.Ref_obj X_B, AL4.Ref_obj X_C)
+        {
+            // Rows are taken from the three vectors in order. Each vector supplies its first three
+            // entries.
+            AL4.Ref_obj Result = NoneObj_C_Matrix.hard_link;
+            Object_assign_hard(ref Result, M_New_matrix(3, 3).Obj);
+            Result.Ref_dec_hard();
+            ((C_Matrix) Result.Obj).Do.M_Set_row(0, X_A);
+            ((C_Matrix) Result.Obj).Do.M_Set_row(1, X_B);
+            ((C_Matrix) Result.Obj).Do.M_Set_row(2, X_C);
+            return Result;
+        }
+
+        /// <summary>  Произведение вектора-строки на матрицу (получается вектор-строка)
+        /// </summary>
+        public static AL4.Ref_obj M__Multiply3(AL4.Ref_obj X_A, AL4.Ref_obj X_B)
+        {
+            // Result[i] is the sum over k of A[k]*B[k,i], giving a vector with one entry per
+            // column of B. The sum runs over the vector's length, so a vector longer than B's row
+            // count picks up zero reads only if B's storage ends there.
+            AL4.Ref_obj Result = C_Vector.NoneObj_C_Vector.hard_link;
+            long i_I = 0;
+            double j_V = 0;
+            long k_J = 0;
+            Object_assign_hard(ref Result, C_Vector.M_New_vector(((C_Matrix) X_B.Obj).F_NColumns).Obj);
+            Result.Ref_dec_hard();
+            long l_ForStart = 0;
+            long m_ForLimit = ((C_Matrix) X_B.Obj).F_NColumns - 1;
+            m_ForLimit++;
+            i_I = l_ForStart;
+            for (; i_I < m_ForLimit; i_I++)
+            {
+                j_V = 0;
+                long n_ForStart = 0;
+                long o_ForLimit = ((C_Vector) X_A.Obj).Do.M_Count() - 1;
+                o_ForLimit++;
+                k_J = n_ForStart;
+                for (; k_J < o_ForLimit; k_J++)
+                {
+                    j_V += ((C_Vector) X_A.Obj).Do.M_(k_J)*((C_Matrix) X_B.Obj).Do.M_(k_J, i_I);
+                }
+                ((C_Vector) Result.Obj).Do.M_set_item(i_I, j_V);
+            }
+            return Result;
+        }
+
+        /// <summary>  Произведение матриц
+        /// </summary>
+        public static AL4.Ref_obj M__Multiply4(AL4.Ref_obj X_A, AL4.Ref_obj X_B)
+        {
+            // Standard product, with the result sized as A's rows by B's columns. The inner sum
+            // runs over A's columns, so those should equal B's rows.
+            AL4.Ref_obj Result = NoneObj_C_Matrix.hard_link;
+            long i_I = 0;
+            long j_J = 0;
+            double k_V = 0;
+            long l_K = 0;
+            Object_assign_hard(ref Result,
+                M_New_matrix(((C_Matrix) X_A.Obj).F_NRows, ((C_Matrix) X_B.Obj).F_NColumns).Obj);
+            Result.Ref_dec_hard();
+            long m_ForStart = 0;
+            long n_ForLimit = ((C_Matrix) X_A.Obj).F_NRows - 1;
+            n_ForLimit++;
+            i_I = m_ForStart;
+            for (; i_I < n_ForLimit; i_I++)
+            {
+                long o_ForStart = 0;
+                long p_ForLimit = ((C_Matrix) X_B.Obj).F_NColumns - 1;
+                p_ForLimit++;
+                j_J = o_ForStart;
+                for (; j_J < p_ForLimit; j_J++)
+                {
+                    k_V = 0;
+                    long q_ForStart = 0;
+                    long r_ForLimit = ((C_Matrix) X_A.Obj).F_NColumns - 1;
+                    r_ForLimit++;
+                    l_K = q_ForStart;
+                    for (; l_K < r_ForLimit; l_K++)
+                    {
+                        k_V += ((C_Matrix) X_A.Obj).Do.M_(i_I, l_K)*((C_Matrix) X_B.Obj).Do.M_(l_K, j_J);
+                    }
+                    ((C_Matrix) Result.Obj).Do.M_set_items(i_I, j_J, k_V);
+                }
+            }
+            return Result;
+        }
+
+        static C_Matrix()
+        {
+            First_localize_item_C_Matrix = 0;
+            string[] tmp_DATA_20 = new string[1];
+            tmp_DATA_20[0] = "";
+            DATA = new FixAStr(tmp_DATA_20);
+        }
+    }
+
+    /// <summary>
+    /// Placeholder behaviour for the "none" and dummy matrices: reads give 0, and writes and row
+    /// copies are ignored.
+    /// </summary>
+    public class Noneclass_C_Matrix: Methods_C_Matrix
+    {
+        public Noneclass_C_Matrix(C_Matrix obj_this):  base(obj_this)
+        {
+        }
+
+        public override void Erase()
+        {
+        }
+
+        public override double M_(long X_I, long X_J)
+        {
+            return 0;
+        }
+
+        public override void M_set_items(long X_I, long X_J, double X_Value)
+        {
+        }
+
+        public override void M_Set_row(long X_R, AL4.Ref_obj X_V)
+        {
+        }
+    }
+}

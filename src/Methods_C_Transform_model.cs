@@ -1,0 +1,856 @@
+using System;
+using AL4;
+using AL4.AL4_collection;
+using EvviTor;
+using System.Runtime.CompilerServices;
+namespace EvviTor
+{
+	public class Methods_C_Transform_model : EvviTor.Methods_C_Form_common
+	{
+		public C_Transform_model THIS
+		{
+			get
+			{
+				// A detached wrapper returns the shared none object instead of null, so callers
+				// never get null.
+				if (This_obj == null)
+				{
+					return C_Transform_model.NoneObj_C_Transform_model;
+				}
+				return (C_Transform_model)(This_obj);
+			}
+		}
+
+		public Methods_C_Transform_model(C_Transform_model obj_this):base()
+		{
+			This_obj = (AL4.C_object)obj_this;
+		}
+
+			public Methods_C_Transform_model():base()
+		{
+		}
+
+		///<summary>Code will be executed before construction</summary>
+		public virtual void M_before_CONSTRUCT()
+		{
+		}
+
+		///<summary>Code will be executed after construction</summary>
+		public override void CONSTRUCT()
+		{
+			base.CONSTRUCT();
+			// Every handler follows the same rule: it throws once the shared depth counter goes
+			// over the limit, and the finally block decrements the counter again. Only the
+			// outermost handler (counter 1) swallows the exception. Deeper ones rethrow it so the
+			// whole call chain unwinds.
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+			AL4.Ref_obj l_1 = C_Form.St_sizes_col.New();
+			AL4.Ref_obj l_2 = C_Form.St_sizes_col.New();
+		try
+		{
+			//in_construct:=true
+				bool l_3 = ((C_Transform_model)THIS.hard_link.Obj).F_in_construct;
+		try
+			{
+				((C_Transform_model)THIS.hard_link.Obj.write).F_in_construct = true;
+				//left column
+				AL4.AL4_object.Object_assign_hard(ref l_1, EvviTor.C_Form.St_sizes_col.New().Obj);
+				((C_Form.St_sizes_col)l_1.Obj.write).f_Label = 120;
+				// The left column uses labels 120 wide. This width is also the divisor for the
+				// drag-to-rotate and drag-to-scale maths.
+				THIS.Do.M_new_column("", 0, l_1);
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Active, EvviTor.C_Checkbox.M_New_checkbox(THIS.hard_link, "ACTIVE", "Active").Obj);
+				((C_Transform_model)THIS.hard_link.Obj).F_Active.Ref_dec_hard();
+				((C_Checkbox)((C_Transform_model)THIS.hard_link.Obj).F_Active.Obj).Do.M_Set_check(true);
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Label_rotate, EvviTor.C_Label.New().Obj);
+				AL4.AL4_object.Object_assign_weak(ref ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj.write).F_Form_, THIS.hard_link.Obj);
+				((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj.write).F_Alias = "LABEL_ROTATE";
+				((C_Control)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.CONSTRUCT();
+				((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Set_text("Rotate (degrees):");
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Rotation, EvviTor.C_Edit.M_New_edit(THIS.hard_link, "ROTATION").Obj);
+				((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Label_scale, EvviTor.C_Label.New().Obj);
+				AL4.AL4_object.Object_assign_weak(ref ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj.write).F_Form_, THIS.hard_link.Obj);
+				((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj.write).F_Alias = "LABEL_SCALE";
+				((C_Control)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.CONSTRUCT();
+				((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Set_text("Scale (%)");
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Scaleing, EvviTor.C_Edit.M_New_edit(THIS.hard_link, "SCALEING").Obj);
+				((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Ref_dec_hard();
+				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Set_text("100");
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Label_3, EvviTor.C_Label.New().Obj);
+				AL4.AL4_object.Object_assign_weak(ref ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_3.Obj.write).F_Form_, THIS.hard_link.Obj);
+				((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_3.Obj.write).F_Alias = "LABEL_3";
+				((C_Control)((C_Transform_model)THIS.hard_link.Obj).F_Label_3.Obj).Do.CONSTRUCT();
+				((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_3.Obj).Do.M_Set_text("Move center:");
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Bar, EvviTor.C_Paintbox.M_New_paintbox(THIS.hard_link, "BAR", "").Obj);
+				((C_Transform_model)THIS.hard_link.Obj).F_Bar.Ref_dec_hard();
+				((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Set_anchor_bottom(true);
+				//right column
+				AL4.AL4_object.Object_assign_hard(ref l_2, EvviTor.C_Form.St_sizes_col.NoneObj_St_sizes_col.hard_link.Obj);
+				THIS.Do.M_new_column("COL_1", 4, l_2);
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Apply, EvviTor.C_Button.M_New_button(THIS.hard_link, "APPLY", "Apply").Obj);
+				((C_Transform_model)THIS.hard_link.Obj).F_Apply.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Reset_offsets, EvviTor.C_Button.M_New_button(THIS.hard_link, "RESET_OFFSETS", "Reset offsets").Obj);
+				((C_Transform_model)THIS.hard_link.Obj).F_Reset_offsets.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Label_4, EvviTor.C_Label.New().Obj);
+				AL4.AL4_object.Object_assign_weak(ref ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_4.Obj.write).F_Form_, THIS.hard_link.Obj);
+				((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_4.Obj.write).F_Alias = "LABEL_4";
+				((C_Control)((C_Transform_model)THIS.hard_link.Obj).F_Label_4.Obj).Do.CONSTRUCT();
+				((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_4.Obj).Do.M_Set_text("Control+T shows me");
+				THIS.Do.M_Set_size(200, 200, 0);
+				THIS.Do.M_Set_caption("Transform model");
+				THIS.Do.M_Show_application_button(true);
+				// The saved window bounds are looked up by the application name and the key
+				// "Transform_model". The same key is used when the bounds are saved on move and
+				// resize.
+				THIS.Do.M_Restore_bounds(((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_App_name, "Transform_model", "whlt");
+			}
+			finally
+			{
+				((C_Transform_model)THIS.hard_link.Obj.write).F_in_construct = l_3;
+			}
+			}
+			catch(AL4.TooDeepRecursionException l_4)
+			{
+				AL4.AL4_system.Any_exception(l_4);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+				l_1.Discard_struct();
+				l_2.Discard_struct();
+			}
+		}
+
+			///<summary>Code will be executed after construction</summary>
+		public virtual void M_after_CONSTRUCT()
+		{
+			THIS.Do.M_Show_application_button(true);
+			THIS.Do.M_Restore_bounds(((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_App_name, "Transform_model", "whlt");
+		}
+
+			///<summary>Code will be executed if the form is moved</summary>
+		public override void M_moved()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+		try
+		{
+			// Bounds are saved on every move, so the last position survives a restart.
+			THIS.Do.M_Save_bounds(((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_App_name, "Transform_model", "whlt");
+		}
+			catch(AL4.TooDeepRecursionException l_1)
+			{
+				AL4.AL4_system.Any_exception(l_1);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+			}
+		}
+
+			///<summary>Code will be executed if the form is resized</summary>
+		public override void M_resize()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+		try
+		{
+			THIS.Do.M_Save_bounds(((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_App_name, "Transform_model", "whlt");
+		}
+			catch(AL4.TooDeepRecursionException l_1)
+			{
+				AL4.AL4_system.Any_exception(l_1);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+			}
+		}
+
+			///<summary>Code will be executed before closing the form</summary>
+		public override byte M_closing()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+			byte l_1 = 0;
+		try
+		{
+			// Closing hides the window and returns 1, so the form and its fields stay alive and
+			// can be shown again.
+			l_1 = 1;
+			//hide
+			THIS.Do.M_Hide();
+			return l_1;
+		}
+			catch(AL4.TooDeepRecursionException l_2)
+			{
+				AL4.AL4_system.Any_exception(l_2);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return 0;
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+			}
+		}
+
+			///<summary>Code will be executed when a form object value is changed</summary>
+		public override void M_value_change()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+		try
+		{
+			int l_2 = -1;
+			string l_1 = THIS.Do.M_sender_alias();
+			// A '\0' is appended so that an empty alias still has a first character to switch on.
+			switch ((l_1 + '\0')[0])
+			{
+				case 'S':
+					if (l_1 == "SCALE_RELATIVE")
+					{
+					l_2 = 0;
+					}
+					else if (l_1 == "SCALEING")
+					{
+					l_2 = 0;
+					}
+				break;
+				
+				case 'R':
+					if (l_1 == "ROTATION")
+					{
+					l_2 = 0;
+					}
+				break;
+				
+			}
+			// A change to rotation or scale only repaints the main view. Nothing is transformed
+			// until Apply is clicked.
+			switch (l_2)
+			{
+				case 0:
+					((C_Paintbox)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_PBox.Obj).Do.M_Invalidate_all();
+				break;
+				
+			}
+			}
+			catch(AL4.TooDeepRecursionException l_3)
+			{
+				AL4.AL4_system.Any_exception(l_3);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+			}
+		}
+
+			///<summary>Code will be executed for painting</summary>
+		public override void M_paint()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+			AL4.Ref_obj l_1 = EvviTor.C_Canvas.NoneObj_C_Canvas.hard_link;
+			AL4.Ref_obj l_2 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_3 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_4 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_5 = C_Geometry.St_point.New();
+			double l_6 = 0;
+			double l_7 = 0;
+			double l_8 = 0;
+			double l_9 = 0;
+			double l_10 = 0;
+			double l_11 = 0;
+		try
+		{
+			int l_13 = -1;
+			string l_12 = THIS.Do.M_sender_alias();
+			switch ((l_12 + '\0')[0])
+			{
+				case 'B':
+					if (l_12 == "BAR")
+					{
+					l_13 = 0;
+					}
+				break;
+				
+			}
+			switch (l_13)
+			{
+				case 0:
+					//Canvas with a cross in it
+					AL4.AL4_object.Object_assign_hard(ref l_1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).F_Canvas.Obj);
+					((C_Canvas)l_1.Obj.write).F_Foreground = 0xFFFFFFFF;
+					((C_Canvas)l_1.Obj.write).F_Background = 0xFF800000;
+					((C_Canvas)l_1.Obj).Do.M_Erase();
+					// The vertical line of the crosshair is drawn at F_X_offset times the box
+					// width. The horizontal line is drawn at F_Y_offset times the box height. At
+					// 0.5 the cross sits in the middle.
+					l_11 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
+					AL4.AL4_object.Object_assign_hard(ref l_2, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_2.Obj.write).f_X = l_11;
+					((C_Geometry.St_point)l_2.Obj.write).f_Y = 0;
+					l_9 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
+					l_10 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height();
+					AL4.AL4_object.Object_assign_hard(ref l_3, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_3.Obj.write).f_X = l_9;
+					((C_Geometry.St_point)l_3.Obj.write).f_Y = l_10;
+					((C_Canvas)l_1.Obj).Do.M_Line(l_2, l_3);
+					l_8 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
+					AL4.AL4_object.Object_assign_hard(ref l_4, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_4.Obj.write).f_X = 0;
+					((C_Geometry.St_point)l_4.Obj.write).f_Y = l_8;
+					l_6 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width();
+					l_7 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
+					AL4.AL4_object.Object_assign_hard(ref l_5, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_5.Obj.write).f_X = l_6;
+					((C_Geometry.St_point)l_5.Obj.write).f_Y = l_7;
+					((C_Canvas)l_1.Obj).Do.M_Line(l_4, l_5);
+				break;
+				
+				// Senders other than the box fall back to the base painting.
+				default:
+					{
+						base.M_paint();
+					}
+				break;
+				
+			}
+			}
+			catch(AL4.TooDeepRecursionException l_14)
+			{
+				AL4.AL4_system.Any_exception(l_14);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+				l_1.Ref_dec_hard();
+				l_2.Discard_struct();
+				l_3.Discard_struct();
+				l_4.Discard_struct();
+				l_5.Discard_struct();
+			}
+		}
+
+			///<summary>Code will be executed when a form picture is clicked by mouse</summary>
+		public override void M_click()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+			long l_41 = 0;
+			AL4.Ref_obj l_42 = C_Geometry.St_point.New();
+			double l_43 = 0;
+			AL4.Ref_obj l_44 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_45 = C_Geometry.St_point.New();
+			double l_46 = 0;
+			double l_47 = 0;
+			double l_48 = 0;
+		try
+		{
+			int l_50 = -1;
+			string l_49 = THIS.Do.M_sender_alias();
+			switch ((l_49 + '\0')[0])
+			{
+				case 'A':
+					if (l_49 == "APPLY")
+					{
+					l_50 = 0;
+					}
+				break;
+				
+				case 'R':
+					if (l_49 == "RESET_OFFSETS")
+					{
+					l_50 = 1;
+					}
+				break;
+				
+			}
+			switch (l_50)
+			{
+				case 0:
+					// This flag stops a nested Apply while one is running. The finally block
+					// restores the previous value even if the transform throws.
+					if (((C_Transform_model)THIS.hard_link.Obj).F_Applying)
+					{
+						return;
+					}
+					{
+						bool l_59 = ((C_Transform_model)THIS.hard_link.Obj).F_Applying;
+					try
+					{
+						((C_Transform_model)THIS.hard_link.Obj.write).F_Applying = true;
+						//rotate all satellites
+						{
+							long l_57 = 0;
+							long l_58 = ((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.Count - 1;
+						// The bound is incremented before the loop so it runs exactly Count times.
+						// With an empty list, Count - 1 is -1 and becomes 0, so the loop body
+						// never runs.
+						for (l_58++;l_57 != l_58;l_57++)
+						{
+							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj.write).f_Rotate = System.Math.Truncate((((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Rotate + C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text())) * (10)) / (10.0);
+							AL4.AL4_object.Object_assign_hard(ref l_42, C_Geometry.St_point.New().Obj);
+							l_43 = 0;
+							//n := center of the satellite moved by the offsets
+							AL4.AL4_object.Object_assign_hard(ref l_44, C_Geometry.M_Pt(((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Center_gal.Obj).f_X + ((C_Transform_model)THIS.hard_link.Obj).F_X_offset - 0.5, ((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Center_gal.Obj).f_Y + ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset - 0.5).Obj);
+							l_44.Ref_dec_hard();
+							// Index 0 always becomes the pivot. Any later satellite whose name
+							// matches the first one's non-empty name is moved but not rotated, and
+							// it becomes the new pivot. Every other satellite is rotated around
+							// the current pivot, so the first entry must be visited before the
+							// rest.
+							if (l_57 == 0 || ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name.Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Name) && !"".Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name))
+							{
+									//center := n
+									AL4.AL4_object.Object_assign_hard(ref l_45, ((AL4.Structure_any)l_44.Obj).Clone().Obj);
+									l_45.Ref_dec_hard();
+								}
+								else
+								{
+								//d := n.X - center.X
+								l_47 = ((C_Geometry.St_point)l_44.Obj).f_X - ((C_Geometry.St_point)l_45.Obj).f_X;
+								//d1 := n.Y - center.Y
+								l_48 = ((C_Geometry.St_point)l_44.Obj).f_Y - ((C_Geometry.St_point)l_45.Obj).f_Y;
+								//p := Pt(d, d1)
+								AL4.AL4_object.Object_assign_hard(ref l_42, C_Geometry.St_point.New().Obj);
+								((C_Geometry.St_point)l_42.Obj.write).f_X = l_47;
+								((C_Geometry.St_point)l_42.Obj.write).f_Y = l_48;
+								//if Rotation != ""
+								if (!"".Equals(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text()))
+								{
+									l_43 = C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text());
+									// The angle is converted from degrees to radians with its sign
+									// flipped. For example, 90 becomes -pi/2.
+									l_43 = (-l_43) / (180) * C_Mathematics.M_pi();
+									// This is a 2D rotation of (x, y) by the angle: x' = cos*x +
+									// sin*y and y' = -sin*x + cos*y. With the negated angle,
+									// positive degrees turn in the opposite sense to the plain
+									// matrix.
+									AL4.AL4_object.Object_assign_hard(ref l_42, C_Geometry.M_Pt(C_Mathematics.M_cos(l_43) * ((C_Geometry.St_point)l_42.Obj).f_X + C_Mathematics.M_sin(l_43) * ((C_Geometry.St_point)l_42.Obj).f_Y, -C_Mathematics.M_sin(l_43) * ((C_Geometry.St_point)l_42.Obj).f_X + C_Mathematics.M_cos(l_43) * ((C_Geometry.St_point)l_42.Obj).f_Y).Obj);
+									l_42.Ref_dec_hard();
+								}
+								//n := center + p
+								AL4.AL4_object.Object_assign_hard(ref l_44, C_Geometry.M_Offset(l_45, ((C_Geometry.St_point)l_42.Obj).f_X, ((C_Geometry.St_point)l_42.Obj).f_Y).Obj);
+								l_44.Ref_dec_hard();
+							}
+							// A clone is stored so that later changes to the working point do not
+							// alter the satellite's centre.
+							AL4.AL4_object.Object_assign_hard(ref ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj.write).f_Center_gal, ((AL4.Structure_any)l_44.Obj).Clone().Obj);
+							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Center_gal.Ref_dec_hard();
+							((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj.write).F_All_satellites.set_obj((int)l_57, ((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).Clone().Obj).Clone());
+						}
+						}
+						// The box width is read before the scale is applied so the division uses
+						// the old value.
+						l_46 = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Text());
+						// An empty scale field leaves the box width untouched.
+						if (!"".Equals(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Text()))
+						{
+							((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Set_text(AL4.AL4_system.Str(System.Math.Truncate(AL4.AL4_system.Safe_div(l_46, AL4.AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Text()), 100)))));
+						}
+						((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Set_text("");
+						((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Set_text("100");
+						((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = 0.5;
+						((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = 0.5;
+						((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Invalidate_all();
+						((C_Paintbox)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_PBox.Obj).Do.M_Invalidate_all();
+					}
+					finally
+					{
+						((C_Transform_model)THIS.hard_link.Obj.write).F_Applying = l_59;
+					}
+					}
+				break;
+				
+				case 1:
+					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = 0.5;
+					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = 0.5;
+					((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Invalidate_all();
+					((C_Paintbox)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_PBox.Obj).Do.M_Invalidate_all();
+				break;
+				
+			}
+			}
+			catch(AL4.TooDeepRecursionException l_51)
+			{
+				AL4.AL4_system.Any_exception(l_51);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+				l_42.Discard_struct();
+				l_44.Discard_struct();
+				l_45.Discard_struct();
+			}
+		}
+
+			///<summary>Code will be executed when a form picture receives mouse down event</summary>
+		public override void M_mouse_down()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+			AL4.Ref_obj l_41 = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_42 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_43 = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_44 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_45 = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_46 = C_Geometry.St_point.New();
+		try
+		{
+			// When Active is unchecked, mouse presses are ignored. Because the drag flags are then
+			// never set, a later move event does nothing.
+			if (!((C_Checkbox)((C_Transform_model)THIS.hard_link.Obj).F_Active.Obj).Do.M_Checked())
+			{
+				return;
+			}
+			((C_Transform_model)THIS.hard_link.Obj.write).F_change_scale = false;
+			((C_Transform_model)THIS.hard_link.Obj.write).F_change_rotate = false;
+			((C_Transform_model)THIS.hard_link.Obj.write).F_scale_0 = C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Text());
+			((C_Transform_model)THIS.hard_link.Obj.write).F_rotate_0 = C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text());
+			//Down_pos := mouse
+			AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Down_pos, THIS.Do.M_mouse().Obj);
+			((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_41, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+			l_41.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_42, THIS.Do.M_mouse().Obj);
+			l_42.Ref_dec_hard();
+			// A press inside the box saves the current offsets in F_XY as the base for a
+			// left-button drag. F_XY is only set here, so a left drag needs to start inside the
+			// box.
+			if (C_Geometry.M_Contains(l_41, l_42))
+			{
+				//XY := Pt(X_offset, Y_offset)
+				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_XY, C_Geometry.St_point.New().Obj);
+				((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj.write).f_X = ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
+				((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj.write).f_Y = ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
+			}
+			else
+			{
+				AL4.AL4_object.Object_assign_hard(ref l_43, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Bounds().Obj);
+				l_43.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_44, THIS.Do.M_mouse().Obj);
+				l_44.Ref_dec_hard();
+				((C_Transform_model)THIS.hard_link.Obj.write).F_change_scale = ((C_Geometry.St_point)l_44.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_44.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_44.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_43.Obj).f_Width && ((C_Geometry.St_point)l_44.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_43.Obj).f_Height;
+				AL4.AL4_object.Object_assign_hard(ref l_45, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Bounds().Obj);
+				l_45.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_46, THIS.Do.M_mouse().Obj);
+				l_46.Ref_dec_hard();
+				((C_Transform_model)THIS.hard_link.Obj.write).F_change_rotate = ((C_Geometry.St_point)l_46.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_46.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_46.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_45.Obj).f_Width && ((C_Geometry.St_point)l_46.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_45.Obj).f_Height;
+				if (!((C_Transform_model)THIS.hard_link.Obj).F_change_rotate && !((C_Transform_model)THIS.hard_link.Obj).F_change_rotate)
+				{
+					return;
+				}
+			}
+			((C_Transform_model)THIS.hard_link.Obj.write).F_L_down = THIS.Do.M_mouse_button() == 1;
+			((C_Transform_model)THIS.hard_link.Obj.write).F_R_down = THIS.Do.M_mouse_button() == 2;
+		}
+			catch(AL4.TooDeepRecursionException l_2)
+			{
+				AL4.AL4_system.Any_exception(l_2);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+				l_41.Discard_struct();
+				l_42.Discard_struct();
+				l_43.Discard_struct();
+				l_44.Discard_struct();
+				l_45.Discard_struct();
+				l_46.Discard_struct();
+		}
+		}
+
+			///<summary>Code will be executed when a form picture receives mouse move event</summary>
+		public override void M_mouse_move()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+			double l_31 = 0;
+			AL4.Ref_obj l_32 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_33 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_34 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_35 = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_36 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_37 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_38 = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_39 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_40 = C_Geometry.St_rect.New();
+			double l_54 = 0;
+			double l_55 = 0;
+			AL4.Ref_obj l_56 = C_Geometry.St_point.New();
+			double l_57 = 0;
+			AL4.Ref_obj l_58 = C_Geometry.St_point.New();
+			double l_59 = 0;
+			double l_60 = 0;
+			double l_61 = 0;
+		try
+		{
+			if (!((C_Checkbox)((C_Transform_model)THIS.hard_link.Obj).F_Active.Obj).Do.M_Checked())
+			{
+				return;
+			}
+			AL4.AL4_object.Object_assign_hard(ref l_35, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+			l_35.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_36, THIS.Do.M_mouse().Obj);
+			l_36.Ref_dec_hard();
+			if (((C_Transform_model)THIS.hard_link.Obj).F_change_rotate)
+			{
+				AL4.AL4_object.Object_assign_hard(ref l_33, THIS.Do.M_mouse().Obj);
+				l_33.Ref_dec_hard();
+				// Dragging across the full width of the rotate label adds 180 degrees to the angle
+				// captured at mouse down. For example, with a label width of 120, a drag of 60
+				// adds 90. The result is then cut to tenths and passed through M_mod180.
+				l_31 = ((C_Transform_model)THIS.hard_link.Obj).F_rotate_0 + AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_33.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * 180, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Width());
+				l_31 = C_Main_plasma_tides.M_mod180(AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_31 * 10), 10));
+				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_31));
+			}
+			else if (((C_Transform_model)THIS.hard_link.Obj).F_change_scale)
+			{
+				AL4.AL4_object.Object_assign_hard(ref l_32, THIS.Do.M_mouse().Obj);
+				l_32.Ref_dec_hard();
+				// The scale changes by half of the drag fraction, relative to the scale captured
+				// at mouse down. For example, with scale 100, label width 120 and a drag of 60,
+				// the result is 100 + 100*60/120/2 = 125.
+				l_31 = ((C_Transform_model)THIS.hard_link.Obj).F_scale_0 + AL4.AL4_system.Safe_div((AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_32.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * ((C_Transform_model)THIS.hard_link.Obj).F_scale_0, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Width())), 2);
+				// The value is cut to tenths before it is written into the edit field.
+				l_31 = AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_31 * 10), 10);
+				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_31));
+			}
+			else
+			{
+				// Offset dragging only works while the pointer is inside the crosshair box.
+				if (!C_Geometry.M_Contains(l_35, l_36))
+				{
+					return;
+				}
+				if (((C_Transform_model)THIS.hard_link.Obj).F_R_down)
+				{
+					AL4.AL4_object.Object_assign_hard(ref l_37, THIS.Do.M_mouse().Obj);
+					l_37.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref l_38, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+					l_38.Ref_dec_hard();
+					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_37.Obj).f_X - ((C_Geometry.St_point)((C_Geometry.St_rect)l_38.Obj).f_Loc.Obj).f_X) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
+					AL4.AL4_object.Object_assign_hard(ref l_39, THIS.Do.M_mouse().Obj);
+					l_39.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref l_40, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+					l_40.Ref_dec_hard();
+					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_39.Obj).f_Y - ((C_Geometry.St_point)((C_Geometry.St_rect)l_40.Obj).f_Loc.Obj).f_Y) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
+				}
+				else if (((C_Transform_model)THIS.hard_link.Obj).F_L_down)
+				{
+					// A left drag moves the centre in steps of a tenth of a box per box-width of
+					// mouse travel. Holding the key with code 17 switches to full speed.
+					l_54 = 0.1;
+					AL4.AL4_object.Object_assign_hard(ref l_56, THIS.Do.M_mouse().Obj);
+					l_56.Ref_dec_hard();
+					l_55 = ((C_Geometry.St_point)l_56.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X;
+					AL4.AL4_object.Object_assign_hard(ref l_58, THIS.Do.M_mouse().Obj);
+					l_58.Ref_dec_hard();
+					l_57 = ((C_Geometry.St_point)l_58.Obj).f_Y - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_Y;
+					// The mouse delta is rotated by the image rotation angle so the drag follows
+					// the rotated view.
+					l_59 = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text());
+					l_60 = C_Mathematics.M_cos(AL4.AL4_system.Safe_div((l_59 * C_Mathematics.M_pi()), 180));
+					l_61 = C_Mathematics.M_sin(AL4.AL4_system.Safe_div((l_59 * C_Mathematics.M_pi()), 180));
+					if (C_Console.M_Key_pressed(17))
+					{
+						l_54 = 1;
+					}
+					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_X + AL4.AL4_system.Safe_div((l_60 * l_55 + l_61 * l_57) * l_54, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
+					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_Y + AL4.AL4_system.Safe_div((-l_61 * l_55 + l_60 * l_57) * l_54, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
+				}
+				else
+				{
+					return;
+				}
+			}
+			((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Invalidate_all();
+			((C_Paintbox)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_PBox.Obj).Do.M_Invalidate_all();
+			((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Process();
+		}
+			catch(AL4.TooDeepRecursionException l_1)
+			{
+				AL4.AL4_system.Any_exception(l_1);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+				l_32.Discard_struct();
+				l_33.Discard_struct();
+				l_34.Discard_struct();
+				l_35.Discard_struct();
+				l_36.Discard_struct();
+				l_37.Discard_struct();
+				l_38.Discard_struct();
+				l_39.Discard_struct();
+				l_40.Discard_struct();
+				l_56.Discard_struct();
+				l_58.Discard_struct();
+			}
+		}
+
+			///<summary>Code will be executed when a form picture receives mouse click up event</summary>
+		public override void M_mouse_up()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+		try
+		{
+			((C_Transform_model)THIS.hard_link.Obj.write).F_change_rotate = false;
+			((C_Transform_model)THIS.hard_link.Obj.write).F_change_scale = false;
+			((C_Transform_model)THIS.hard_link.Obj.write).F_L_down = false;
+			((C_Transform_model)THIS.hard_link.Obj.write).F_R_down = false;
+			((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).Do.M_Show();
+		}
+			catch(AL4.TooDeepRecursionException l_1)
+			{
+				AL4.AL4_system.Any_exception(l_1);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+			}
+		}
+
+			///<summary>Code will be executed when a form picture receives mouse wheel event</summary>
+		public override bool M_mouse_wheel()
+		{
+			if (AL4.AL4_system.Recursion_counter > AL4.AL4_system.Max_recursion_deep)
+			{
+				throw new AL4.TooDeepRecursionException();
+			}
+			AL4.AL4_system.Recursion_counter++;
+			bool l_1 = false;
+		try
+		{
+			((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Select_spiral_by_wheel(THIS.Do.M_vertical_wheel());
+			// The wheel event is passed on to select a spiral, and the method reports false.
+			return l_1;
+		}
+			catch(AL4.TooDeepRecursionException l_2)
+		{
+				AL4.AL4_system.Any_exception(l_2);
+				if (AL4.AL4_system.Recursion_counter > 1)
+				{
+					throw;
+				}
+				return false; 
+			}
+			finally
+			{
+				AL4.AL4_system.Recursion_counter--;
+			}
+		}
+
+			///<summary>Destructor</summary>
+		public override void DESTRUCT()
+		{
+		try
+			{
+			}
+			finally
+			{
+				//fields
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Rotation, EvviTor.C_Edit.NoneObj_C_Edit);
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Scaleing, EvviTor.C_Edit.NoneObj_C_Edit);
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Label_3, EvviTor.C_Label.NoneObj_C_Label);
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Bar, EvviTor.C_Paintbox.NoneObj_C_Paintbox);
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Apply, EvviTor.C_Button.NoneObj_C_Button);
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Reset_offsets, EvviTor.C_Button.NoneObj_C_Button);
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Active, EvviTor.C_Checkbox.NoneObj_C_Checkbox);
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Label_4, EvviTor.C_Label.NoneObj_C_Label);
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Label_scale, EvviTor.C_Label.NoneObj_C_Label);
+				AL4.AL4_object.Object_assign_hard(ref THIS.F_Label_rotate, EvviTor.C_Label.NoneObj_C_Label);
+				// The main form is held through a weak link, so it is released here with a weak
+				// assignment, not a hard one.
+				AL4.AL4_object.Object_assign_weak(ref THIS.F_Main_, EvviTor.C_Main_plasma_tides.NoneObj_C_Main_plasma_tides);
+				//non-objects
+				THIS.F_Down_pos.Discard_struct();
+				THIS.F_XY.Discard_struct();
+				base.DESTRUCT();
+			}
+		}
+
+	}
+}
