@@ -46,86 +46,86 @@ my_column.Obj.write.f_Align_right = true;
 
 THIS.Do.M_new_column("",0,my_column);
 
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Do_calculations, C_Checkbox.M_New_checkbox(THIS.hard_link,"DO_CALCULATIONS", "Do calculations").Obj);
+Object_assign_hard(ref THIS.Write.F_Do_calculations, C_Checkbox.M_New_checkbox(THIS.hard_link,"DO_CALCULATIONS", "Do calculations").Obj);
 // Each factory result is stored as a hard link and its extra reference dropped, so the form field
 // holds the only hard reference to the control.
 THIS.hard_link.Obj.F_Do_calculations.Ref_dec_hard();
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_count_p, C_Label.New().Obj);
+Object_assign_hard(ref THIS.Write.F_Label_count_p, C_Label.New().Obj);
 // Labels point back to the form through a weak link so the label and form do not keep each other
 // alive.
-Object_assign_weak(ref THIS.hard_link.Obj.F_Label_count_p.Obj.write.F_Form_,THIS.hard_link.Obj);
+Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.F_Label_count_p.Obj.write).F_Form_,THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_count_p.Obj.write.F_Alias = "LABEL_COUNT_P";
 THIS.hard_link.Obj.F_Label_count_p.Obj.Do.CONSTRUCT();
 THIS.hard_link.Obj.F_Label_count_p.Obj.Do.M_Set_text("Count points:");
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Count_p, C_Edit.M_New_read_only_edit(THIS.hard_link, "COUNT_P").Obj);
+Object_assign_hard(ref THIS.Write.F_Count_p, C_Edit.M_New_read_only_edit(THIS.hard_link, "COUNT_P").Obj);
 THIS.hard_link.Obj.F_Count_p.Ref_dec_hard();
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_sum_bright_diff, C_Label.New().Obj);
-Object_assign_weak(ref THIS.hard_link.Obj.F_Label_sum_bright_diff.Obj.write.F_Form_,THIS.hard_link.Obj);
+Object_assign_hard(ref THIS.Write.F_Label_sum_bright_diff, C_Label.New().Obj);
+Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.F_Label_sum_bright_diff.Obj.write).F_Form_,THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_sum_bright_diff.Obj.write.F_Alias = "LABEL_SUM_DIFF";
 THIS.hard_link.Obj.F_Label_sum_bright_diff.Obj.Do.CONSTRUCT();
 THIS.hard_link.Obj.F_Label_sum_bright_diff.Obj.Do.M_Set_text("Sum diff:");
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Sum_bright_diff, C_Edit.M_New_read_only_edit(THIS.hard_link, "SUM_BRIGHT_DIFF").Obj);
+Object_assign_hard(ref THIS.Write.F_Sum_bright_diff, C_Edit.M_New_read_only_edit(THIS.hard_link, "SUM_BRIGHT_DIFF").Obj);
 THIS.hard_link.Obj.F_Sum_bright_diff.Ref_dec_hard();
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_avg_bright_diff, C_Label.New().Obj);
-Object_assign_weak(ref THIS.hard_link.Obj.F_Label_avg_bright_diff.Obj.write.F_Form_,THIS.hard_link.Obj);
+Object_assign_hard(ref THIS.Write.F_Label_avg_bright_diff, C_Label.New().Obj);
+Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.F_Label_avg_bright_diff.Obj.write).F_Form_,THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_avg_bright_diff.Obj.write.F_Alias = "LABEL_AVG_BRIGHT_DIFF";
 THIS.hard_link.Obj.F_Label_avg_bright_diff.Obj.Do.CONSTRUCT();
 THIS.hard_link.Obj.F_Label_avg_bright_diff.Obj.Do.M_Set_text("Avg bright difference:");
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Avg_bright_diff, C_Edit.M_New_read_only_edit(THIS.hard_link, "AVG_BRIGHT_DIFF").Obj);
+Object_assign_hard(ref THIS.Write.F_Avg_bright_diff, C_Edit.M_New_read_only_edit(THIS.hard_link, "AVG_BRIGHT_DIFF").Obj);
 THIS.hard_link.Obj.F_Avg_bright_diff.Ref_dec_hard();
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_diff_threshold, C_Label.New().Obj);
-Object_assign_weak(ref THIS.hard_link.Obj.F_Label_diff_threshold.Obj.write.F_Form_,THIS.hard_link.Obj);
+Object_assign_hard(ref THIS.Write.F_Label_diff_threshold, C_Label.New().Obj);
+Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.F_Label_diff_threshold.Obj.write).F_Form_,THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_diff_threshold.Obj.write.F_Alias = "LABEL_DIFF_THRESHOLD";
 THIS.hard_link.Obj.F_Label_diff_threshold.Obj.Do.CONSTRUCT();
 THIS.hard_link.Obj.F_Label_diff_threshold.Obj.Do.M_Set_text("Difference threshold (0-100):");
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Diff_threshold, C_Edit.M_New_text_edit(THIS.hard_link, "DIFF_THRESHOLD","N").Obj);
+Object_assign_hard(ref THIS.Write.F_Diff_threshold, C_Edit.M_New_text_edit(THIS.hard_link, "DIFF_THRESHOLD","N").Obj);
 THIS.hard_link.Obj.F_Diff_threshold.Ref_dec_hard();
 
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_count_diff_passed, C_Label.New().Obj);
-Object_assign_weak(ref THIS.hard_link.Obj.F_Label_count_diff_passed.Obj.write.F_Form_,THIS.hard_link.Obj);
+Object_assign_hard(ref THIS.Write.F_Label_count_diff_passed, C_Label.New().Obj);
+Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.F_Label_count_diff_passed.Obj.write).F_Form_,THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_count_diff_passed.Obj.write.F_Alias = "LABEL_COUNT_DIFF_PASSED";
 THIS.hard_link.Obj.F_Label_count_diff_passed.Obj.Do.CONSTRUCT();
 THIS.hard_link.Obj.F_Label_count_diff_passed.Obj.Do.M_Set_text("Count points passed:");
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Count_diff_passed, C_Edit.M_New_read_only_edit(THIS.hard_link, "COUNT_DIFF_PASSED").Obj);
+Object_assign_hard(ref THIS.Write.F_Count_diff_passed, C_Edit.M_New_read_only_edit(THIS.hard_link, "COUNT_DIFF_PASSED").Obj);
 THIS.hard_link.Obj.F_Count_diff_passed.Ref_dec_hard();
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_avg_threshold_percents, C_Label.New().Obj);
-Object_assign_weak(ref THIS.hard_link.Obj.F_Label_avg_threshold_percents.Obj.write.F_Form_,THIS.hard_link.Obj);
+Object_assign_hard(ref THIS.Write.F_Label_avg_threshold_percents, C_Label.New().Obj);
+Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.F_Label_avg_threshold_percents.Obj.write).F_Form_,THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_avg_threshold_percents.Obj.write.F_Alias = "LABEL_AVG_THRESHOLD_PERCENTS";
 THIS.hard_link.Obj.F_Label_avg_threshold_percents.Obj.Do.CONSTRUCT();
 THIS.hard_link.Obj.F_Label_avg_threshold_percents.Obj.Do.M_Set_text("Avg threshold passed:");
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Avg_threshold_passed, C_Edit.M_New_read_only_edit(THIS.hard_link, "AVG_THRESHOLD_PASSED").Obj);
+Object_assign_hard(ref THIS.Write.F_Avg_threshold_passed, C_Edit.M_New_read_only_edit(THIS.hard_link, "AVG_THRESHOLD_PASSED").Obj);
 THIS.hard_link.Obj.F_Avg_threshold_passed.Ref_dec_hard();
 
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_step_points, C_Label.New().Obj);
-Object_assign_weak(ref THIS.hard_link.Obj.F_Label_step_points.Obj.write.F_Form_,THIS.hard_link.Obj);
+Object_assign_hard(ref THIS.Write.F_Label_step_points, C_Label.New().Obj);
+Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.F_Label_step_points.Obj.write).F_Form_,THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_step_points.Obj.write.F_Alias = "Label_step_points";
 THIS.hard_link.Obj.F_Label_step_points.Obj.Do.CONSTRUCT();
 THIS.hard_link.Obj.F_Label_step_points.Obj.Do.M_Set_text("Step points(0-100):");
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Step_points, C_Edit.M_New_edit(THIS.hard_link, "STEP_POINTS").Obj);
+Object_assign_hard(ref THIS.Write.F_Step_points, C_Edit.M_New_edit(THIS.hard_link, "STEP_POINTS").Obj);
 THIS.hard_link.Obj.F_Step_points.Ref_dec_hard();
 
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_count_passed_2, C_Label.New().Obj);
-Object_assign_weak(ref THIS.hard_link.Obj.F_Label_count_passed_2.Obj.write.F_Form_,THIS.hard_link.Obj);
+Object_assign_hard(ref THIS.Write.F_Label_count_passed_2, C_Label.New().Obj);
+Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.F_Label_count_passed_2.Obj.write).F_Form_,THIS.hard_link.Obj);
 // Both labels of the second check share this alias; lookups by alias cannot tell them apart.
 THIS.hard_link.Obj.F_Label_count_passed_2.Obj.write.F_Alias = "LABEL_1";
 THIS.hard_link.Obj.F_Label_count_passed_2.Obj.Do.CONSTRUCT();
 THIS.hard_link.Obj.F_Label_count_passed_2.Obj.Do.M_Set_text("Count passed 2nd check:");
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Count_check_passed, C_Edit.M_New_read_only_edit(THIS.hard_link, "COUNT_CHECK_PASSED").Obj);
+Object_assign_hard(ref THIS.Write.F_Count_check_passed, C_Edit.M_New_read_only_edit(THIS.hard_link, "COUNT_CHECK_PASSED").Obj);
 THIS.hard_link.Obj.F_Count_check_passed.Ref_dec_hard();
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_Avg_check_passed, C_Label.New().Obj);
-Object_assign_weak(ref THIS.hard_link.Obj.F_Label_Avg_check_passed.Obj.write.F_Form_,THIS.hard_link.Obj);
+Object_assign_hard(ref THIS.Write.F_Label_Avg_check_passed, C_Label.New().Obj);
+Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.F_Label_Avg_check_passed.Obj.write).F_Form_,THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_Avg_check_passed.Obj.write.F_Alias = "LABEL_1";
 THIS.hard_link.Obj.F_Label_Avg_check_passed.Obj.Do.CONSTRUCT();
 THIS.hard_link.Obj.F_Label_Avg_check_passed.Obj.Do.M_Set_text("Avg check passed:");
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Avg_check_passed, C_Edit.M_New_read_only_edit(THIS.hard_link, "AVG_CHECK_PASSED").Obj);
+Object_assign_hard(ref THIS.Write.F_Avg_check_passed, C_Edit.M_New_read_only_edit(THIS.hard_link, "AVG_CHECK_PASSED").Obj);
 THIS.hard_link.Obj.F_Avg_check_passed.Ref_dec_hard();
 
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Draw_additionally, C_Checkbox.M_New_checkbox(THIS.hard_link,"DRAW_ADDITIONALLY", "Draw additionally:").Obj);
+Object_assign_hard(ref THIS.Write.F_Draw_additionally, C_Checkbox.M_New_checkbox(THIS.hard_link,"DRAW_ADDITIONALLY", "Draw additionally:").Obj);
 THIS.hard_link.Obj.F_Draw_additionally.Ref_dec_hard();
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Combo_draw_additionally, C_Combo.M_New_combo(THIS.hard_link,"COMBO_DRAW_ADDITIONALLY", "All dots\r\nAll passed dots\r\nAll passed areas\r\nAll check passed dots\r\n").Obj);
+Object_assign_hard(ref THIS.Write.F_Combo_draw_additionally, C_Combo.M_New_combo(THIS.hard_link,"COMBO_DRAW_ADDITIONALLY", "All dots\r\nAll passed dots\r\nAll passed areas\r\nAll check passed dots\r\n").Obj);
 THIS.hard_link.Obj.F_Combo_draw_additionally.Ref_dec_hard();
 
-Object_assign_hard(ref THIS.hard_link.Obj.write.F_Pbox_info, C_Paintbox.M_New_paintbox(THIS.hard_link,"PBOX_INFO", "").Obj);
+Object_assign_hard(ref THIS.Write.F_Pbox_info, C_Paintbox.M_New_paintbox(THIS.hard_link,"PBOX_INFO", "").Obj);
 THIS.hard_link.Obj.F_Pbox_info.Ref_dec_hard();
 THIS.hard_link.Obj.F_Pbox_info.Obj.Do.M_Set_height(20);
 
@@ -243,7 +243,7 @@ try
 {
 // On close the main object drops its link to this window by pointing at the empty object, and
 // brightness difference calculation is switched off so nothing keeps updating a closed window.
-Object_assign_hard(ref THIS.hard_link.Obj.F_Main_.Obj.write.F_Calculations_diff, C_Calculations_diff.NoneObj_C_Calculations_diff.hard_link.Obj);
+Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.F_Main_.Obj.write).F_Calculations_diff, C_Calculations_diff.NoneObj_C_Calculations_diff.hard_link.Obj);
 THIS.hard_link.Obj.F_Main_.Obj.F_Satellite_param.Obj.write.F_Calc_bright_diff = false;
 
 // Returning zero lets the close go ahead.
@@ -297,8 +297,8 @@ case 2:
 THIS.hard_link.Obj.F_Main_.Obj.write.F_Step_points = C_Mathematics.M_Real(((C_Edit)(THIS.hard_link.Obj.F_Step_points.Obj)).Do.M_Text());
 // A changed sampling step makes the cached brightness minimum and maximum matrices stale, so they
 // are reset to the empty object to force a recomputation at the new step.
-Object_assign_hard(ref THIS.hard_link.Obj.F_Main_.Obj.write.F_Brightness_min, C_Matrix.NoneObj_C_Matrix.hard_link.Obj);//invalidate..
-Object_assign_hard(ref THIS.hard_link.Obj.F_Main_.Obj.write.F_Brightness_max, C_Matrix.NoneObj_C_Matrix.hard_link.Obj);//invalidate..
+Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.F_Main_.Obj.write).F_Brightness_min, C_Matrix.NoneObj_C_Matrix.hard_link.Obj);//invalidate..
+Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.F_Main_.Obj.write).F_Brightness_max, C_Matrix.NoneObj_C_Matrix.hard_link.Obj);//invalidate..
 break;
 }
 
@@ -405,7 +405,7 @@ my_canvas.Obj.write.F_Pen_style = 1;
 Object_assign_hard(ref rect_h, C_Geometry.St_rect.New().Obj);
 // The colour swatch starts two units right of the measured text width, so it never overlaps the
 // coordinate text, and stretches to the paint box's full size.
-Object_assign_hard(ref rect_h.Obj.write.f_Loc, C_Geometry.M_Pt(rect.Obj.f_Width+2, 0).Obj);
+Object_assign_hard(ref ((C_Geometry.St_rect)rect_h.Obj.write).f_Loc, C_Geometry.M_Pt(rect.Obj.f_Width+2, 0).Obj);
 rect_h.Obj.f_Loc.Ref_dec_hard();
 
 rect_h.Obj.write.f_Width = THIS.hard_link.Obj.F_Pbox_info.Obj.Do.M_Width();

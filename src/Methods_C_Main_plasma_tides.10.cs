@@ -13,11 +13,11 @@ namespace EvviTor
 {
     /// <summary>0039u
     /// </summary>
-    public class Methods_C_Main_plasma_tides : Methods_C_Form_common
+    public partial class Methods_C_Main_plasma_tides : Methods_C_Form_common
     {
         /// <summary>0013
         /// </summary>
-        new public C_Main_plasma_tides THIS { get { return (C_Main_plasma_tides)hard_link.Obj; } }
+        //new public C_Main_plasma_tides THIS { get { return (C_Main_plasma_tides)hard_link.Obj; } }
 
         //===============
         // Common methods
@@ -50,7 +50,7 @@ namespace EvviTor
                 Object_assign_hard(ref temp1, C_Matrix.M_New_matrix(source_scaled_h, source_scaled_w).Obj);
                 temp1.Ref_dec_hard();
 
-                Object_assign_hard(ref THIS.write.F_temp_bmp, C_Bitmap_direct.M_New_bitmap_direct(
+                Object_assign_hard(ref THIS.Write.F_temp_bmp, C_Bitmap_direct.M_New_bitmap_direct(
                     source_scaled_w, source_scaled_h, 32).Obj);
                 THIS.F_temp_bmp.Ref_dec_hard();
 
@@ -84,9 +84,9 @@ namespace EvviTor
                 }
                 THIS.F_temp_bmp.Obj.Do.M_Unlock(false);
 
-                Object_assign_hard(ref THIS.write.F_Brightness_min, C_Matrix.M_New_matrix(source_scaled_h, source_scaled_w).Obj);
+                Object_assign_hard(ref THIS.Write.F_Brightness_min, C_Matrix.M_New_matrix(source_scaled_h, source_scaled_w).Obj);
                 THIS.F_Brightness_min.Ref_dec_hard();
-                Object_assign_hard(ref THIS.write.F_Brightness_max, C_Matrix.M_New_matrix(source_scaled_h, source_scaled_w).Obj);
+                Object_assign_hard(ref THIS.Write.F_Brightness_max, C_Matrix.M_New_matrix(source_scaled_h, source_scaled_w).Obj);
                 THIS.F_Brightness_max.Ref_dec_hard();
 
 

@@ -4,12 +4,14 @@ namespace EvviTor
 {	
 	using AL4;
 	
-	public class Methods_C_Main_plasma_tides : Methods_C_Form_common
+	public partial class Methods_C_Main_plasma_tides : Methods_C_Form_common
 	{
+#if PIECE_COPY_OF_THIS
 		public C_Main_plasma_tides THIS
 		{ 
 			get { return (C_Main_plasma_tides) Obj; } 
 		}
+#endif
 		
 		/// <summary>
 		/// Paints the model view. When a square grid is requested and an image exists, a copy of

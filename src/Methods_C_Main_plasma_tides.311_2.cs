@@ -1,8 +1,8 @@
 using System;
-using ALCA1;
-using AL_H;
-using WELREVIK;
-using WELREVIK.Common_ext;
+//using ALCA1;
+//using AL_H;
+using AL4;
+//using WELREVIK.Common_ext;
 
 namespace EvviTor
 {
@@ -16,16 +16,16 @@ namespace EvviTor
  /// </summary>
  public virtual void M_calculations_one_point(Ref_obj X_dest,Ref_obj X_c,Ref_obj X_Canv)
  {
- WELREVIK.Ref_obj pt_ins = C_Geometry.St_point.New();
- WELREVIK.Ref_obj pt_out = C_Geometry.St_point.New();
+ AL4.Ref_obj pt_ins = C_Geometry.St_point.New();
+ AL4.Ref_obj pt_out = C_Geometry.St_point.New();
  double t;
  long min_x;
  long min_y;
  bool b_out;
  double v_ins;
 
- WELREVIK.Ref_obj pt_c_out = C_Geometry.St_point.New();
- WELREVIK.Ref_obj pt_c_ins = C_Geometry.St_point.New();
+ AL4.Ref_obj pt_c_out = C_Geometry.St_point.New();
+ AL4.Ref_obj pt_c_ins = C_Geometry.St_point.New();
  double v_min;
  double v_max;
  double v_inn;
@@ -33,28 +33,28 @@ namespace EvviTor
  bool b_in;
  bool b_inn_short;
  double v;
- WELREVIK.Ref_obj rct_lt = C_Geometry.St_rect.New();
- WELREVIK.Ref_obj rct_rt = C_Geometry.St_rect.New();
- WELREVIK.Ref_obj rct_lb = C_Geometry.St_rect.New();
- WELREVIK.Ref_obj rct_rb = C_Geometry.St_rect.New();
+ AL4.Ref_obj rct_lt = C_Geometry.St_rect.New();
+ AL4.Ref_obj rct_rt = C_Geometry.St_rect.New();
+ AL4.Ref_obj rct_lb = C_Geometry.St_rect.New();
+ AL4.Ref_obj rct_rb = C_Geometry.St_rect.New();
 
  try{
  THIS.F_dist=C_Geometry.M_Distance(X_dest,X_c);
  // A destination closer than 0.01 to the centre gives no usable direction, and t would divide by a
  // near-zero distance.
  if(THIS.F_dist < 0.01)return;
- WELREVIK.WELREVIK_object.Object_assign_hard(ref pt_ins,C_Geometry.St_point.New().Obj);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref pt_out,C_Geometry.St_point.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref pt_ins,C_Geometry.St_point.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref pt_out,C_Geometry.St_point.New().Obj);
  // t scales the ray so the point lands F_Step_points*2 past X_dest; e.g. dist 50, step 5 gives t =
  // 60/50 = 1.2.
- t=WELREVIK.WELREVIK_system.Safe_div(THIS.F_dist+THIS.F_Step_points * 2,THIS.F_dist);
+ t=AL4.AL4_system.Safe_div(THIS.F_dist+THIS.F_Step_points * 2,THIS.F_dist);
  // Matrix indices are relative to the top-left of F_d_o, so every lookup below subtracts min_x and
  // min_y.
  min_x=(long)Math.Truncate(C_Geometry.M_Left(THIS.F_d_o));
  min_y=(long)Math.Truncate(C_Geometry.M_Top(THIS.F_d_o));
  var m_x =(((C_Geometry.St_point)X_c.Obj).f_X + (((C_Geometry.St_point)X_dest.Obj).f_X -((C_Geometry.St_point)X_c.Obj).f_X)* t);
  var m_y =(((C_Geometry.St_point)X_c.Obj).f_Y + (((C_Geometry.St_point)X_dest.Obj).f_Y -((C_Geometry.St_point)X_c.Obj).f_Y)* t);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref pt_out,C_Geometry.St_point.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref pt_out,C_Geometry.St_point.New().Obj);
  ((C_Geometry.St_point)pt_out.Obj.write).f_X=m_x;
  ((C_Geometry.St_point)pt_out.Obj.write).f_Y=m_y;
  b_out=false;
@@ -63,10 +63,10 @@ namespace EvviTor
  if(!(0<=((C_Geometry.St_point)pt_out.Obj).f_X&&((C_Geometry.St_point)pt_out.Obj).f_X<((C_Matrix)THIS.F_Brightness_min.Obj).F_NColumns))return;
  if(!(0<=((C_Geometry.St_point)pt_out.Obj).f_Y&&((C_Geometry.St_point)pt_out.Obj).f_Y<((C_Matrix)THIS.F_Brightness_min.Obj).F_NRows))return;
  // Inner point one step short of X_dest; e.g. dist 50, step 5 gives t = 45/50 = 0.9.
- t=WELREVIK.WELREVIK_system.Safe_div(THIS.F_dist-THIS.F_Step_points,THIS.F_dist);
+ t=AL4.AL4_system.Safe_div(THIS.F_dist-THIS.F_Step_points,THIS.F_dist);
  m_x=(((C_Geometry.St_point)X_c.Obj).f_X + (((C_Geometry.St_point)X_dest.Obj).f_X -((C_Geometry.St_point)X_c.Obj).f_X)* t);
  m_y=(((C_Geometry.St_point)X_c.Obj).f_Y + (((C_Geometry.St_point)X_dest.Obj).f_Y -((C_Geometry.St_point)X_c.Obj).f_Y)* t);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref pt_ins,C_Geometry.St_point.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref pt_ins,C_Geometry.St_point.New().Obj);
  ((C_Geometry.St_point)pt_ins.Obj.write).f_X=m_x;
  ((C_Geometry.St_point)pt_ins.Obj.write).f_Y=m_y;
  if(!(0<=((C_Geometry.St_point)pt_ins.Obj).f_X&&((C_Geometry.St_point)pt_ins.Obj).f_X<((C_Matrix)THIS.F_Brightness_min.Obj).F_NColumns))return;
@@ -79,19 +79,19 @@ namespace EvviTor
  if(b_in)v_max=C_Sorting.M_Maximum_of_two_values(v_max,((C_Matrix)THIS.F_Brightness_max.Obj).Do.M_((long)Math.Truncate(((C_Geometry.St_point)X_dest.Obj).f_X)- min_x,(long)Math.Truncate(((C_Geometry.St_point)X_dest.Obj).f_Y)- min_y));
  // Both check points are computed with this same t (four steps beyond X_dest), so pt_c_out and
  // pt_c_ins coincide.
- t=WELREVIK.WELREVIK_system.Safe_div(THIS.F_dist + THIS.F_Step_points *4,THIS.F_dist);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref pt_c_ins,C_Geometry.St_point.New().Obj);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref pt_c_out,C_Geometry.St_point.New().Obj);
+ t=AL4.AL4_system.Safe_div(THIS.F_dist + THIS.F_Step_points *4,THIS.F_dist);
+ AL4.AL4_object.Object_assign_hard(ref pt_c_ins,C_Geometry.St_point.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref pt_c_out,C_Geometry.St_point.New().Obj);
  var pt_c_out_X=(((C_Geometry.St_point)X_c.Obj).f_X + (((C_Geometry.St_point)X_dest.Obj).f_X -((C_Geometry.St_point)X_c.Obj).f_X)* t);
  var pt_c_out_Y=(((C_Geometry.St_point)X_c.Obj).f_Y + (((C_Geometry.St_point)X_dest.Obj).f_Y -((C_Geometry.St_point)X_c.Obj).f_Y)* t);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref pt_c_out,C_Geometry.St_point.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref pt_c_out,C_Geometry.St_point.New().Obj);
  ((C_Geometry.St_point)pt_c_out.Obj.write).f_X=pt_c_out_X;
  ((C_Geometry.St_point)pt_c_out.Obj.write).f_Y=pt_c_out_Y;
 
  m_x=(((C_Geometry.St_point)X_c.Obj).f_X + (((C_Geometry.St_point)X_dest.Obj).f_X -((C_Geometry.St_point)X_c.Obj).f_X)* t);
  m_y=(((C_Geometry.St_point)X_c.Obj).f_Y + (((C_Geometry.St_point)X_dest.Obj).f_Y -((C_Geometry.St_point)X_c.Obj).f_Y)* t);
 
- WELREVIK.WELREVIK_object.Object_assign_hard(ref pt_c_ins,C_Geometry.St_point.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref pt_c_ins,C_Geometry.St_point.New().Obj);
  ((C_Geometry.St_point)pt_c_ins.Obj.write).f_X=m_x;
  ((C_Geometry.St_point)pt_c_ins.Obj.write).f_Y=m_y;
  b_inn_short=false;
@@ -172,8 +172,8 @@ namespace EvviTor
  canvas_foreground=((C_Canvas)X_Canv.Obj).F_Foreground;
  try{
  ((C_Canvas)X_Canv.Obj.write).F_Foreground=4278255360;
- WELREVIK.WELREVIK_object.Object_assign_hard(ref rct_lt,C_Geometry.St_rect.New().Obj);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref ((C_Geometry.St_rect)rct_lt.Obj.write).f_Loc,C_Geometry.M_Offset(THIS.F_prev_out,-0.5,-0.5).Obj);
+ AL4.AL4_object.Object_assign_hard(ref rct_lt,C_Geometry.St_rect.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)rct_lt.Obj.write).f_Loc,C_Geometry.M_Offset(THIS.F_prev_out,-0.5,-0.5).Obj);
  ((C_Geometry.St_rect)rct_lt.Obj).f_Loc.Ref_dec_hard();
  ((C_Geometry.St_rect)rct_lt.Obj.write).f_Width=1;
  ((C_Geometry.St_rect)rct_lt.Obj.write).f_Height=1;
@@ -185,8 +185,8 @@ namespace EvviTor
  canvas_foreground2=((C_Canvas)X_Canv.Obj).F_Foreground;
  try{
  ((C_Canvas)X_Canv.Obj.write).F_Foreground=4278255615;
- WELREVIK.WELREVIK_object.Object_assign_hard(ref rct_rt,C_Geometry.St_rect.New().Obj);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref ((C_Geometry.St_rect)rct_rt.Obj.write).f_Loc,C_Geometry.M_Offset(THIS.F_prev_inn,-0.5,-0.5).Obj);
+ AL4.AL4_object.Object_assign_hard(ref rct_rt,C_Geometry.St_rect.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)rct_rt.Obj.write).f_Loc,C_Geometry.M_Offset(THIS.F_prev_inn,-0.5,-0.5).Obj);
  ((C_Geometry.St_rect)rct_rt.Obj).f_Loc.Ref_dec_hard();
  ((C_Geometry.St_rect)rct_rt.Obj.write).f_Width=1;
  ((C_Geometry.St_rect)rct_rt.Obj.write).f_Height=1;
@@ -209,8 +209,8 @@ namespace EvviTor
  canvas_foreground3=((C_Canvas)X_Canv.Obj).F_Foreground;
  try{
  ((C_Canvas)X_Canv.Obj.write).F_Foreground=4278255360;
- WELREVIK.WELREVIK_object.Object_assign_hard(ref rct_lb,C_Geometry.St_rect.New().Obj);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref ((C_Geometry.St_rect)rct_lb.Obj.write).f_Loc,C_Geometry.M_Offset(THIS.F_prev_out,-THIS.F_Step_points,-THIS.F_Step_points).Obj);
+ AL4.AL4_object.Object_assign_hard(ref rct_lb,C_Geometry.St_rect.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)rct_lb.Obj.write).f_Loc,C_Geometry.M_Offset(THIS.F_prev_out,-THIS.F_Step_points,-THIS.F_Step_points).Obj);
  ((C_Geometry.St_rect)rct_lb.Obj).f_Loc.Ref_dec_hard();
  ((C_Geometry.St_rect)rct_lb.Obj.write).f_Width=2 * THIS.F_Step_points;
  ((C_Geometry.St_rect)rct_lb.Obj.write).f_Height=2 * THIS.F_Step_points;
@@ -222,8 +222,8 @@ namespace EvviTor
  canvas_foreground4=((C_Canvas)X_Canv.Obj).F_Foreground;
  try{
  ((C_Canvas)X_Canv.Obj.write).F_Foreground=4278255615;
- WELREVIK.WELREVIK_object.Object_assign_hard(ref rct_rb,C_Geometry.St_rect.New().Obj);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref ((C_Geometry.St_rect)rct_rb.Obj.write).f_Loc,C_Geometry.M_Offset(THIS.F_prev_inn,-THIS.F_Step_points,-THIS.F_Step_points).Obj);
+ AL4.AL4_object.Object_assign_hard(ref rct_rb,C_Geometry.St_rect.New().Obj);
+ AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)rct_rb.Obj.write).f_Loc,C_Geometry.M_Offset(THIS.F_prev_inn,-THIS.F_Step_points,-THIS.F_Step_points).Obj);
  ((C_Geometry.St_rect)rct_rb.Obj).f_Loc.Ref_dec_hard();
  ((C_Geometry.St_rect)rct_rb.Obj.write).f_Width=2 * THIS.F_Step_points;
  ((C_Geometry.St_rect)rct_rb.Obj.write).f_Height=2 * THIS.F_Step_points;
@@ -244,9 +244,9 @@ namespace EvviTor
  // The cloned points outlive the local structs discarded in the finally block; Ref_dec_hard
  // balances the reference taken by Clone.
  THIS.F_has_prev_in_out=true;
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_prev_out,((WELREVIK.Structure_any)pt_out.Obj).Clone().Obj);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_prev_out,((AL4.Structure_any)pt_out.Obj).Clone().Obj);
  THIS.F_prev_out.Ref_dec_hard();
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_prev_inn,((WELREVIK.Structure_any)pt_ins.Obj).Clone().Obj);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_prev_inn,((AL4.Structure_any)pt_ins.Obj).Clone().Obj);
  THIS.F_prev_inn.Ref_dec_hard();
  // For modes above 0 the next call only marks points whose spread passed the threshold; modes 3
  // and up also require the check range to pass.
@@ -256,10 +256,10 @@ namespace EvviTor
  if(! b_out ||! b_inn_short)THIS.F_has_prev_in_out=false;
  }
  }catch(OutOfMemoryException ex){
- WELREVIK.WELREVIK_system.Any_exception(ex);
+ AL4.AL4_system.Any_exception(ex);
  // Out-of-memory is reported and swallowed unless already inside a nested handler, where it is
  // rethrown.
- if(WELREVIK.WELREVIK_system.Recursion_counter > 1)throw ;
+ if(AL4.AL4_system.Recursion_counter > 1)throw ;
  return ;
  }
  finally{
@@ -282,11 +282,11 @@ namespace EvviTor
  public virtual void M_final_calculations()
  {
  if(THIS.F_Count_p ==0)return;
- THIS.F_Avg_bright_diff=WELREVIK.WELREVIK_system.Safe_div(THIS.F_Sum_bright_diff,THIS.F_Count_p);
+ THIS.F_Avg_bright_diff=AL4.AL4_system.Safe_div(THIS.F_Sum_bright_diff,THIS.F_Count_p);
  // Dividing by at least 1 keeps the average at zero when no point passed the threshold, instead of
  // relying on Safe_div.
- THIS.F_Avg_threshold_passed=WELREVIK.WELREVIK_system.Safe_div(THIS.F_Sum_threshold_passed,C_Sorting.M_Max1(THIS.F_Count_diff_passed,1));
- THIS.F_Avg_check_passed=WELREVIK.WELREVIK_system.Safe_div(THIS.F_Sum_check_passed,C_Sorting.M_Max1(THIS.F_Count_check_passed,1));
+ THIS.F_Avg_threshold_passed=AL4.AL4_system.Safe_div(THIS.F_Sum_threshold_passed,C_Sorting.M_Max1(THIS.F_Count_diff_passed,1));
+ THIS.F_Avg_check_passed=AL4.AL4_system.Safe_div(THIS.F_Sum_check_passed,C_Sorting.M_Max1(THIS.F_Count_check_passed,1));
  ((C_Calculations_diff)THIS.F_Calculations_diff.Obj).Do.M_Update();
  }
 
@@ -299,9 +299,9 @@ namespace EvviTor
  try{
  }
  finally{
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_PBox,C_Paintbox.NoneObj_C_Paintbox);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Timer_clear,C_Timer.NoneObj_C_Timer);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Satellite_param,C_Satellite_param.NoneObj_C_Satellite_param);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_PBox,C_Paintbox.NoneObj_C_Paintbox);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Timer_clear,C_Timer.NoneObj_C_Timer);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Satellite_param,C_Satellite_param.NoneObj_C_Satellite_param);
  THIS.F_resize_time.Discard_struct();
  THIS.F_All_images.Clear();
  THIS.F_Checksums_of_images.Clear();
@@ -311,19 +311,19 @@ namespace EvviTor
  THIS.F_All_img_URLs.Clear();
  THIS.F_All_scales.Clear();
  THIS.F_All_rotations.Clear();
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Image,C_Bitmap.NoneObj_C_Bitmap);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Scaled_image,C_Bitmap.NoneObj_C_Bitmap);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Cache_image,C_Bitmap.NoneObj_C_Bitmap);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Image,C_Bitmap.NoneObj_C_Bitmap);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Scaled_image,C_Bitmap.NoneObj_C_Bitmap);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Cache_image,C_Bitmap.NoneObj_C_Bitmap);
  THIS.F_Cache_im_d_o.Discard_struct();
  THIS.F_Cache_shift.Discard_struct();
  THIS.F_d_o.Discard_struct();
  THIS.F_dwo.Discard_struct();
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Scaled_prev,C_Bitmap_direct.NoneObj_C_Bitmap_direct);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Scaled_prev,C_Bitmap_direct.NoneObj_C_Bitmap_direct);
  THIS.F_center_pt.Discard_struct();
  THIS.F_center_pt0.Discard_struct();
  THIS.F_View_size.Discard_struct();
  THIS.F_sat.Discard_struct();
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_v,C_Vector.NoneObj_C_Vector);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_v,C_Vector.NoneObj_C_Vector);
  THIS.F_sun.Discard_struct();
  THIS.F_prev.Discard_struct();
  THIS.F_prev_round.Clear();
@@ -331,27 +331,27 @@ namespace EvviTor
  THIS.F_All_dots.Clear();
  THIS.F_Last_pt_change.Discard_struct();
  THIS.F_last_camera_rot.Discard_struct();
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_M_rot_proj,C_Matrix.NoneObj_C_Matrix);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_M_incl,C_Matrix.NoneObj_C_Matrix);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_M_tilt,C_Matrix.NoneObj_C_Matrix);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_M_start,C_Matrix.NoneObj_C_Matrix);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_M_transform,C_Matrix.NoneObj_C_Matrix);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_mat_rotate_s,C_Matrix.NoneObj_C_Matrix);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_mat_rotate_p,C_Matrix.NoneObj_C_Matrix);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_M_rot_proj,C_Matrix.NoneObj_C_Matrix);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_M_incl,C_Matrix.NoneObj_C_Matrix);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_M_tilt,C_Matrix.NoneObj_C_Matrix);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_M_start,C_Matrix.NoneObj_C_Matrix);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_M_transform,C_Matrix.NoneObj_C_Matrix);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_mat_rotate_s,C_Matrix.NoneObj_C_Matrix);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_mat_rotate_p,C_Matrix.NoneObj_C_Matrix);
  THIS.F_mouse_down0.Discard_struct();
  THIS.F_mouse_down_rmb.Discard_struct();
  THIS.F_offset0.Discard_struct();
  THIS.F_shift0.Discard_struct();
  THIS.F_last_mouse_shift.Discard_struct();
  THIS.F_Last_mouse_pt.Discard_struct();
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Last_pixel,C_Bitmap_direct.NoneObj_C_Bitmap_direct);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Last_pixel,C_Bitmap_direct.NoneObj_C_Bitmap_direct);
  THIS.F_orbits.Clear();
  THIS.F_Stack_undo.Clear();
  THIS.F_Stack_redo.Clear();
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Brightness_min,C_Matrix.NoneObj_C_Matrix);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Brightness_max,C_Matrix.NoneObj_C_Matrix);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_Calculations_diff,C_Calculations_diff.NoneObj_C_Calculations_diff);
- WELREVIK.WELREVIK_object.Object_assign_hard(ref THIS.F_temp_bmp,C_Bitmap_direct.NoneObj_C_Bitmap_direct);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Brightness_min,C_Matrix.NoneObj_C_Matrix);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Brightness_max,C_Matrix.NoneObj_C_Matrix);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_Calculations_diff,C_Calculations_diff.NoneObj_C_Calculations_diff);
+ AL4.AL4_object.Object_assign_hard(ref THIS.F_temp_bmp,C_Bitmap_direct.NoneObj_C_Bitmap_direct);
  THIS.F_diff_last_min.Clear();
  THIS.F_diff_last_max.Clear();
  THIS.F_check_last_min.Clear();

@@ -3,7 +3,7 @@ namespace EvviTor
     // COMMON EXTENSION PART OF C_Main_plasma_tides
     public partial class Methods_C_Main_plasma_tides : Methods_C_Form_common
     {
-        new public EvviTor.C_Main_plasma_tides THIS { get { return (EvviTor.C_Main_plasma_tides)Object.obj; } }
+        //new public EvviTor.C_Main_plasma_tides THIS { get { return (EvviTor.C_Main_plasma_tides)Object.obj; } }
 
         /// <summary>
         /// Rebuilds F_Scaled_prev as the previous frame stretched to the size of F_Scaled_image,
@@ -33,14 +33,14 @@ namespace EvviTor
                 // first frame is also remembered and skipped next time.
                 THIS.hard_link.get().write.F_Alpha_scaled_prev = v_Alpha;
                 THIS.hard_link.get().write.F_Index_scaled_prev = THIS.hard_link.get().F_Current_image - 1;
-                AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.get().write.F_Scaled_prev, EvviTor.C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link.get());
+                AL4.AL4_object.Object_assign_hard(ref THIS.Write.F_Scaled_prev, EvviTor.C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link.get());
 
                 // With zero alpha or no previous frame (current index 0), F_Scaled_prev stays the
                 // none bitmap.
                 if (THIS.hard_link.get().F_Alpha_scaled_prev == 0 || THIS.hard_link.get().F_Index_scaled_prev < 0)
                     return;
 
-                AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.get().write.F_Scaled_prev, EvviTor.C_Bitmap_direct.M_New_bitmap_direct(THIS.hard_link.get().F_Scaled_image.get().F_Width, THIS.hard_link.get().F_Scaled_image.get().F_Height, 32).get());
+                AL4.AL4_object.Object_assign_hard(ref THIS.Write.F_Scaled_prev, EvviTor.C_Bitmap_direct.M_New_bitmap_direct(THIS.hard_link.get().F_Scaled_image.get().F_Width, THIS.hard_link.get().F_Scaled_image.get().F_Height, 32).get());
                 THIS.hard_link.get().F_Scaled_prev.Ref_dec_hard();
 
                 // Moves F_d_o to the origin so the draw lands at the new bitmap's top-left corner.

@@ -4,9 +4,9 @@ using AL4;
 
 namespace EvviTor
 {
-public class Methods_C_Main_plasma_tides : Methods_C_Form_common
+public partial class Methods_C_Main_plasma_tides : Methods_C_Form_common
 {
-public C_Main_plasma_tides THIS { get { return (C_Main_plasma_tides)hard_link.Obj; } }
+//public C_Main_plasma_tides THIS { get { return (C_Main_plasma_tides)hard_link.Obj; } }
 
 public virtual void M_finish_round(Ref_obj X_c, long X_fill, long X_pass)
 {

@@ -39,7 +39,7 @@ namespace EvviTor {
 					(THIS.hard_link.Obj.write.F_rotate_s0) = THIS.hard_link.Obj.F_rotate_s;
 					// The press position and the rotation values from before the click are kept as
 					// the baseline that later drags measure against.
-					AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_mouse_down0, THIS.Do.M_mouse().Obj);THIS.hard_link.Obj.F_mouse_down0.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref THIS.Write.F_mouse_down0, THIS.Do.M_mouse().Obj);THIS.hard_link.Obj.F_mouse_down0.Ref_dec_hard();
 					(THIS.hard_link.Obj.write.F_drag_center) = !THIS.hard_link.Obj.F_rmb_down;
 					// With the left button, dragging the centre applies only inside a central
 					// area. The bounds are inflated by minus a third of the width and height. For
@@ -85,7 +85,7 @@ namespace EvviTor {
 						// than in points. For example, x=300 in a 600-wide box gives 0.5.
 						v_rot_x = AL4.AL4_system.Safe_div(((C_Geometry.St_point)v_p_0.Obj).f_X, ((C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width());
 						v_rot_y = AL4.AL4_system.Safe_div(((C_Geometry.St_point)v_p_1.Obj).f_Y, ((C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height());
-						AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_mouse_down_rmb, C_Geometry.St_point.New().Obj);
+						AL4.AL4_object.Object_assign_hard(ref THIS.Write.F_mouse_down_rmb, C_Geometry.St_point.New().Obj);
 						((C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down_rmb.Obj.write).f_X = v_rot_x;
 						((C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down_rmb.Obj.write).f_Y = v_rot_y;
 					}
@@ -95,10 +95,10 @@ namespace EvviTor {
 					(THIS.hard_link.Obj.write.F_excen0) = (/*Inline M_Real*/C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Eccentricity.Obj).Do.M_Text()));
 					// The current offset and shift are copied into new points here. Later changes
 					// to the live values then leave this drag baseline untouched.
-					AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_offset0, C_Geometry.St_point.New().Obj);
+					AL4.AL4_object.Object_assign_hard(ref THIS.Write.F_offset0, C_Geometry.St_point.New().Obj);
 					((C_Geometry.St_point)THIS.hard_link.Obj.F_offset0.Obj.write).f_X = THIS.hard_link.Obj.F_Offset_x;
 					((C_Geometry.St_point)THIS.hard_link.Obj.F_offset0.Obj.write).f_Y = THIS.hard_link.Obj.F_Offset_y;
-					AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_shift0, C_Geometry.St_point.New().Obj);
+					AL4.AL4_object.Object_assign_hard(ref THIS.Write.F_shift0, C_Geometry.St_point.New().Obj);
 					((C_Geometry.St_point)THIS.hard_link.Obj.F_shift0.Obj.write).f_X = THIS.hard_link.Obj.F_ShiftX;
 					((C_Geometry.St_point)THIS.hard_link.Obj.F_shift0.Obj.write).f_Y = THIS.hard_link.Obj.F_ShiftY;
 					(THIS.hard_link.Obj.write.F_Stack_undo).Add(((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)((C_Combo)((C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current()).Obj).Clone().Obj).Clone());
@@ -209,10 +209,10 @@ namespace EvviTor {
 				// The mouse point is made relative to the paint box before it is compared with the
 				// image size.
 				AL4.AL4_object.Object_assign_hard(ref v_p, THIS.Do.M_mouse().Obj);v_p.Ref_dec_hard();
-				AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Last_mouse_pt, C_Geometry.M_Offset(v_p, -((C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Left(), -((C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Top()).Obj);THIS.hard_link.Obj.F_Last_mouse_pt.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref THIS.Write.F_Last_mouse_pt, C_Geometry.M_Offset(v_p, -((C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Left(), -((C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Top()).Obj);THIS.hard_link.Obj.F_Last_mouse_pt.Ref_dec_hard();
 				// The 2x2, 32-bit buffer is created once and reused on every later call.
 				if (AL4.AL4_system.Is_none(THIS.hard_link.Obj.F_Last_pixel)) {
-					AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Last_pixel, C_Bitmap_direct.M_New_bitmap_direct(2, 2, 32).Obj);THIS.hard_link.Obj.F_Last_pixel.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref THIS.Write.F_Last_pixel, C_Bitmap_direct.M_New_bitmap_direct(2, 2, 32).Obj);THIS.hard_link.Obj.F_Last_pixel.Ref_dec_hard();
 				}
 				// Without a cached image, nothing is read and F_Last_RGB keeps its previous value.
 				if (/*Inline M_Is_not_none*/!AL4.AL4_system.Is_none(THIS.hard_link.Obj.F_Cache_image)) {
@@ -223,7 +223,7 @@ namespace EvviTor {
 						// destination rectangle. F_Last_mouse_pt itself moves on to F_d_o-relative
 						// coordinates.
 						AL4.AL4_object.Object_assign_hard(ref v_p_2, /*Inline Clone*/((AL4.Structure_any)THIS.hard_link.Obj.F_Last_mouse_pt.Obj).Clone().Obj);v_p_2.Ref_dec_hard();
-						AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Last_mouse_pt, C_Geometry.M_Offset(THIS.hard_link.Obj.F_Last_mouse_pt, -C_Geometry.M_Left(THIS.hard_link.Obj.F_d_o), -C_Geometry.M_Top(THIS.hard_link.Obj.F_d_o)).Obj);THIS.hard_link.Obj.F_Last_mouse_pt.Ref_dec_hard();
+						AL4.AL4_object.Object_assign_hard(ref THIS.Write.F_Last_mouse_pt, C_Geometry.M_Offset(THIS.hard_link.Obj.F_Last_mouse_pt, -C_Geometry.M_Left(THIS.hard_link.Obj.F_d_o), -C_Geometry.M_Top(THIS.hard_link.Obj.F_d_o)).Obj);THIS.hard_link.Obj.F_Last_mouse_pt.Ref_dec_hard();
 						AL4.AL4_object.Object_assign_hard(ref v_source, C_Geometry.St_rect.New().Obj);
 						((C_Geometry.St_rect)v_source.Obj.write).f_Width = ((C_Bitmap_direct)THIS.hard_link.Obj.F_Last_pixel.Obj).F_Width;
 						((C_Geometry.St_rect)v_source.Obj.write).f_Height = ((C_Bitmap_direct)THIS.hard_link.Obj.F_Last_pixel.Obj).F_Height;

@@ -6,7 +6,7 @@ using AL4;
 public partial class Methods_C_Main_plasma_tides : Methods_C_Form_common
 {
      //   Main
-     public C_Main_plasma_tides THIS {get; }
+     //public C_Main_plasma_tides THIS {get; }
 
      //   Paintbox's mouse move
      public override void M_mouse_move()

@@ -1,24 +1,26 @@
 using System;
-using WELREVIK;
+using AL4;
 using EvviTor;
 
 namespace EvviTor {
 
-  public class Methods_C_Main_plasma_tides: Methods_C_Form_common {
+  public partial class Methods_C_Main_plasma_tides: Methods_C_Form_common {
 
+#if PIECE_COPY_OF_THIS
     public C_Main_plasma_tides THIS {
       get {
         return (C_Main_plasma_tides) hard_THIS;
       }
     }
+#endif
 
     public override void M_mouse_double_click() {
       // The depth is checked before the increment, so the finally block decrements only after a
       // successful increment.
-      if (WELREVIK_system.Recursion_counter > WELREVIK_system.Max_recursion_deep) {
+      if (AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) {
         throw new TooDeepRecursionException();
       }
-      WELREVIK_system.Recursion_counter++;
+      AL4_system.Recursion_counter++;
       try {
         // The view shift resets only in scale-up-shift mode, and never for mouse button 2.
         if (THIS.hard_link.Obj.F_Satellite_param.Obj.F_Scale_up_shift && THIS.Do.M_mouse_button() != 2) {
@@ -28,21 +30,21 @@ namespace EvviTor {
         }
       }
       catch (TooDeepRecursionException excp) {
-        WELREVIK_system.Any_exception(excp);
+        AL4_system.Any_exception(excp);
         // Inside a nested call the exception is passed up; at the outermost level it is reported
         // and swallowed.
-        if (WELREVIK_system.Recursion_counter > 1) throw;
+        if (AL4_system.Recursion_counter > 1) throw;
       }
       finally {
-        WELREVIK_system.Recursion_counter--;
+        AL4_system.Recursion_counter--;
       }
     }
 
     public override void M_timer() {
-      if (WELREVIK_system.Recursion_counter > WELREVIK_system.Max_recursion_deep) {
+      if (AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) {
         throw new TooDeepRecursionException();
       }
-      WELREVIK_system.Recursion_counter++;
+      AL4_system.Recursion_counter++;
       try {
         switch (THIS.Do.M_sender_alias()) {
           case "TIMER_CLEAR" :
@@ -58,11 +60,11 @@ namespace EvviTor {
         }
       }
       catch (TooDeepRecursionException excp) {
-        WELREVIK_system.Any_exception(excp);
-        if (WELREVIK_system.Recursion_counter > 1) throw;
+        AL4_system.Any_exception(excp);
+        if (AL4_system.Recursion_counter > 1) throw;
       }
       finally {
-        WELREVIK_system.Recursion_counter--;
+        AL4_system.Recursion_counter--;
       }
     }
 
@@ -78,13 +80,13 @@ namespace EvviTor {
       try {
         // Scans from the newest entry down, so the most recently used match wins; both imin
         // arguments are the same, so this starts at Count - 1.
-        for (int i = (int) WELREVIK_system.imin(THIS.hard_link.Obj.F_orbits.Count - 1, THIS.hard_link.Obj.F_orbits.Count - 1), FOR_end_ = -1; i > FOR_end_; i--) {
-          WELREVIK_object.Object_assign_hard(ref W_O, THIS.hard_link.Obj.F_orbits.get_obj(i).Obj);
+        for (int i = (int) AL4_system.imin(THIS.hard_link.Obj.F_orbits.Count - 1, THIS.hard_link.Obj.F_orbits.Count - 1), FOR_end_ = -1; i > FOR_end_; i--) {
+          AL4_object.Object_assign_hard(ref W_O, THIS.hard_link.Obj.F_orbits.get_obj(i).Obj);
           if (C_Mathematics.M_Near(W_O.Obj.F_Eccentric, X_Ec)) {
             // A hit is moved to the end of the list, which keeps index 0 as the least recently
             // used entry for eviction below.
             if (W_O.Obj.F_Points.Count == X_Ppo || X_Ppo <= 0) {
-              WELREVIK_object.Object_assign_hard(ref Result, W_O.Obj);
+              AL4_object.Object_assign_hard(ref Result, W_O.Obj);
               THIS.hard_link.Obj.F_orbits.Delete(i);
               THIS.hard_link.Obj.write.F_orbits.Add(Result);
               return Result;
@@ -96,12 +98,12 @@ namespace EvviTor {
         if (! X_Create) {
           return Result;
         }
-        WELREVIK_object.Object_assign_hard(ref W_O_2, C_Elliptic_orbit.New().Obj);
+        AL4_object.Object_assign_hard(ref W_O_2, C_Elliptic_orbit.New().Obj);
         W_O_2.Obj.write.F_Eccentric = X_Ec;
         W_O_2.Obj.write.F_Want_points = X_Ppo;
         W_O_2.Obj.Do.CONSTRUCT();
         THIS.hard_link.Obj.write.F_orbits.Add(W_O_2);
-        WELREVIK_object.Object_assign_hard(ref Result, THIS.hard_link.Obj.F_orbits.get_obj(THIS.hard_link.Obj.F_orbits.Count - 1).Obj);
+        AL4_object.Object_assign_hard(ref Result, THIS.hard_link.Obj.F_orbits.get_obj(THIS.hard_link.Obj.F_orbits.Count - 1).Obj);
         // The cache holds at most 20 orbits per satellite; with 3 satellites the 61st entry evicts
         // index 0. Result already holds its own reference, so it stays valid even if the entry
         // just added is the one evicted.
@@ -111,10 +113,10 @@ namespace EvviTor {
         return Result;
       }
       catch (OutOfMemoryException excp) {
-        WELREVIK_system.Any_exception(excp);
+        AL4_system.Any_exception(excp);
         // Nested calls rethrow so the outermost handler reports once; only the top level swallows
         // and returns the none orbit.
-        if (WELREVIK_system.Recursion_counter > 1) throw;
+        if (AL4_system.Recursion_counter > 1) throw;
         return C_Elliptic_orbit.NoneObj_C_Elliptic_orbit.hard_link;
       }
       finally {
@@ -126,14 +128,14 @@ namespace EvviTor {
     }
 
     public override byte M_key_down() {
-      if (WELREVIK_system.Recursion_counter > WELREVIK_system.Max_recursion_deep) {
+      if (AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) {
         throw new TooDeepRecursionException();
       }
-      WELREVIK_system.Recursion_counter++;
+      AL4_system.Recursion_counter++;
       const byte Result = 0;
       try {
         if (THIS.hard_link.Obj.F_Key.Obj.f_Ctrl) {
-          switch (THIS.hard_link.Obj.F_Key.Obj.f_Special) {
+          switch ((long)(THIS.hard_link.Obj.F_Key.Obj.f_Special)) {
             // Key code 84 is the T key; Ctrl+T opens the transform model only if it is hidden.
             case 84 ://Is_T_key
               if (! THIS.hard_link.Obj.F_Satellite_param.Obj.F_Transform_model.Obj.Do.M_Visible()) {
@@ -154,20 +156,20 @@ namespace EvviTor {
         return Result;
       }
       catch (TooDeepRecursionException excp) {
-        WELREVIK_system.Any_exception(excp);
-        if (WELREVIK_system.Recursion_counter > 1) throw;
+        AL4_system.Any_exception(excp);
+        if (AL4_system.Recursion_counter > 1) throw;
         return 0;
       }
       finally {
-        WELREVIK_system.Recursion_counter--;
+        AL4_system.Recursion_counter--;
       }
     }
 
     public override bool M_mouse_wheel() {
-      if (WELREVIK_system.Recursion_counter > WELREVIK_system.Max_recursion_deep) {
+      if (AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) {
         throw new TooDeepRecursionException();
       }
-      WELREVIK_system.Recursion_counter++;
+      AL4_system.Recursion_counter++;
       const bool Result = false;
       try {
         if (THIS.hard_link.Obj.F_Key.Obj.f_Ctrl) {
@@ -194,13 +196,13 @@ namespace EvviTor {
           }
           // The image, its scaled copy, scale, rotation, name and URL lists are all read at the
           // same index, so they must stay the same length.
-          WELREVIK_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Image, THIS.hard_link.Obj.F_All_images.get_obj((int) THIS.hard_link.Obj.F_Current_image).Obj);
-          WELREVIK_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Scaled_image, THIS.hard_link.Obj.F_All_scaled.get_obj((int) THIS.hard_link.Obj.F_Current_image).Obj);
+          AL4_object.Object_assign_hard(ref THIS.Write.F_Image, THIS.hard_link.Obj.F_All_images.get_obj((int) THIS.hard_link.Obj.F_Current_image).Obj);
+          AL4_object.Object_assign_hard(ref THIS.Write.F_Scaled_image, THIS.hard_link.Obj.F_All_scaled.get_obj((int) THIS.hard_link.Obj.F_Current_image).Obj);
           // In scale-up-shift mode the scale and rotation boxes keep their text and are not loaded
           // from the stored image.
           if (! THIS.hard_link.Obj.F_Satellite_param.Obj.F_Scale_up_shift) {
-            THIS.hard_link.Obj.F_Satellite_param.Obj.F_Scale_image.Obj.Do.M_Set_text(WELREVIK_system.Str(THIS.hard_link.Obj.F_All_scales.get_real((int) THIS.hard_link.Obj.F_Current_image)));
-            THIS.hard_link.Obj.F_Satellite_param.Obj.F_Rotate_image.Obj.Do.M_Set_text(WELREVIK_system.Str(THIS.hard_link.Obj.F_All_rotations.get_real((int) THIS.hard_link.Obj.F_Current_image)));
+            THIS.hard_link.Obj.F_Satellite_param.Obj.F_Scale_image.Obj.Do.M_Set_text(AL4_system.Str(THIS.hard_link.Obj.F_All_scales.get_real((int) THIS.hard_link.Obj.F_Current_image)));
+            THIS.hard_link.Obj.F_Satellite_param.Obj.F_Rotate_image.Obj.Do.M_Set_text(AL4_system.Str(THIS.hard_link.Obj.F_All_rotations.get_real((int) THIS.hard_link.Obj.F_Current_image)));
           }
           // The URL part is added to the caption only when the stored URL is not empty.
           THIS.Do.M_Update_caption(THIS.hard_link.Obj.F_All_img_names.get_str((int) THIS.hard_link.Obj.F_Current_image) + C_String_functions.M_if( ! "".Equals(THIS.hard_link.Obj.F_All_img_URLs.get_str((int) THIS.hard_link.Obj.F_Current_image)), " URL: " + THIS.hard_link.Obj.F_All_img_URLs.get_str((int) THIS.hard_link.Obj.F_Current_image)));
@@ -213,12 +215,12 @@ namespace EvviTor {
         return Result;
       }
       catch (TooDeepRecursionException excp) {
-        WELREVIK_system.Any_exception(excp);
-        if (WELREVIK_system.Recursion_counter > 1) throw;
+        AL4_system.Any_exception(excp);
+        if (AL4_system.Recursion_counter > 1) throw;
         return false;
       }
       finally {
-        WELREVIK_system.Recursion_counter--;
+        AL4_system.Recursion_counter--;
       }
     }
 
@@ -248,12 +250,12 @@ namespace EvviTor {
         }
         // Works on a clone, so the stored satellite entry is not touched until the set_obj call
         // below.
-        WELREVIK_object.Object_assign_hard(ref X_, (((WELREVIK.Structure_any) THIS.hard_link.Obj.F_Satellite_param.Obj.F_All_satellites.get_obj((int) W_S_num).Obj).Clone()).Obj);
+        AL4_object.Object_assign_hard(ref X_, (((AL4.Structure_any) THIS.hard_link.Obj.F_Satellite_param.Obj.F_All_satellites.get_obj((int) W_S_num).Obj).Clone()).Obj);
         X_.Ref_dec_hard();
         THIS.hard_link.Obj.F_Satellite_param.Obj.F_Satellite_num.Obj.Do.M_Select(W_S_num);
         // Writes back a fresh clone after selecting, so the list entry does not share a structure
         // with the working copy.
-        THIS.hard_link.Obj.F_Satellite_param.Obj.write.F_All_satellites.set_obj((int) W_S_num, ((WELREVIK.Structure_any) (((WELREVIK.Structure_any) X_.Obj).Clone()).Obj).Clone());
+        THIS.hard_link.Obj.F_Satellite_param.Obj.write.F_All_satellites.set_obj((int) W_S_num, ((AL4.Structure_any) (((AL4.Structure_any) X_.Obj).Clone()).Obj).Clone());
       }
       finally {
         // The working structure is discarded on every exit path, including the early returns.
@@ -273,7 +275,7 @@ namespace EvviTor {
       try {
         try {
           // Without a current image nothing is stored, but X_Add_new still runs.
-          if (! WELREVIK_system.Is_none(THIS.hard_link.Obj.F_Image)) {
+          if (! AL4_system.Is_none(THIS.hard_link.Obj.F_Image)) {
             if (THIS.hard_link.Obj.F_All_images.Count < THIS.hard_link.Obj.F_Current_image) {
               THIS.hard_link.Obj.write.F_All_images.Add(THIS.hard_link.Obj.F_Image);
               THIS.hard_link.Obj.write.F_Checksums_of_images.Add(THIS.hard_link.Obj.F_Checksums_of_images.get_int((int) THIS.hard_link.Obj.F_Current_image));
@@ -298,15 +300,15 @@ namespace EvviTor {
             }
             // The duplicate is a new 24-bit bitmap of the same size, and the current image is
             // drawn into it at the origin to copy its pixels.
-            WELREVIK_object.Object_assign_hard(ref W_Buffer, C_Bitmap.M_New_bitmap(THIS.hard_link.Obj.F_Image.Obj.F_Width, THIS.hard_link.Obj.F_Image.Obj.F_Height, 24).Obj);
+            AL4_object.Object_assign_hard(ref W_Buffer, C_Bitmap.M_New_bitmap(THIS.hard_link.Obj.F_Image.Obj.F_Width, THIS.hard_link.Obj.F_Image.Obj.F_Height, 24).Obj);
             W_Buffer.Ref_dec_hard();
             W_Checksum = THIS.hard_link.Obj.F_Checksums_of_images.get_int((int) THIS.hard_link.Obj.F_Current_image);
             W_Checksum2 = THIS.hard_link.Obj.F_Checksums2_of_images.get_int((int) THIS.hard_link.Obj.F_Current_image);
-            WELREVIK_object.Object_assign_hard(ref W_Canvas, C_Geometry.St_point.New().Obj);
+            AL4_object.Object_assign_hard(ref W_Canvas, C_Geometry.St_point.New().Obj);
             W_Canvas.Obj.write.f_X = 0;
             W_Canvas.Obj.write.f_Y = 0;
             THIS.hard_link.Obj.F_Image.Obj.Do.M_Draw(W_Buffer.Obj.Do.M_Canvas(), W_Canvas);
-            WELREVIK_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Scaled_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
+            AL4_object.Object_assign_hard(ref THIS.Write.F_Scaled_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
             // All parallel lists are inserted at the same index to keep them aligned; the name and
             // URL come from index Current_image - 1, the image that was current before the
             // increment.
@@ -319,15 +321,15 @@ namespace EvviTor {
             // The name gets a "Dup: " prefix so the copy can be told apart in the caption.
             THIS.hard_link.Obj.F_All_img_names.Insert((int) THIS.hard_link.Obj.F_Current_image, "Dup: " + THIS.hard_link.Obj.F_All_img_names.get_str((int) (THIS.hard_link.Obj.F_Current_image - 1)));
             THIS.hard_link.Obj.F_All_img_URLs.Insert((int) THIS.hard_link.Obj.F_Current_image, THIS.hard_link.Obj.F_All_img_URLs.get_str((int) (THIS.hard_link.Obj.F_Current_image - 1)));
-            WELREVIK_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Image, W_Buffer.Obj);
-            WELREVIK_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Scaled_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
+            AL4_object.Object_assign_hard(ref THIS.Write.F_Image, W_Buffer.Obj);
+            AL4_object.Object_assign_hard(ref THIS.Write.F_Scaled_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
             // The cached rendering is dropped because it belonged to the previous image.
-            WELREVIK_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Cache_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
+            AL4_object.Object_assign_hard(ref THIS.Write.F_Cache_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
           }
         }
         catch (OutOfMemoryException excp) {
-          WELREVIK_system.Any_exception(excp);
-          if (WELREVIK_system.Recursion_counter > 1) throw;
+          AL4_system.Any_exception(excp);
+          if (AL4_system.Recursion_counter > 1) throw;
           return;
         }
       }

@@ -11,7 +11,7 @@ using al4syn = AL4.AL4_syntax;
 namespace EvviTor
 {
 using AL4;
-public class Methods_C_Main_plasma_tides : Methods_C_Form_common
+public partial class Methods_C_Main_plasma_tides : Methods_C_Form_common
 	{
 #region //-- class Methods_C_Main_plasma_tides version 4.5.0 ---------------
 	public C_Main_plasma_tides THIS

@@ -3,9 +3,9 @@ using AL4;
 
 namespace EvviTor
 {
-public class Methods_C_Satellite_param:Methods_C_Form_common
+public partial class Methods_C_Satellite_param:Methods_C_Form_common
 {
-public C_Satellite_param THIS {get;}
+//public C_Satellite_param THIS {get;}
 public override void M_timer (){
 // Every override checks and bumps the shared recursion counter; the finally block always undoes
 // the bump, so the counter stays balanced even when the handler throws.

@@ -8,10 +8,10 @@ namespace EvviTor {
 	/// Export helpers that work on bitmaps rendered from the main tides view (F_Main_). Each one
 	/// saves and restores F_No_lines, so the on-screen view keeps its line setting after an export.
 	/// </summary>
-	public class Methods_C_Satellite_param : Methods_C_Form_common {
+	public partial class Methods_C_Satellite_param : Methods_C_Form_common {
 		#region User_properties
 		//--- User properties of class: C_Satellite_param ---
-		public C_Satellite_param THIS { get { return (C_Satellite_param)hard_link.Obj; } }
+		//public C_Satellite_param THIS { get { return (C_Satellite_param)hard_link.Obj; } }
 		#endregion
 
 		#region methods

@@ -7,14 +7,14 @@ namespace EvviTor
   /// through THIS, so behaviour depends on the state of the instance and its F_Main_ object at call
   /// time.
   /// </summary>
-  public class Methods_C_Satellite_param : Methods_C_Form_common
+  public partial class Methods_C_Satellite_param : Methods_C_Form_common
     {
     /// <summary>
     /// The instance whose fields are read and temporarily changed. Every override made during a
     /// call is restored through finally blocks, so the instance ends with the settings it had
     /// before the call, even when an exception escapes.
     /// </summary>
-    public C_Satellite_param THIS {get;}
+    //public C_Satellite_param THIS {get;}
     public virtual Ref_obj M_line_around_of_spiral(long X_points, bool X_with_lines)
       {
       /* Z */ Ref_obj _bitmap_line = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;

@@ -1,13 +1,13 @@
 using AL4;
-using AL4_Controls;
-using AL4_Win32Api;
+//using AL4_Controls;
+//using AL4_Win32Api;
 
 namespace EvviTor
 {
    public partial class Methods_C_Satellite_param : Methods_C_Form_common
    {
       #region Interface
-      public C_Satellite_param THIS { get; }
+      //public C_Satellite_param THIS { get; }
       #endregion
       #region Destructor
       /// <summary>

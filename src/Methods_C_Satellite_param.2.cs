@@ -10,12 +10,12 @@ namespace EvviTor
  /// Methods of the satellite parameter form. They gather the default satellite from the inputs,
  /// find and restore the language, and fill and localize the lists and labels.
  /// </summary>
- public class Methods_C_Satellite_param: Methods_C_Form_common
+ public partial class Methods_C_Satellite_param: Methods_C_Form_common
  {
   /// <summary>
   /// Typed view of hard_this as the form this method class serves.
   /// </summary>
-  public C_Satellite_param THIS { get { return ((C_Satellite_param)hard_this); }}
+  //public C_Satellite_param THIS { get { return ((C_Satellite_param)hard_this); }}
   /// <summary>Установка цветов кнопок</summary>
   public virtual void M_button_colors()
   {

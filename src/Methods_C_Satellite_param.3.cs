@@ -8,11 +8,13 @@ namespace EvviTor
 {
 public partial class Methods_C_Satellite_param: Methods_C_Form_common
 {
+#if PIECE_COPY_OF_THIS
 public C_Satellite_param THIS
          {  get
                 {  return (C_Satellite_param)(hard_link);  }
 				
          }
+#endif
 
 public virtual void M_Fill_scale_rotate()
             {bool sav__in_construct = THIS.F_in_construct;

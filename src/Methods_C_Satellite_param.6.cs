@@ -3,12 +3,14 @@ using System.Drawing;
 using System.Windows.Forms;
 namespace EvviTor
 {
-public class Methods_C_Satellite_param : Methods_C_Form_common
+public partial class Methods_C_Satellite_param : Methods_C_Form_common
 {
+#if PIECE_COPY_OF_THIS
 public C_Satellite_param THIS
 {
 get{return ((C_Satellite_param)(M_this(typeof(C_Satellite_param))));}
 }
+#endif
 public virtual string M_List_saved_positions()
 {string a = "";
 Ref_obj b = C_Config.NoneObj_C_Config.hard_link;

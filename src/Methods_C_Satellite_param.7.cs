@@ -3,10 +3,12 @@ using AL4;
 
 namespace EvviTor
 {
-public class Methods_C_Satellite_param : Methods_C_Form_common
+public partial class Methods_C_Satellite_param : Methods_C_Form_common
 {// C_Satellite_param
+#if PIECE_COPY_OF_THIS
  public C_Satellite_param THIS
  {get {return (C_Satellite_param)(hard_link.Obj);}}
+#endif
 
  public override void M_mouse_down()
  {
@@ -75,7 +77,7 @@ public class Methods_C_Satellite_param : Methods_C_Form_common
   
   // Any click on the hint label clears the edit target, so no drag follows from it.
   if ("LABELHINT1".Equals(THIS.Do.M_sender_alias())) {
-   AL4_object.Object_assign_hard(ref THIS.write.F_editing, C_Edit.NoneObj_C_Edit.hard_link.Obj);
+   AL4_object.Object_assign_hard(ref THIS.Write.F_editing, C_Edit.NoneObj_C_Edit.hard_link.Obj);
    
    hint = THIS.Do.M_hint_a(((C_Combo)THIS.F_Satellite_num.Obj).Do.M_Current(), true);
    AL4_object.Object_assign_hard(ref ml, THIS.Do.M_mouse().Obj);
@@ -108,9 +110,9 @@ public class Methods_C_Satellite_param : Methods_C_Form_common
   // its allowed range.
   if ("".Equals("LABEL_") || AL4_system.Single_symbol("LABEL_", 0).Equals(AL4_system.Single_symbol(THIS.Do.M_sender_alias(), 0)) && AL4_system.CompareSubstrWithStr(THIS.Do.M_sender_alias(), 0, ("LABEL_").Length - 1, "LABEL_") == 0) {
    // The drag label and the starting mouse position are the reference for every later mouse move.
-   AL4_object.Object_assign_hard(ref THIS.write.F_dragging, THIS.Do.M_sender().Obj);
+   AL4_object.Object_assign_hard(ref THIS.Write.F_dragging, THIS.Do.M_sender().Obj);
    THIS.F_dragging.Ref_dec_hard();
-   AL4_object.Object_assign_hard(ref THIS.write.F_mouse_pos0, THIS.Do.M_mouse().Obj);
+   AL4_object.Object_assign_hard(ref THIS.Write.F_mouse_pos0, THIS.Do.M_mouse().Obj);
    THIS.F_mouse_pos0.Ref_dec_hard();
    
    // Reset first; only the angle cases below set it again.
@@ -187,97 +189,97 @@ public class Methods_C_Satellite_param : Methods_C_Form_common
    }
    switch (sel_ord_c) {
     case 0:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Edit_line_w.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Edit_line_w.Obj);
      THIS.write.F_range_fr = 0.5;
      THIS.write.F_range_to = 10;
     break;
     case 1:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Box_width.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Box_width.Obj);
      // Relative range of half to double the current value. For example, 10 gives 5..20.
      THIS.write.F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()), 2.0);
      THIS.write.F_range_to = C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) * 2;
     break;
     case 2:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Max_dist.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Max_dist.Obj);
      THIS.write.F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()), 2.0);
      THIS.write.F_range_to = C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) * 2;
      // The upper bound is never below 1e4, even for small distances.
      THIS.write.F_range_to = C_Sorting.M_Maximum_of_two_values(THIS.F_range_to, 1e4);
     break;
     case 3:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Period_rot.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Period_rot.Obj);
      THIS.write.F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()), 2.0);
      THIS.write.F_range_to = C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) * 2;
     break;
     case 4:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Eccentricity.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Eccentricity.Obj);
      THIS.write.F_range_fr = 0;
      THIS.write.F_range_to = 0.99999;
     break;
     case 5:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Mass_BH.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Mass_BH.Obj);
      THIS.write.F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()), 2.0);
      THIS.write.F_range_to = C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) * 2;
     break;
     case 6:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Cone_angle.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Cone_angle.Obj);
      THIS.write.F_range_fr = 0;
      THIS.write.F_range_to = 90;
     break;
     case 7:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Rotate_proj.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Rotate_proj.Obj);
      // Angles are marked with F_is_0_360 and bounded to -180..180.
      THIS.write.F_is_0_360 = true;
      THIS.write.F_range_fr = -180.0;
      THIS.write.F_range_to = 180.0;
     break;
     case 8:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Inclination.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Inclination.Obj);
      THIS.write.F_is_0_360 = true;
      THIS.write.F_range_fr = -180.0;
      THIS.write.F_range_to = 180.0;
     break;
     case 9:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Edit_tilt.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Edit_tilt.Obj);
      THIS.write.F_is_0_360 = true;
      THIS.write.F_range_fr = -180.0;
      THIS.write.F_range_to = 180.0;
     break;
     case 10:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Starting_angle.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Starting_angle.Obj);
      THIS.write.F_is_0_360 = true;
      THIS.write.F_range_fr = -180.0;
      THIS.write.F_range_to = 180.0;
     break;
     case 11:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Plasma_speed.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Plasma_speed.Obj);
      THIS.write.F_range_fr = 0.001;
      THIS.write.F_range_to = 1.0;
     break;
     case 12:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Final_plasma_speed.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Final_plasma_speed.Obj);
      THIS.write.F_range_fr = 0;
      THIS.write.F_range_to = 1.0;
     break;
     case 13:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Deviation_angle.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Deviation_angle.Obj);
      THIS.write.F_range_fr = -(180);
      THIS.write.F_range_to = 180;
     break;
     case 14:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Final_deviation.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Final_deviation.Obj);
      THIS.write.F_range_fr = -(180);
      THIS.write.F_range_to = 180;
     break;
     case 15:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Activity_time.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Activity_time.Obj);
      // Current value plus or minus |period|, floored at 0. For example, 30 with period -12 gives
      // 18..42.
      THIS.write.F_range_fr = C_Sorting.M_Maximum_of_two_values(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) - C_Mathematics.M_abs(C_Mathematics.M_Real(((C_Edit)THIS.F_Period_rot.Obj).Do.M_Text())), 0);
      THIS.write.F_range_to = C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) + C_Mathematics.M_abs(C_Mathematics.M_Real(((C_Edit)THIS.F_Period_rot.Obj).Do.M_Text()));
     break;
     case 16:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_First_activity.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_First_activity.Obj);
      // From value/5 to value+1e4, raised to min(activity time, 2*value) when that is larger. For
      // example, 100 with activity 50 gives 20..10100.
      THIS.write.F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()), 5.0);
@@ -285,19 +287,19 @@ public class Methods_C_Satellite_param : Methods_C_Form_common
      THIS.write.F_range_to = C_Sorting.M_Maximum_of_two_values(THIS.F_range_to, C_Sorting.M_Minimum_of_two_values(C_Mathematics.M_Real(((C_Edit)THIS.F_Activity_time.Obj).Do.M_Text()), C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) * 2));
     break;
     case 17:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Last_activity.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Last_activity.Obj);
      THIS.write.F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()), 5.0);
      THIS.write.F_range_to = C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) + 1e4;
      THIS.write.F_range_to = C_Sorting.M_Maximum_of_two_values(THIS.F_range_to, C_Sorting.M_Minimum_of_two_values(C_Mathematics.M_Real(((C_Edit)THIS.F_Activity_time.Obj).Do.M_Text()), C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) * 2));
     break;
     case 18:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Rotate_image.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Rotate_image.Obj);
      THIS.write.F_is_0_360 = true;
      THIS.write.F_range_fr = -180.0;
      THIS.write.F_range_to = 180.0;
     break;
     case 19:
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Scale_image.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Scale_image.Obj);
      THIS.write.F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()), 2.0);
      THIS.write.F_range_to = C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) * 2;
     break;
@@ -308,7 +310,7 @@ public class Methods_C_Satellite_param : Methods_C_Form_common
       THIS.write.F_Filtering_by_speed = !THIS.F_Filtering_by_speed;
       break;
      }
-     AL4_object.Object_assign_hard(ref THIS.write.F_editing, THIS.F_Filter_speed.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_editing, THIS.F_Filter_speed.Obj);
      // A band of ±0.2 around the current speed, kept inside 0..1.
      THIS.write.F_range_fr = C_Sorting.M_Maximum_of_two_values(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) - 0.2, 0);
      THIS.write.F_range_to = C_Sorting.M_Minimum_of_two_values(C_Mathematics.M_Real(((C_Edit)THIS.F_editing.Obj).Do.M_Text()) + 0.2, 1);
@@ -322,7 +324,7 @@ public class Methods_C_Satellite_param : Methods_C_Form_common
      return;
     default:
      // An unlisted "LABEL_" alias clears the drag target and starts nothing.
-     AL4_object.Object_assign_hard(ref THIS.write.F_dragging, C_Label.NoneObj_C_Label.hard_link.Obj);
+     AL4_object.Object_assign_hard(ref THIS.Write.F_dragging, C_Label.NoneObj_C_Label.hard_link.Obj);
      return;
    }
    

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using AL4;
 
 namespace EvviTor {
-public class Methods_C_Satellite_param : Methods_C_Form_common
+public partial class Methods_C_Satellite_param : Methods_C_Form_common
 {
-public C_Satellite_param THIS {get; }
+//public C_Satellite_param THIS {get; }
 // override
 public override void M_mouse_move()
 {
@@ -115,7 +115,7 @@ var cnt = C_Control.NoneObj_C_Control.hard_link ;
 AL4_object.Object_assign_hard( ref cnt , THIS.hard_link.Obj.F_sender_.Obj ) ;
 try
 {
-	AL4_object.Object_assign_weak( ref THIS.hard_link.Obj.write.F_sender_ , THIS.hard_link.Obj.F_editing.Obj ) ;
+	AL4_object.Object_assign_weak( ref THIS.Write.F_sender_ , THIS.hard_link.Obj.F_editing.Obj ) ;
 	// Holding Shift when the drag started skips snapping and keeps full precision. Otherwise
 	// values are cut toward zero: line width to 0.1, the plasma speeds to 0.001, eccentricity and
 	// filter speed to 0.0001, and all other fields to whole numbers.
@@ -161,12 +161,12 @@ try
 			AL4_object.Object_assign_hard( ref cnt3 , THIS.hard_link.Obj.F_sender_.Obj ) ;
 			try
 			{
-				AL4_object.Object_assign_weak( ref THIS.hard_link.Obj.write.F_sender_ , THIS.hard_link.Obj.F_Plasma_speed.Obj ) ;
+				AL4_object.Object_assign_weak( ref THIS.Write.F_sender_ , THIS.hard_link.Obj.F_Plasma_speed.Obj ) ;
 				THIS.hard_link.Obj.F_Plasma_speed.Obj.Do.M_Set_text( AL4_system.Str( val ) ) ;
 			}
 			finally
 			{
-				AL4_object.Object_assign_weak( ref THIS.hard_link.Obj.write.F_sender_ , cnt3.Obj ) ;
+				AL4_object.Object_assign_weak( ref THIS.Write.F_sender_ , cnt3.Obj ) ;
 			} ;// try
 			// The period is scaled by ratio^(-2/3). Example: ratio 8 gives period/4.
 			var W_Tg = AL4_system.Safe_div( THIS.hard_link.Obj.F_start_value_period , C_Mathematics.M_Pow( v2 , AL4_system.Safe_div( 2.0 , 3.0 ) ) ) ;
@@ -174,12 +174,12 @@ try
 			AL4_object.Object_assign_hard( ref cnt4 , THIS.hard_link.Obj.F_sender_.Obj ) ;
 			try
 			{
-				AL4_object.Object_assign_weak( ref THIS.hard_link.Obj.write.F_sender_ , THIS.hard_link.Obj.F_Period_rot.Obj ) ;
+				AL4_object.Object_assign_weak( ref THIS.Write.F_sender_ , THIS.hard_link.Obj.F_Period_rot.Obj ) ;
 				THIS.hard_link.Obj.F_Period_rot.Obj.Do.M_Set_text( AL4_system.Str( W_Tg ) ) ;
 			}
 			finally
 			{
-				AL4_object.Object_assign_weak( ref THIS.hard_link.Obj.write.F_sender_ , cnt4.Obj ) ;
+				AL4_object.Object_assign_weak( ref THIS.Write.F_sender_ , cnt4.Obj ) ;
 			} ;// try
 			// Activity time keeps its starting proportion to the period, so it scales by the same
 			// factor as the period.
@@ -188,12 +188,12 @@ try
 			AL4_object.Object_assign_hard( ref cnt5 , THIS.hard_link.Obj.F_sender_.Obj ) ;
 			try
 			{
-				AL4_object.Object_assign_weak( ref THIS.hard_link.Obj.write.F_sender_ , THIS.hard_link.Obj.F_Activity_time.Obj ) ;
+				AL4_object.Object_assign_weak( ref THIS.Write.F_sender_ , THIS.hard_link.Obj.F_Activity_time.Obj ) ;
 				THIS.hard_link.Obj.F_Activity_time.Obj.Do.M_Set_text( AL4_system.Str( W_Tt ) ) ;
 			}
 			finally
 			{
-				AL4_object.Object_assign_weak( ref THIS.hard_link.Obj.write.F_sender_ , cnt5.Obj ) ;
+				AL4_object.Object_assign_weak( ref THIS.Write.F_sender_ , cnt5.Obj ) ;
 			} ;// try
 		} ;// if
 	}
@@ -212,7 +212,7 @@ try
 }
 finally
 {
-	AL4_object.Object_assign_weak( ref THIS.hard_link.Obj.write.F_sender_ , cnt.Obj ) ;
+	AL4_object.Object_assign_weak( ref THIS.Write.F_sender_ , cnt.Obj ) ;
 } ;// try
 // Spirals that share a name are copied only after every field text has been set, so they get the
 // final values.
@@ -291,7 +291,7 @@ public virtual void M_Change_hint()
 // Moves the hint to the next one and goes back to 0 after 18, so it cycles through 19 hint strings
 // in a row.
 THIS.hard_link.Obj.write.F_hint_n = AL4_system.Safe_rest( THIS.hard_link.Obj.F_hint_n + 1 , 19 ) ;
-switch ( THIS.hard_link.Obj.F_hint_n ) 
+switch ( (long)(THIS.hard_link.Obj.F_hint_n) ) 
 {
 	case  0 : 
 		THIS.hard_link.Obj.F_LabelHint1.Obj.Do.M_Set_text( AL4_system.Localize_str[ 148 + C_Satellite_param.First_localize_item_C_Satellite_param ] ) ; break; 

@@ -6,6 +6,7 @@ namespace EvviTor
 {
 public partial class Methods_C_Satellite_param: Methods_C_Form_common
 {
+#if PIECE_COPY_OF_THIS
 public new C_Satellite_param THIS
 {
     get
@@ -13,6 +14,7 @@ public new C_Satellite_param THIS
         return __THIS == null ? null : ((C_Satellite_param)__THIS);
     }
 }
+#endif
 public override void M_mouse_up()
 {
 // Every call is counted against the shared recursion limit, and the counter is always decremented

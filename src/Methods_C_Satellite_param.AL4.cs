@@ -2,7 +2,7 @@ using System;
 using AL4;
 namespace EvviTor
   {
-  public class Methods_C_Satellite_param : Methods_C_Form_common
+  public partial class Methods_C_Satellite_param : Methods_C_Form_common
     {
     public override void M_paint()
       {
@@ -500,6 +500,6 @@ namespace EvviTor
         V_b.Ref_dec_hard(); V_BB.Ref_dec_hard(); V_p.Discard_struct(); V_no_line.Discard_struct(); /* locals. */
         }
       }
-    public C_Satellite_param THIS { get; }
+    //public C_Satellite_param THIS { get; }
     }
   }

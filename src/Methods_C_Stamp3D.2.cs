@@ -7,7 +7,7 @@ namespace EvviTor
     /// Stamp step. All settings come from the C_Stamp3D reached through THIS.hard_link: F_Offset_X,
     /// F_Offset_Y, F_Value, F_Shift, F_Convert_dist, F_Bitmaps_24 and F_Progress.
     /// </summary>
-    public class Methods_C_Stamp3D: AL4.Methods_AL4_object
+    public partial class Methods_C_Stamp3D: AL4.Methods_AL4_object
     {
         /// <summary>
         /// Stamps X_src onto X_bmp in place, row by row. Each target pixel is mixed with the

@@ -8,7 +8,7 @@ namespace EvviTor
 /// THIS.hard_link and are read again for every pixel, so a change during a run affects the pixels
 /// not yet done.
 /// </summary>
-public class Methods_C_Stamp3D : AL4.Methods_AL4_object
+public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
 {
   /// <summary>
   /// Applies the stamp to X_bmp in place, one row at a time, reading height values from X_src,

@@ -1,7 +1,7 @@
 using AL4;
 
 namespace EvviTor {
-public class Methods_C_Stamp3D : AL4.Methods_AL4_object {
+public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object {
 public C_Stamp3D THIS {get{ if (This_obj==null) { return (C_Stamp3D)C_Stamp3D.NoneObj_C_Stamp3D; } 
 return (C_Stamp3D)This_obj;}}
 public Methods_C_Stamp3D (C_Stamp3D obj_this) {This_obj = obj_this;}

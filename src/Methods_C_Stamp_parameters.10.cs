@@ -3,7 +3,7 @@ using System;
 
 namespace EvviTor {
 	public partial class Methods_C_Stamp_parameters : Methods_C_Form_common { 
-		public C_Stamp_parameters THIS { get; }
+		//public C_Stamp_parameters THIS { get; }
 		public virtual AL4.Ref_obj /* C_Bitmap_direct */ M_Downscale(AL4.Ref_obj /* C_Bitmap_direct */ X_B, long X_N) {
 			Ref_obj /* C_Bitmap_direct */ D_B2 = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
 			Ref_obj /* C_Bitmap_24 */ D_Bin = C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link;

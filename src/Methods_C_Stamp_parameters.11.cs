@@ -9,7 +9,7 @@ namespace EvviTor
 {
    public partial class Methods_C_Stamp_parameters : Methods_C_Form_common
    {
-      public new C_Stamp_parameters THIS { get { return (C_Stamp_parameters) This_obj; } }
+      //public new C_Stamp_parameters THIS { get { return (C_Stamp_parameters) This_obj; } }
 
       /// <summary>
       /// Paints the sender's own surface: the hint panel gets its text drawn line by line, the two

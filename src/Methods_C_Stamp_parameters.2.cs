@@ -11,7 +11,7 @@ using static AL4.AL4_object;
 using static AL4.AL4_mouse;
 using static AL4.AL4_draw;
 using static AL4.AL4_system;
-using static EvviTor.S_Arr_UInt2D_metapixels;
+//using static EvviTor.S_Arr_UInt2D_metapixels;
 using static AL4.AL4_virtual;
 
 namespace EvviTor {
@@ -52,7 +52,7 @@ St_sizes_col1.Obj.write.f_Align_right = true; //4
 // is laid out in this column.
 THIS.Do.M_new_column("",(int)(0),St_sizes_col1);
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Dialog_file_save, C_Dialog_file.M_New_dialog_save(THIS.hard_link, "DIALOG_FILE").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Dialog_file_save, C_Dialog_file.M_New_dialog_save(THIS.hard_link, "DIALOG_FILE").Obj);
 // The factory call is followed by Ref_dec_hard on the new field throughout this method, while the
 // plain New() plus Object_assign_hard calls for labels are not.
 THIS.hard_link.Obj.F_Dialog_file_save.Ref_dec_hard();
@@ -63,8 +63,8 @@ THIS.hard_link.Obj.F_Dialog_file_save.Obj.write.F_Default_ext = "png"; //0
 
 // Labels are built by hand rather than through a factory: the form link is assigned as weak and
 // the alias set before CONSTRUCT, so CONSTRUCT already sees both.
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_x_offset, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_Label_x_offset.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Label_x_offset, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_Label_x_offset.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_x_offset.Obj.write.F_Alias = "LABEL_X_OFFSET";
 THIS.hard_link.Obj.F_Label_x_offset.Obj.Do.CONSTRUCT();
 
@@ -73,56 +73,56 @@ THIS.hard_link.Obj.F_Label_x_offset.Obj.Do.CONSTRUCT();
 // captions.
 THIS.hard_link.Obj.F_Label_x_offset.Obj.Do.M_Set_text(Localize_str[C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]);
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_X_offset, C_Edit.M_New_edit(THIS.hard_link, "X_OFFSET").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_X_offset, C_Edit.M_New_edit(THIS.hard_link, "X_OFFSET").Obj);
 THIS.hard_link.Obj.F_X_offset.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_X_offset.Obj.Do.M_Set_text(
 "4" //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_y_offset, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_Label_y_offset.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Label_y_offset, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_Label_y_offset.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_y_offset.Obj.write.F_Alias = "LABEL_Y_OFFSET";
 THIS.hard_link.Obj.F_Label_y_offset.Obj.Do.CONSTRUCT();
 
 THIS.hard_link.Obj.F_Label_y_offset.Obj.Do.M_Set_text(Localize_str[1+C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]);
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Y_offset, C_Edit.M_New_edit(THIS.hard_link, "Y_OFFSET").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Y_offset, C_Edit.M_New_edit(THIS.hard_link, "Y_OFFSET").Obj);
 THIS.hard_link.Obj.F_Y_offset.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Y_offset.Obj.Do.M_Set_text(
 "4" //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_value, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_Label_value.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Label_value, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_Label_value.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_value.Obj.write.F_Alias = "LABEL_VALUE";
 THIS.hard_link.Obj.F_Label_value.Obj.Do.CONSTRUCT();
 
 THIS.hard_link.Obj.F_Label_value.Obj.Do.M_Set_text(Localize_str[2+C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]);
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Value, C_Edit.M_New_edit(THIS.hard_link, "VALUE").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Value, C_Edit.M_New_edit(THIS.hard_link, "VALUE").Obj);
 THIS.hard_link.Obj.F_Value.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Value.Obj.Do.M_Set_text(
 "5000" //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_shift, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_Label_shift.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Label_shift, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_Label_shift.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_shift.Obj.write.F_Alias = "LABEL_SHIFT";
 THIS.hard_link.Obj.F_Label_shift.Obj.Do.CONSTRUCT();
 
 THIS.hard_link.Obj.F_Label_shift.Obj.Do.M_Set_text(Localize_str[3+C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]);
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Shift_final, C_Edit.M_New_edit(THIS.hard_link, "SHIFT_FINAL").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Shift_final, C_Edit.M_New_edit(THIS.hard_link, "SHIFT_FINAL").Obj);
 THIS.hard_link.Obj.F_Shift_final.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Shift_final.Obj.Do.M_Set_text(
 "0" //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Inc_dec_shift, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "INC_DEC_SHIFT", "20R30DLL60B30RR30B60 B30RR30 U45 D60").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Inc_dec_shift, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "INC_DEC_SHIFT", "20R30DLL60B30RR30B60 B30RR30 U45 D60").Obj);
 // Added to F_grayable so this button is handled together with the other grayable controls.
 THIS.hard_link.Obj.F_grayable.Add(THIS.hard_link.Obj.F_Inc_dec_shift);
 THIS.hard_link.Obj.F_Inc_dec_shift.Ref_dec_hard();
@@ -140,8 +140,8 @@ THIS.hard_link.Obj.F_Inc_dec_shift.Obj.Do.M_Set_multi_button(
 "Incr,Decr" //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_stamp_type, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_Label_stamp_type.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Label_stamp_type, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_Label_stamp_type.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_stamp_type.Obj.write.F_Alias = "LABEL_STAMP_TYPE";
 THIS.hard_link.Obj.F_Label_stamp_type.Obj.Do.CONSTRUCT();
 
@@ -149,7 +149,7 @@ THIS.hard_link.Obj.F_Label_stamp_type.Obj.Do.M_Set_text(Localize_str[4+C_Stamp_p
 
 // Item positions in each combo list are the selection indices: the trailing numbers mark them, so
 // insert new items only at the end or the stored indices shift.
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Stamp_type,C_Combo.M_New_combo(THIS.hard_link,"STAMP_TYPE",
+AL4_object.Object_assign_hard(ref THIS.Write.F_Stamp_type,C_Combo.M_New_combo(THIS.hard_link,"STAMP_TYPE",
 "Flat stamp" //0
 +"\r\n"+
 "Radial stamp" //1
@@ -172,7 +172,7 @@ THIS.hard_link.Obj.F_Stamp_type.Ref_dec_hard();
 
 // Each item carries its own index as a prefix, for example 13 for Gradiental, which must stay
 // equal to its position in the list.
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Convert_colors,C_Combo.M_New_combo(THIS.hard_link,"CONVERT_COLORS",
+AL4_object.Object_assign_hard(ref THIS.Write.F_Convert_colors,C_Combo.M_New_combo(THIS.hard_link,"CONVERT_COLORS",
 "0:Not convert" //0
 +"\r\n"+
 "1:Distance from shift" //1
@@ -203,11 +203,11 @@ AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Convert_colors,C_Co
 ).Obj);
 THIS.hard_link.Obj.F_Convert_colors.Ref_dec_hard();
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Use_file, C_Checkbox.M_New_checkbox(THIS.hard_link, "USE_FILE", "Use external file (to handle large images)").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Use_file, C_Checkbox.M_New_checkbox(THIS.hard_link, "USE_FILE", "Use external file (to handle large images)").Obj);
 THIS.hard_link.Obj.F_grayable.Add(THIS.hard_link.Obj.F_Use_file);
 THIS.hard_link.Obj.F_Use_file.Ref_dec_hard();
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Remove_old_stamp, C_Checkbox.M_New_checkbox(THIS.hard_link, "REMOVE_OLD_STAMP", "Replace previous stamp").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Remove_old_stamp, C_Checkbox.M_New_checkbox(THIS.hard_link, "REMOVE_OLD_STAMP", "Replace previous stamp").Obj);
 THIS.hard_link.Obj.F_Remove_old_stamp.Ref_dec_hard();
 
 // Replacing the previous stamp is the default, so a new stamp does not pile on top of the old one
@@ -216,15 +216,15 @@ THIS.hard_link.Obj.F_Remove_old_stamp.Obj.Do.M_Set_check(
 true //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Recenter, C_Checkbox.M_New_checkbox(THIS.hard_link, "RECENTER", "Recenter (after flat samp)").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Recenter, C_Checkbox.M_New_checkbox(THIS.hard_link, "RECENTER", "Recenter (after flat samp)").Obj);
 THIS.hard_link.Obj.F_Recenter.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Recenter.Obj.Do.M_Set_check(
 true //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_1, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_Label_1.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Label_1, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_Label_1.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_1.Obj.write.F_Alias = "LABEL_1";
 THIS.hard_link.Obj.F_Label_1.Obj.Do.CONSTRUCT();
 
@@ -232,7 +232,7 @@ THIS.hard_link.Obj.F_Label_1.Obj.Do.M_Set_text(
 "First downscale:");
 
 // Positions 0 to 3 stand for no downscale, 1/2, 1/3 and 1/4.
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Downscale_first,C_Combo.M_New_combo(THIS.hard_link,"DOWNSCALE_FIRST",
+AL4_object.Object_assign_hard(ref THIS.Write.F_Downscale_first,C_Combo.M_New_combo(THIS.hard_link,"DOWNSCALE_FIRST",
 "No" //0
 +"\r\n"+
 "1/2" //1
@@ -243,13 +243,13 @@ AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Downscale_first,C_C
 ).Obj);
 THIS.hard_link.Obj.F_Downscale_first.Ref_dec_hard();
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Button_stamp, C_Button.M_New_button(THIS.hard_link, "BUTTON_STAMP", Localize_str[5+C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]).Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Button_stamp, C_Button.M_New_button(THIS.hard_link, "BUTTON_STAMP", Localize_str[5+C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]).Obj);
 THIS.hard_link.Obj.F_Button_stamp.Ref_dec_hard();
 
 // Makes Stamp the default button of the dialog.
 THIS.hard_link.Obj.F_Button_stamp.Obj.Do.M_Make_default();
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Copy_bitmap, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "COPY_BITMAP", "5RD(60LL)4 UL30 RD(60LL)4").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Copy_bitmap, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "COPY_BITMAP", "5RD(60LL)4 UL30 RD(60LL)4").Obj);
 THIS.hard_link.Obj.F_grayable.Add(THIS.hard_link.Obj.F_Copy_bitmap);
 THIS.hard_link.Obj.F_Copy_bitmap.Ref_dec_hard();
 
@@ -261,15 +261,15 @@ THIS.hard_link.Obj.F_Copy_bitmap.Obj.Do.M_Set_height(
 16D //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Paintbox_1, C_Paintbox.M_New_paintbox(THIS.hard_link, "PAINTBOX_1", "").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Paintbox_1, C_Paintbox.M_New_paintbox(THIS.hard_link, "PAINTBOX_1", "").Obj);
 THIS.hard_link.Obj.F_Paintbox_1.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Paintbox_1.Obj.Do.M_Set_height(
 10D //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_LabelPostProcess, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_LabelPostProcess.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_LabelPostProcess, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_LabelPostProcess.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_LabelPostProcess.Obj.write.F_Alias = "LABELPOSTPROCESS";
 THIS.hard_link.Obj.F_LabelPostProcess.Obj.Do.CONSTRUCT();
 
@@ -278,7 +278,7 @@ THIS.hard_link.Obj.F_LabelPostProcess.Obj.Do.M_Set_text(Localize_str[6+C_Stamp_p
 // The three post-processing combos carry the same twenty items so that a step can be chosen in any
 // of the three slots; an edit to one list has to be repeated in the other two to keep the indices
 // in step.
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Post_processing_1,C_Combo.M_New_combo(THIS.hard_link,"POST_PROCESSING_1",
+AL4_object.Object_assign_hard(ref THIS.Write.F_Post_processing_1,C_Combo.M_New_combo(THIS.hard_link,"POST_PROCESSING_1",
 "1: Shift color by Multiplier" //0
 +"\r\n"+
 "2: Grayscale" //1
@@ -321,7 +321,7 @@ AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Post_processing_1,C
 ).Obj);
 THIS.hard_link.Obj.F_Post_processing_1.Ref_dec_hard();
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Run_post_process_1, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "RUN_POST_PROCESS_1", 
+AL4_object.Object_assign_hard(ref THIS.Write.F_Run_post_process_1, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "RUN_POST_PROCESS_1", 
 "10L30DFR40RR40BL80NRRU70R15LD50RR50NRRF50RR50 NURR110D DFL15BL30NB15RR30(RR50)2" //0
 ).Obj);
 THIS.hard_link.Obj.F_Run_post_process_1.Ref_dec_hard();
@@ -344,7 +344,7 @@ THIS.hard_link.Obj.F_Run_post_process_1.Obj.Do.M_Set_fill(
 4278190080L //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Post_processing_2,C_Combo.M_New_combo(THIS.hard_link,"POST_PROCESSING_2",
+AL4_object.Object_assign_hard(ref THIS.Write.F_Post_processing_2,C_Combo.M_New_combo(THIS.hard_link,"POST_PROCESSING_2",
 "1: Shift color by Multiplier" //0
 +"\r\n"+
 "2: Grayscale" //1
@@ -387,7 +387,7 @@ AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Post_processing_2,C
 ).Obj);
 THIS.hard_link.Obj.F_Post_processing_2.Ref_dec_hard();
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Run_post_process_2, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "RUN_POST_PROCESS_2", 
+AL4_object.Object_assign_hard(ref THIS.Write.F_Run_post_process_2, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "RUN_POST_PROCESS_2", 
 "10L30DFR40RR40BL80NRRU70R15LD50RR50NRRF50RR50 NURR110D DFL15BL30NB15RR30(RR50)2" //0
 ).Obj);
 THIS.hard_link.Obj.F_Run_post_process_2.Ref_dec_hard();
@@ -408,7 +408,7 @@ THIS.hard_link.Obj.F_Run_post_process_2.Obj.Do.M_Set_fill(
 4278190080L //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Post_processing_3,C_Combo.M_New_combo(THIS.hard_link,"POST_PROCESSING_3",
+AL4_object.Object_assign_hard(ref THIS.Write.F_Post_processing_3,C_Combo.M_New_combo(THIS.hard_link,"POST_PROCESSING_3",
 "1: Shift color by Multiplier" //0
 +"\r\n"+
 "2: Grayscale" //1
@@ -451,7 +451,7 @@ AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Post_processing_3,C
 ).Obj);
 THIS.hard_link.Obj.F_Post_processing_3.Ref_dec_hard();
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Run_post_process_3, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "RUN_POST_PROCESS_3", 
+AL4_object.Object_assign_hard(ref THIS.Write.F_Run_post_process_3, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "RUN_POST_PROCESS_3", 
 "10L30DFR40RR40BL80NRRU70R15LD50RR50NRRF50RR50 NURR110D DFL15BL30NB15RR30(RR50)2" //0
 ).Obj);
 THIS.hard_link.Obj.F_Run_post_process_3.Ref_dec_hard();
@@ -472,15 +472,15 @@ THIS.hard_link.Obj.F_Run_post_process_3.Obj.Do.M_Set_fill(
 4278190080L //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_multiplier, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_Label_multiplier.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Label_multiplier, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_Label_multiplier.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_multiplier.Obj.write.F_Alias = "LABEL_MULTIPLIER";
 THIS.hard_link.Obj.F_Label_multiplier.Obj.Do.CONSTRUCT();
 
 THIS.hard_link.Obj.F_Label_multiplier.Obj.Do.M_Set_text(
 "Multiplier:");
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Edit_multiplier, C_Edit.M_New_edit(THIS.hard_link, "EDIT_MULTIPLIER").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Edit_multiplier, C_Edit.M_New_edit(THIS.hard_link, "EDIT_MULTIPLIER").Obj);
 THIS.hard_link.Obj.F_Edit_multiplier.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Edit_multiplier.Obj.Do.M_Set_text(
@@ -488,7 +488,7 @@ THIS.hard_link.Obj.F_Edit_multiplier.Obj.Do.M_Set_text(
 );
 
 // A single button split into four parts, one per shift direction: Left, Right, Up and Down.
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Shift_commands, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "SHIFT_COMMANDS", "10L60BLD40LL40 UL60D L40LL40BU80 L1LL30DR40RR40 UL20 LL20DBL40LL40").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Shift_commands, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "SHIFT_COMMANDS", "10L60BLD40LL40 UL60D L40LL40BU80 L1LL30DR40RR40 UL20 LL20DBL40LL40").Obj);
 THIS.hard_link.Obj.F_Shift_commands.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Shift_commands.Obj.Do.M_Set_width(
@@ -503,21 +503,21 @@ THIS.hard_link.Obj.F_Shift_commands.Obj.Do.M_Set_multi_button(
 "Left,Right,Up,Down" //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Paintbox_2, C_Paintbox.M_New_paintbox(THIS.hard_link, "PAINTBOX_2", "").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Paintbox_2, C_Paintbox.M_New_paintbox(THIS.hard_link, "PAINTBOX_2", "").Obj);
 THIS.hard_link.Obj.F_Paintbox_2.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Paintbox_2.Obj.Do.M_Set_height(
 10D //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_iterations, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_Label_iterations.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Label_iterations, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_Label_iterations.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_iterations.Obj.write.F_Alias = "LABEL_ITERATIONS";
 THIS.hard_link.Obj.F_Label_iterations.Obj.Do.CONSTRUCT();
 
 THIS.hard_link.Obj.F_Label_iterations.Obj.Do.M_Set_text(Localize_str[7+C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]);
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Iterations_count1, C_Edit.M_New_edit(THIS.hard_link, "ITERATIONS_COUNT1").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Iterations_count1, C_Edit.M_New_edit(THIS.hard_link, "ITERATIONS_COUNT1").Obj);
 THIS.hard_link.Obj.F_Iterations_count1.Ref_dec_hard();
 
 // The initial text holds several space-separated entries, some with a ^ or * prefix.
@@ -525,21 +525,21 @@ THIS.hard_link.Obj.F_Iterations_count1.Obj.Do.M_Set_text(
 "26 1 1 ^2 3 2 3 8 *2.5 13" //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Label_View_transparent, C_Label.New().Obj);
-AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_Label_View_transparent.Obj.write.F_Form_, THIS.hard_link.Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Label_View_transparent, C_Label.New().Obj);
+AL4_object.Object_assign_weak(ref ((C_Control)THIS.hard_link.Obj.write.F_Label_View_transparent.Obj.write).F_Form_, THIS.hard_link.Obj);
 THIS.hard_link.Obj.F_Label_View_transparent.Obj.write.F_Alias = "LABEL_VIEW_TRANSPARENT";
 THIS.hard_link.Obj.F_Label_View_transparent.Obj.Do.CONSTRUCT();
 
 THIS.hard_link.Obj.F_Label_View_transparent.Obj.Do.M_Set_text(Localize_str[8+C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]);
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Transparency_percents, C_Edit.M_New_edit(THIS.hard_link, "TRANSPARENCY_PERCENTS").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Transparency_percents, C_Edit.M_New_edit(THIS.hard_link, "TRANSPARENCY_PERCENTS").Obj);
 THIS.hard_link.Obj.F_Transparency_percents.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Transparency_percents.Obj.Do.M_Set_text(
 "0" //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Transparency_on_off, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "TRANSPARENCY_ON_OFF", "20LD40B20LL40R30B80BLU60D (20R5R8)4").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Transparency_on_off, C_Paint_turtle.M_New_paint_turtle_button(THIS.hard_link, "TRANSPARENCY_ON_OFF", "20LD40B20LL40R30B80BLU60D (20R5R8)4").Obj);
 THIS.hard_link.Obj.F_Transparency_on_off.Ref_dec_hard();
 
 THIS.hard_link.Obj.F_Transparency_on_off.Obj.Do.M_Set_width(
@@ -550,13 +550,13 @@ THIS.hard_link.Obj.F_Transparency_on_off.Obj.Do.M_Set_height(
 18D //0
 );
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Scale_transparent, C_Checkbox.M_New_checkbox(THIS.hard_link, "SCALE_TRANSPARENT", Localize_str[9+C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]).Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Scale_transparent, C_Checkbox.M_New_checkbox(THIS.hard_link, "SCALE_TRANSPARENT", Localize_str[9+C_Stamp_parameters.First_localize_item_C_Stamp_parameters+0]).Obj);
 THIS.hard_link.Obj.F_Scale_transparent.Ref_dec_hard();
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Progress_1, C_Progress.M_New_progress(THIS.hard_link, "PROGRESS_1").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_Progress_1, C_Progress.M_New_progress(THIS.hard_link, "PROGRESS_1").Obj);
 THIS.hard_link.Obj.F_Progress_1.Ref_dec_hard();
 
-AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_P_Hints, C_Paintbox.M_New_paintbox(THIS.hard_link, "P_HINTS", "").Obj);
+AL4_object.Object_assign_hard(ref THIS.Write.F_P_Hints, C_Paintbox.M_New_paintbox(THIS.hard_link, "P_HINTS", "").Obj);
 THIS.hard_link.Obj.F_P_Hints.Ref_dec_hard();
 
 // Anchored to the bottom so the hint area stays at the lower edge of the form.

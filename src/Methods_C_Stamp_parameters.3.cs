@@ -1,7 +1,7 @@
 using AL4;using System;using System.Drawing;using System.Windows.Forms;
 namespace EvviTor {
-    public class Methods_C_Stamp_parameters : Methods_C_Form_common {
-        public C_Stamp_parameters THIS { get { return (C_Stamp_parameters)param;}}
+    public partial class Methods_C_Stamp_parameters : Methods_C_Form_common {
+        //public C_Stamp_parameters THIS { get { return (C_Stamp_parameters)param;}}
         public virtual void M_after_CONSTRUCT(){
             THIS.Do.M_Show_application_button(true);
             // Bounds are keyed by the main form's app name plus "Stamp_param", and "whlt" selects
@@ -18,7 +18,7 @@ namespace EvviTor {
             AL4_object.To_C_Combo(THIS.hard_link.Obj.F_Post_processing_3.Obj, C_Combo.type_definition).Do.M_Select(16);
             // The holder is created after the combos are set, so each opening starts with a new
             // one.
-            AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Holder, C_Holder_bitmaps.New().Obj);           
+            AL4_object.Object_assign_hard(ref THIS.Write.F_Holder, C_Holder_bitmaps.New().Obj);           
         }
         public override void M_moved(){
             // Refuse entry once nesting passes the limit, because saving bounds can itself raise

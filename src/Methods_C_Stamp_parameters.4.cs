@@ -2,8 +2,9 @@ using AL4;
 
 namespace EvviTor
 {
-  public class Methods_C_Stamp_parameters : Methods_C_Form_common
+  public partial class Methods_C_Stamp_parameters : Methods_C_Form_common
   {
+#if PIECE_COPY_OF_THIS
     public C_Stamp_parameters THIS
     {
       get
@@ -11,6 +12,7 @@ namespace EvviTor
         return (( C_Stamp_parameters ) context);
       }
     }
+#endif
     
     public override
     void  M_click()

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using AL4;
 namespace EvviTor {
-public class Methods_C_Stamp_parameters : Methods_C_Form_common {
-public C_Stamp_parameters THIS { get; }
+public partial class Methods_C_Stamp_parameters : Methods_C_Form_common {
+//public C_Stamp_parameters THIS { get; }
 public virtual void M_hint_from_commands() {
 List<ArrayAny> tmp1_arr = ArrayAny.allocate_list_temps ();
 string X_old_h = "";

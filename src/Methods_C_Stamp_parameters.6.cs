@@ -5,7 +5,7 @@ namespace EvviTor
     public partial class Methods_C_Stamp_parameters : Methods_C_Form_common
     {
         /// <summary>AL4 object</summary>
-        public C_Stamp_parameters THIS {get{return (C_Stamp_parameters)obj;}} // THIS
+        //public C_Stamp_parameters THIS {get{return (C_Stamp_parameters)obj;}} // THIS
         /// <summary>
         /// Builds a stamped relief from the current image with the form settings and replaces the
         /// current image with it. X_create_new is passed to the save step, which runs before the

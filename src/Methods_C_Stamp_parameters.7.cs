@@ -7,11 +7,12 @@ namespace EvviTor
     /// Form logic for the stamp-parameters window. It runs a post-processing operation on the
     /// current image of the series, or stamps the current image with offsets.
     /// </summary>
-    public class Methods_C_Stamp_parameters : Methods_C_Form_common
+    public partial class Methods_C_Stamp_parameters : Methods_C_Form_common
     {
         /// <summary>
         /// Typed view of the linked form object. The cast fails if hard_link holds any other type.
         /// </summary>
+#if PIECE_COPY_OF_THIS
         public C_Stamp_parameters THIS
         {
             get
@@ -19,6 +20,7 @@ namespace EvviTor
                 return (C_Stamp_parameters)hard_link.Obj;
             }
         }
+#endif
         /// <summary>
         /// With the "RUN_POST_PROCESS" alias and "Processing" state, X_Operation picks the
         /// operation (0..20); other codes leave the image unchanged. Otherwise X_Operation is
@@ -237,37 +239,37 @@ namespace EvviTor
                             if (!AL4_system.Is_none(THIS.F_File_stream))
                             {
                                 THIS.F_File_stream.Obj.Do.M_Close();
-                                AL4_object.Object_assign_hard(ref THIS.write.F_File_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
+                                AL4_object.Object_assign_hard(ref THIS.Write.F_File_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
                                 C_File_path.M_Delete_file(THIS.F_File_src);
                             }
                             if (!AL4_system.Is_none(THIS.F_Tfile_stream))
                             {
                                 THIS.F_Tfile_stream.Obj.Do.M_Close();
-                                AL4_object.Object_assign_hard(ref THIS.write.F_Tfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
+                                AL4_object.Object_assign_hard(ref THIS.Write.F_Tfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
                                 C_File_path.M_Delete_file(THIS.F_Tfile_src);
                             }
                             if (!AL4_system.Is_none(THIS.F_Tfile_stream))
                             {
                                 THIS.F_Tfile_stream.Obj.Do.M_Close();
-                                AL4_object.Object_assign_hard(ref THIS.write.F_Tfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
+                                AL4_object.Object_assign_hard(ref THIS.Write.F_Tfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
                                 C_File_path.M_Delete_file(THIS.F_Tfile_src);
                             }
                             if (!AL4_system.Is_none(THIS.F_Sfile_stream))
                             {
                                 THIS.F_Sfile_stream.Obj.Do.M_Close();
-                                AL4_object.Object_assign_hard(ref THIS.write.F_Sfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
+                                AL4_object.Object_assign_hard(ref THIS.Write.F_Sfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
                                 C_File_path.M_Delete_file(THIS.F_Sfile_src);
                             }
                             if (!AL4_system.Is_none(THIS.F_Cfile_stream))
                             {
                                 THIS.F_Cfile_stream.Obj.Do.M_Close();
-                                AL4_object.Object_assign_hard(ref THIS.write.F_Cfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
+                                AL4_object.Object_assign_hard(ref THIS.Write.F_Cfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
                                 C_File_path.M_Delete_file(THIS.F_Cfile_src);
                             }
                             if (!AL4_system.Is_none(THIS.F_Rfile_stream))
                             {
                                 THIS.F_Rfile_stream.Obj.Do.M_Close();
-                                AL4_object.Object_assign_hard(ref THIS.write.F_Rfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
+                                AL4_object.Object_assign_hard(ref THIS.Write.F_Rfile_stream, C_File_stream.NoneObj_C_File_stream.hard_link.Obj);
                                 C_File_path.M_Delete_file(THIS.F_Rfile_src);
                             }
                             // The result goes into the slot of the restored current index,
@@ -291,9 +293,9 @@ namespace EvviTor
                             {
                                 // The current and scaled image links are swapped for 1x1
                                 // placeholders before the list entry is deleted.
-                                AL4_object.Object_assign_hard(ref THIS.F_Main_.Obj.write.F_Image, C_Bitmap.M_New_bitmap(1L, 1L, 32L).Obj);
+                                AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.F_Main_.Obj.write).F_Image, C_Bitmap.M_New_bitmap(1L, 1L, 32L).Obj);
                                 (THIS.F_Main_.Obj.F_Image).Ref_dec_hard();
-                                AL4_object.Object_assign_hard(ref THIS.F_Main_.Obj.write.F_Scaled_image, C_Bitmap.M_New_bitmap(1L, 1L, 32L).Obj);
+                                AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.F_Main_.Obj.write).F_Scaled_image, C_Bitmap.M_New_bitmap(1L, 1L, 32L).Obj);
                                 (THIS.F_Main_.Obj.F_Scaled_image).Ref_dec_hard();
                                 Removed_index = THIS.F_Main_.Obj.F_Current_image;
                                 // The five lists are parallel and must lose the same index, or
@@ -306,8 +308,8 @@ namespace EvviTor
                                 THIS.F_Main_.Obj.write.F_Current_image = THIS.F_Main_.Obj.F_Current_image - 1L;
                                 // The image before the removed one becomes current. Its scaled
                                 // version is set to none.
-                                AL4_object.Object_assign_hard(ref THIS.F_Main_.Obj.write.F_Image, THIS.F_Main_.Obj.F_All_images.get_obj((int)(THIS.F_Main_.Obj.F_Current_image)).Obj);
-                                AL4_object.Object_assign_hard(ref THIS.F_Main_.Obj.write.F_Scaled_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
+                                AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.F_Main_.Obj.write).F_Image, THIS.F_Main_.Obj.F_All_images.get_obj((int)(THIS.F_Main_.Obj.F_Current_image)).Obj);
+                                AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.F_Main_.Obj.write).F_Scaled_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
                             }
                         }
                         // A value of 1, 2 or 3 downscales by 2, 3 or 4 before stamping. A value of
@@ -365,7 +367,7 @@ namespace EvviTor
                             }
                             // The downscaled bitmap replaces the current image in both the image
                             // link and the series list.
-                            AL4_object.Object_assign_hard(ref THIS.F_Main_.Obj.write.F_Image, Direct_bitmap.Obj);
+                            AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.F_Main_.Obj.write).F_Image, Direct_bitmap.Obj);
                             THIS.F_Main_.Obj.write.F_All_images.set_obj((int)(THIS.F_Main_.Obj.F_Current_image), Direct_bitmap);
                             // The scale entry is reset to 0 because the stored scale no longer
                             // matches the new size.

@@ -2,9 +2,9 @@ using AL4;
 namespace EvviTor
 {
 // Methods for class C_Stamp_parameters
-public class Methods_C_Stamp_parameters : Methods_C_Form_common
+public partial class Methods_C_Stamp_parameters : Methods_C_Form_common
 {
-  public C_Stamp_parameters THIS {get {return (C_Stamp_parameters)hard_link.Obj;}}
+  //public C_Stamp_parameters THIS {get {return (C_Stamp_parameters)hard_link.Obj;}}
   // --- Methods ---
   public virtual void M_curves_rgb(Ref_obj X_b, long X_rang)
   {

@@ -5,7 +5,7 @@ namespace EvviTor
 
 	public partial class Methods_C_Stamp_parameters : Methods_C_Form_common
 	{
-		public C_Stamp_parameters THIS => (C_Stamp_parameters) base.THIS;
+		//public C_Stamp_parameters THIS => (C_Stamp_parameters) base.THIS;
 
 		/// <summary>
 		/// Blurs X_b with a square box of radius 1..5 taken from the multiplier field. With

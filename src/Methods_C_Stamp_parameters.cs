@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace EvviTor
 {
-public class Methods_C_Stamp_parameters : Methods_C_Form_common
+public partial class Methods_C_Stamp_parameters : Methods_C_Form_common
 {
 public virtual void M_before_CONSTRUCT()
 {
@@ -10,7 +10,7 @@ public virtual void M_before_CONSTRUCT()
 public Methods_C_Stamp_parameters(C_Stamp_parameters obj_this)
 {
 // Casting via object compiles however the two types relate.
-This_obj = (C_Object)(object)obj_this;}
+This_obj = obj_this;}
 public Methods_C_Stamp_parameters()
 {
 ;}

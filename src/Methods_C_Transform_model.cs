@@ -23,7 +23,7 @@ namespace EvviTor
 
 		public Methods_C_Transform_model(C_Transform_model obj_this):base()
 		{
-			This_obj = (AL4.C_object)obj_this;
+			This_obj = obj_this;
 		}
 
 			public Methods_C_Transform_model():base()
