@@ -153,6 +153,17 @@ namespace GalaxyModel.Tests
       }
 
       [Fact]
+      public void As_obj_gives_the_link_only_for_its_class_and_like_str_takes_wildcards()
+      {
+         Ref_obj m = C_Matrix.M_New_matrix(1, 1);
+         Assert.Same(m, AL4_system.As_obj(m, C_Matrix.NoneObj_C_Matrix.hard_link));
+         Assert.True(AL4_system.Is_none(AL4_system.As_obj(m, C_Vector.NoneObj_C_Vector.hard_link)));
+         Assert.True(AL4_system.like_str("Arm 12", "arm*"));
+         Assert.True(AL4_system.like_str("Arm", "a?M"));
+         Assert.False(AL4_system.like_str("Arm 12", "arm"));
+      }
+
+      [Fact]
       public void A_byte_view_reads_and_writes_its_source()
       {
          DynAByte buffer = new DynAByte();
