@@ -132,7 +132,7 @@ namespace AL4
    /// </summary>
    public class ArrayObjHard : ArrayList_any<Ref_obj>
    {
-      protected readonly Ref_obj F_none_element;
+      protected internal readonly Ref_obj F_none_element;
       protected ArrayObjHard(Ref_obj none_element) { F_none_element = none_element; }
       protected override Ref_obj Empty_value() { return F_none_element; }
       protected override void Taken(Ref_obj v) { if (v != null) v.Ref_inc_hard(); }
@@ -158,7 +158,7 @@ namespace AL4
       public FixAObj(Ref_obj none_element) : base(none_element) { }
 
       /// <summary>The elements from..to (inclusive) of src.</summary>
-      public FixAObj(ArrayObjHard src, long from, long to) : base(src.get_obj(-1)) { Copy_from(src, from, to); }
+      public FixAObj(ArrayObjHard src, long from, long to) : base(src.F_none_element) { Copy_from(src, from, to); }
 
       public void Dispose() { Clear(); }
    }
