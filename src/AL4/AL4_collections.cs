@@ -37,7 +37,7 @@ namespace AL4
       protected void Set(long i, T v)
       {
          if (i < 0) return;
-         while (F_items.Count <= i) F_items.Add(Empty_value());
+         if (F_items.Count <= i) Allocate(i + 1);
          Taken(v);
          T old = F_items[(int)i];
          F_items[(int)i] = v;
