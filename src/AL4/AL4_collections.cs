@@ -138,11 +138,14 @@ namespace AL4
       protected override void Taken(Ref_obj v) { if (v != null) v.Ref_inc_hard(); }
       protected override void Released(Ref_obj v) { if (v != null) v.Ref_dec_hard(); }
 
+      /// <summary>An element is kept by its object's hard link, whichever link it came through.</summary>
+      static Ref_obj Hard(Ref_obj v) { return v == null || v.Obj == null ? v : ((AL4_object)v.Obj).hard_link; }
+
       public Ref_obj get_obj(long i) { return Get(i); }
-      public void set_obj(long i, Ref_obj v) { Set(i, v); }
-      public void Add(Ref_obj v) { Add_item(v); }
-      public void Insert(long i, Ref_obj v) { Insert_item(i, v); }
-      public long IndexOf(Ref_obj v) { return F_items.IndexOf(v); }
+      public void set_obj(long i, Ref_obj v) { Set(i, Hard(v)); }
+      public void Add(Ref_obj v) { Add_item(Hard(v)); }
+      public void Insert(long i, Ref_obj v) { Insert_item(i, Hard(v)); }
+      public long IndexOf(Ref_obj v) { return F_items.IndexOf(Hard(v)); }
       public void Remove(Ref_obj v) { long i = IndexOf(v); if (i >= 0) Delete(i); }
       /// <summary>Removes a record element and discards it.</summary>
       public void Del_struc(long i) { Delete(i); }
