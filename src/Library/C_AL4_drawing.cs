@@ -265,18 +265,15 @@ namespace EvviTor
       }
 
       /// <summary>Saves the bitmap behind X_Handle in a format; false when it cannot be written.</summary>
-      internal static bool Save(long X_Handle, string X_Path, ImageFormat X_Format, long X_Jpeg_quality = 0)
+      internal static bool Save(long X_Handle, string X_Path, ImageFormat X_Format, EncoderParameters X_Options = null)
       {
          Surface s = Handle_of<Surface>(X_Handle);
          if (s == null) return false;
          Flush(s);
          try
          {
-            if (X_Jpeg_quality <= 0) { s.Image.Save(X_Path, X_Format); return true; }
-            ImageCodecInfo jpeg = Array.Find(ImageCodecInfo.GetImageEncoders(), e => e.FormatID == ImageFormat.Jpeg.Guid);
-            EncoderParameters options = new EncoderParameters(1);
-            options.Param[0] = new EncoderParameter(Encoder.Quality, X_Jpeg_quality);
-            s.Image.Save(X_Path, jpeg, options);
+            if (X_Options == null) s.Image.Save(X_Path, X_Format);
+            else s.Image.Save(X_Path, Array.Find(ImageCodecInfo.GetImageEncoders(), e => e.FormatID == X_Format.Guid), X_Options);
             return true;
          }
          catch (Exception e) when (e is ExternalException || e is IOException || e is UnauthorizedAccessException) { return false; }
@@ -284,7 +281,9 @@ namespace EvviTor
 
       public static bool M_Save_bitmap_jpg(long X_Handle, string X_Path, long X_Quality)
       {
-         return Save(X_Handle, X_Path, ImageFormat.Jpeg, Math.Max(1, Math.Min(100, X_Quality)));
+         EncoderParameters options = new EncoderParameters(1);
+         options.Param[0] = new EncoderParameter(Encoder.Quality, Math.Max(1, Math.Min(100, X_Quality)));
+         return Save(X_Handle, X_Path, ImageFormat.Jpeg, options);
       }
 
       /// <summary>The whole image drawn on the canvas with its top left at X_Pt, one pixel a unit.</summary>
@@ -411,25 +410,28 @@ namespace EvviTor
          d.G.CompositingMode = mode;
       }
 
-      /// <summary>Filled with F_Background unless F_Brush is 1, outlined with the pen unless F_Pen_style is 1.</summary>
-      public static void M_Paint_rect(Ref_obj X_Canvas, Ref_obj X_Rect)
+      /// <summary>A shape filled with F_Background unless F_Brush is 1, outlined with the pen unless F_Pen_style is 1.</summary>
+      static void Paint_shape(Ref_obj X_Canvas, Action<GraphicsPath> X_Add_shape)
       {
          Drawing d = Drawing_of(X_Canvas);
          if (d == null) return;
          C_Canvas c = (C_Canvas)X_Canvas.Obj;
-         RectangleF r = Rect_of(X_Rect);
-         if (c.F_Brush != 1) using (Brush fill = new SolidBrush(Color_of(c.F_Background))) d.G.FillRectangle(fill, r);
-         if (c.F_Pen_style != 1) using (Pen pen = Pen_of(c)) d.G.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
+         using (GraphicsPath shape = new GraphicsPath())
+         {
+            X_Add_shape(shape);
+            if (c.F_Brush != 1) using (Brush fill = new SolidBrush(Color_of(c.F_Background))) d.G.FillPath(fill, shape);
+            if (c.F_Pen_style != 1) using (Pen pen = Pen_of(c)) d.G.DrawPath(pen, shape);
+         }
+      }
+
+      public static void M_Paint_rect(Ref_obj X_Canvas, Ref_obj X_Rect)
+      {
+         Paint_shape(X_Canvas, shape => shape.AddRectangle(Rect_of(X_Rect)));
       }
 
       public static void M_Paint_ellipse(Ref_obj X_Canvas, Ref_obj X_Rect)
       {
-         Drawing d = Drawing_of(X_Canvas);
-         if (d == null) return;
-         C_Canvas c = (C_Canvas)X_Canvas.Obj;
-         RectangleF r = Rect_of(X_Rect);
-         if (c.F_Brush != 1) using (Brush fill = new SolidBrush(Color_of(c.F_Background))) d.G.FillEllipse(fill, r);
-         if (c.F_Pen_style != 1) using (Pen pen = Pen_of(c)) d.G.DrawEllipse(pen, r);
+         Paint_shape(X_Canvas, shape => shape.AddEllipse(Rect_of(X_Rect)));
       }
 
       public static void M_Paint_line(Ref_obj X_Canvas, Ref_obj X_P1, Ref_obj X_P2)
@@ -439,17 +441,14 @@ namespace EvviTor
          using (Pen pen = Pen_of((C_Canvas)X_Canvas.Obj)) d.G.DrawLine(pen, Point_of(X_P1), Point_of(X_P2));
       }
 
-      /// <summary>An open line through the St_point list, or a closed polygon filled and outlined as M_Paint_rect.</summary>
+      /// <summary>An open line through the St_point list, or a closed polygon painted as a shape.</summary>
       public static void M_Paint_poly(Ref_obj X_Canvas, ArrayObjHard X_Points, bool X_Closed)
       {
-         Drawing d = Drawing_of(X_Canvas);
-         if (d == null) return;
-         C_Canvas c = (C_Canvas)X_Canvas.Obj;
          PointF[] points = new PointF[X_Points.Count];
          for (int i = 0; i < points.Length; i++) points[i] = Point_of(X_Points.get_obj(i));
-         if (!X_Closed) { using (Pen pen = Pen_of(c)) d.G.DrawLines(pen, points); return; }
-         if (c.F_Brush != 1) using (Brush fill = new SolidBrush(Color_of(c.F_Background))) d.G.FillPolygon(fill, points);
-         if (c.F_Pen_style != 1) using (Pen pen = Pen_of(c)) d.G.DrawPolygon(pen, points);
+         if (X_Closed) { Paint_shape(X_Canvas, shape => shape.AddPolygon(points)); return; }
+         Drawing d = Drawing_of(X_Canvas);
+         if (d != null) using (Pen pen = Pen_of((C_Canvas)X_Canvas.Obj)) d.G.DrawLines(pen, points);
       }
 
       /// <summary>Text in F_Foreground with the canvas font, its top left at X_Pt, on a clear background.</summary>
