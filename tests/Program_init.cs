@@ -1,172 +1,57 @@
-using AL4;
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using EvviTor;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace GalaxyModel.Tests
 {
-   /// <summary>Initialises the classes in the build in the order Main does (C_Main_plasma_tides.cs:512-).</summary>
+   /// <summary>
+   /// Starts the program once, through C_Main_plasma_tides.Main on its own thread, as a user starts it,
+   /// and waits until its event loop is idle. Work on the forms runs on that thread (Run).
+   /// </summary>
    public static class Program_init
    {
+      public static C_Main_plasma_tides Main_form;
+      public static C_Satellite_param Parameters;
+      public static C_Screen Screen;
+      static Form Main_window;
+
       static Program_init()
       {
-         AL4_object.init_class_AL4_object();
-         C_Localize_str.init_class_C_Localize_str();
-         C_HSV.init_class_C_HSV();
-         C_Vector.init_class_C_Vector();
-         C_Matrix.init_class_C_Matrix();
-         C_Bitmap_direct.init_class_C_Bitmap_direct();
-         C_Bmp.init_class_C_Bmp();
-         C_Control.init_class_C_Control();
-         C_Paintbox.init_class_C_Paintbox();
-         C_Canvas.init_class_C_Canvas();
-         C_Colors.init_class_C_Colors();
-         C_Geometry.init_class_C_Geometry();
-         C_Font.init_class_C_Font();
-         C_Bitmap.init_class_C_Bitmap();
-         C_String_functions.init_class_C_String_functions();
-         C_System_functions.init_class_C_System_functions();
-         C_Date_time.init_class_C_Date_time();
-         C_Mathematics.init_class_C_Mathematics();
-         C_Sorting.init_class_C_Sorting();
-         C_Keyboard.init_class_C_Keyboard();
-         C_Console.init_class_C_Console();
-         C_Config.init_class_C_Config();
-         C_In_file_config.init_class_C_In_file_config();
-         C_Clipboard.init_class_C_Clipboard();
-         C_Long_int.init_class_C_Long_int();
-         C_File_path.init_class_C_File_path();
-         C_Text_file.init_class_C_Text_file();
-         C_Stream.init_class_C_Stream();
-         C_File_stream.init_class_C_File_stream();
-         C_Gif.init_class_C_Gif();
-         C_Jpeg.init_class_C_Jpeg();
-         C_Png.init_class_C_Png();
-         C_Tiff.init_class_C_Tiff();
-         C_WebP.init_class_C_WebP();
-         C_Holder_bitmaps.init_class_C_Holder_bitmaps();
-         C_AL4_drawing.init_class_C_AL4_drawing();
-         C_AL4_font.init_class_C_AL4_font();
-         C_Lzw.init_class_C_Lzw();
-         C_Bitmap_24.init_class_C_Bitmap_24();
-         C_Icon.init_class_C_Icon();
-         C_Geometry.St_point.init_class_St_point();
-         C_HSV.St_hsv.init_class_St_hsv();
-         C_HSV.St_hsl.init_class_St_hsl();
-         C_Geometry.St_rect.init_class_St_rect();
-         C_Canvas.St_arc.init_class_St_arc();
-         C_Date_time.St_date_time.init_class_St_date_time();
-         C_Long_int.St_long.init_class_St_long();
-         C_File_path.St_file_detail.init_class_St_file_detail();
-         C_Gif.St_extension.init_class_St_extension();
-         C_Gif.St_extensions.init_class_St_extensions();
-         C_Gif.St_color_item.init_class_St_color_item();
-         C_Gif.St_gif_frame.init_class_St_gif_frame();
-         C_Gif.St_screen_descriptor.init_class_St_screen_descriptor();
-         C_Localize_str.Do_init_fields_not_simple(C_Localize_str.NoneObj_C_Localize_str);
-         C_Localize_str.Do_init_fields_not_simple(C_Localize_str.DummyObj_C_Localize_str);
-         C_HSV.Do_init_fields_not_simple(C_HSV.NoneObj_C_HSV);
-         C_HSV.Do_init_fields_not_simple(C_HSV.DummyObj_C_HSV);
-         C_HSV.St_hsv.Do_init_fields_not_simple(C_HSV.St_hsv.NoneObj_St_hsv);
-         C_HSV.St_hsv.Do_init_fields_not_simple(C_HSV.St_hsv.DummyObj_St_hsv);
-         C_HSV.St_hsl.Do_init_fields_not_simple(C_HSV.St_hsl.NoneObj_St_hsl);
-         C_HSV.St_hsl.Do_init_fields_not_simple(C_HSV.St_hsl.DummyObj_St_hsl);
-         C_Vector.Do_init_fields_not_simple(C_Vector.NoneObj_C_Vector);
-         C_Vector.Do_init_fields_not_simple(C_Vector.DummyObj_C_Vector);
-         C_Matrix.Do_init_fields_not_simple(C_Matrix.NoneObj_C_Matrix);
-         C_Matrix.Do_init_fields_not_simple(C_Matrix.DummyObj_C_Matrix);
-         C_Bitmap_direct.Do_init_fields_not_simple(C_Bitmap_direct.NoneObj_C_Bitmap_direct);
-         C_Bitmap_direct.Do_init_fields_not_simple(C_Bitmap_direct.DummyObj_C_Bitmap_direct);
-         C_Bmp.Do_init_fields_not_simple(C_Bmp.NoneObj_C_Bmp);
-         C_Bmp.Do_init_fields_not_simple(C_Bmp.DummyObj_C_Bmp);
-         C_Control.Do_init_fields_not_simple(C_Control.NoneObj_C_Control);
-         C_Control.Do_init_fields_not_simple(C_Control.DummyObj_C_Control);
-         C_Paintbox.Do_init_fields_not_simple(C_Paintbox.NoneObj_C_Paintbox);
-         C_Paintbox.Do_init_fields_not_simple(C_Paintbox.DummyObj_C_Paintbox);
-         C_Canvas.Do_init_fields_not_simple(C_Canvas.NoneObj_C_Canvas);
-         C_Canvas.Do_init_fields_not_simple(C_Canvas.DummyObj_C_Canvas);
-         C_Canvas.St_arc.Do_init_fields_not_simple(C_Canvas.St_arc.NoneObj_St_arc);
-         C_Canvas.St_arc.Do_init_fields_not_simple(C_Canvas.St_arc.DummyObj_St_arc);
-         C_Colors.Do_init_fields_not_simple(C_Colors.NoneObj_C_Colors);
-         C_Colors.Do_init_fields_not_simple(C_Colors.DummyObj_C_Colors);
-         C_Geometry.Do_init_fields_not_simple(C_Geometry.NoneObj_C_Geometry);
-         C_Geometry.Do_init_fields_not_simple(C_Geometry.DummyObj_C_Geometry);
-         C_Geometry.St_point.Do_init_fields_not_simple(C_Geometry.St_point.NoneObj_St_point);
-         C_Geometry.St_point.Do_init_fields_not_simple(C_Geometry.St_point.DummyObj_St_point);
-         C_Geometry.St_rect.Do_init_fields_not_simple(C_Geometry.St_rect.NoneObj_St_rect);
-         C_Geometry.St_rect.Do_init_fields_not_simple(C_Geometry.St_rect.DummyObj_St_rect);
-         C_Font.Do_init_fields_not_simple(C_Font.NoneObj_C_Font);
-         C_Font.Do_init_fields_not_simple(C_Font.DummyObj_C_Font);
-         C_Bitmap.Do_init_fields_not_simple(C_Bitmap.NoneObj_C_Bitmap);
-         C_Bitmap.Do_init_fields_not_simple(C_Bitmap.DummyObj_C_Bitmap);
-         C_String_functions.Do_init_fields_not_simple(C_String_functions.NoneObj_C_String_functions);
-         C_String_functions.Do_init_fields_not_simple(C_String_functions.DummyObj_C_String_functions);
-         C_System_functions.Do_init_fields_not_simple(C_System_functions.NoneObj_C_System_functions);
-         C_System_functions.Do_init_fields_not_simple(C_System_functions.DummyObj_C_System_functions);
-         C_Date_time.Do_init_fields_not_simple(C_Date_time.NoneObj_C_Date_time);
-         C_Date_time.Do_init_fields_not_simple(C_Date_time.DummyObj_C_Date_time);
-         C_Date_time.St_date_time.Do_init_fields_not_simple(C_Date_time.St_date_time.NoneObj_St_date_time);
-         C_Date_time.St_date_time.Do_init_fields_not_simple(C_Date_time.St_date_time.DummyObj_St_date_time);
-         C_Mathematics.Do_init_fields_not_simple(C_Mathematics.NoneObj_C_Mathematics);
-         C_Mathematics.Do_init_fields_not_simple(C_Mathematics.DummyObj_C_Mathematics);
-         C_Sorting.Do_init_fields_not_simple(C_Sorting.NoneObj_C_Sorting);
-         C_Sorting.Do_init_fields_not_simple(C_Sorting.DummyObj_C_Sorting);
-         C_Keyboard.Do_init_fields_not_simple(C_Keyboard.NoneObj_C_Keyboard);
-         C_Keyboard.Do_init_fields_not_simple(C_Keyboard.DummyObj_C_Keyboard);
-         C_Console.Do_init_fields_not_simple(C_Console.NoneObj_C_Console);
-         C_Console.Do_init_fields_not_simple(C_Console.DummyObj_C_Console);
-         C_Config.Do_init_fields_not_simple(C_Config.NoneObj_C_Config);
-         C_Config.Do_init_fields_not_simple(C_Config.DummyObj_C_Config);
-         C_In_file_config.Do_init_fields_not_simple(C_In_file_config.NoneObj_C_In_file_config);
-         C_In_file_config.Do_init_fields_not_simple(C_In_file_config.DummyObj_C_In_file_config);
-         C_Clipboard.Do_init_fields_not_simple(C_Clipboard.NoneObj_C_Clipboard);
-         C_Clipboard.Do_init_fields_not_simple(C_Clipboard.DummyObj_C_Clipboard);
-         C_Long_int.Do_init_fields_not_simple(C_Long_int.NoneObj_C_Long_int);
-         C_Long_int.Do_init_fields_not_simple(C_Long_int.DummyObj_C_Long_int);
-         C_Long_int.St_long.Do_init_fields_not_simple(C_Long_int.St_long.NoneObj_St_long);
-         C_Long_int.St_long.Do_init_fields_not_simple(C_Long_int.St_long.DummyObj_St_long);
-         C_File_path.Do_init_fields_not_simple(C_File_path.NoneObj_C_File_path);
-         C_File_path.Do_init_fields_not_simple(C_File_path.DummyObj_C_File_path);
-         C_File_path.St_file_detail.Do_init_fields_not_simple(C_File_path.St_file_detail.NoneObj_St_file_detail);
-         C_File_path.St_file_detail.Do_init_fields_not_simple(C_File_path.St_file_detail.DummyObj_St_file_detail);
-         C_Text_file.Do_init_fields_not_simple(C_Text_file.NoneObj_C_Text_file);
-         C_Text_file.Do_init_fields_not_simple(C_Text_file.DummyObj_C_Text_file);
-         C_Stream.Do_init_fields_not_simple(C_Stream.NoneObj_C_Stream);
-         C_Stream.Do_init_fields_not_simple(C_Stream.DummyObj_C_Stream);
-         C_File_stream.Do_init_fields_not_simple(C_File_stream.NoneObj_C_File_stream);
-         C_File_stream.Do_init_fields_not_simple(C_File_stream.DummyObj_C_File_stream);
-         C_Gif.Do_init_fields_not_simple(C_Gif.NoneObj_C_Gif);
-         C_Gif.Do_init_fields_not_simple(C_Gif.DummyObj_C_Gif);
-         C_Gif.St_gif_frame.Do_init_fields_not_simple(C_Gif.St_gif_frame.NoneObj_St_gif_frame);
-         C_Gif.St_gif_frame.Do_init_fields_not_simple(C_Gif.St_gif_frame.DummyObj_St_gif_frame);
-         C_Gif.St_screen_descriptor.Do_init_fields_not_simple(C_Gif.St_screen_descriptor.NoneObj_St_screen_descriptor);
-         C_Gif.St_screen_descriptor.Do_init_fields_not_simple(C_Gif.St_screen_descriptor.DummyObj_St_screen_descriptor);
-         C_Gif.St_color_item.Do_init_fields_not_simple(C_Gif.St_color_item.NoneObj_St_color_item);
-         C_Gif.St_color_item.Do_init_fields_not_simple(C_Gif.St_color_item.DummyObj_St_color_item);
-         C_Gif.St_extensions.Do_init_fields_not_simple(C_Gif.St_extensions.NoneObj_St_extensions);
-         C_Gif.St_extensions.Do_init_fields_not_simple(C_Gif.St_extensions.DummyObj_St_extensions);
-         C_Gif.St_extension.Do_init_fields_not_simple(C_Gif.St_extension.NoneObj_St_extension);
-         C_Gif.St_extension.Do_init_fields_not_simple(C_Gif.St_extension.DummyObj_St_extension);
-         C_Jpeg.Do_init_fields_not_simple(C_Jpeg.NoneObj_C_Jpeg);
-         C_Jpeg.Do_init_fields_not_simple(C_Jpeg.DummyObj_C_Jpeg);
-         C_Png.Do_init_fields_not_simple(C_Png.NoneObj_C_Png);
-         C_Png.Do_init_fields_not_simple(C_Png.DummyObj_C_Png);
-         C_Tiff.Do_init_fields_not_simple(C_Tiff.NoneObj_C_Tiff);
-         C_Tiff.Do_init_fields_not_simple(C_Tiff.DummyObj_C_Tiff);
-         C_WebP.Do_init_fields_not_simple(C_WebP.NoneObj_C_WebP);
-         C_WebP.Do_init_fields_not_simple(C_WebP.DummyObj_C_WebP);
-         C_Holder_bitmaps.Do_init_fields_not_simple(C_Holder_bitmaps.NoneObj_C_Holder_bitmaps);
-         C_Holder_bitmaps.Do_init_fields_not_simple(C_Holder_bitmaps.DummyObj_C_Holder_bitmaps);
-         C_AL4_drawing.Do_init_fields_not_simple(C_AL4_drawing.NoneObj_C_AL4_drawing);
-         C_AL4_drawing.Do_init_fields_not_simple(C_AL4_drawing.DummyObj_C_AL4_drawing);
-         C_AL4_font.Do_init_fields_not_simple(C_AL4_font.NoneObj_C_AL4_font);
-         C_AL4_font.Do_init_fields_not_simple(C_AL4_font.DummyObj_C_AL4_font);
-         C_Lzw.Do_init_fields_not_simple(C_Lzw.NoneObj_C_Lzw);
-         C_Lzw.Do_init_fields_not_simple(C_Lzw.DummyObj_C_Lzw);
-         C_Bitmap_24.Do_init_fields_not_simple(C_Bitmap_24.NoneObj_C_Bitmap_24);
-         C_Bitmap_24.Do_init_fields_not_simple(C_Bitmap_24.DummyObj_C_Bitmap_24);
-         C_Icon.Do_init_fields_not_simple(C_Icon.NoneObj_C_Icon);
-         C_Icon.Do_init_fields_not_simple(C_Icon.DummyObj_C_Icon);
+         // The event loop's thread waits while this initialiser runs, so it touches only locals.
+         ManualResetEventSlim ready = new ManualResetEventSlim();
+         Exception failed = null;
+         Form window = null;
+         Thread ui = new Thread(() =>
+         {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+               Application.Idle -= idle;
+               foreach (Form f in Application.OpenForms)
+                  if (((C_AL4_form.Window)f).Owner is C_Main_plasma_tides) window = f;
+               ready.Set();
+            };
+            Application.Idle += idle;
+            try { typeof(C_Main_plasma_tides).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }); }
+            catch (Exception e) { failed = e; ready.Set(); }
+         });
+         ui.SetApartmentState(ApartmentState.STA);
+         ui.IsBackground = true;
+         ui.Start();
+         if (!ready.Wait(120000) || window == null) throw new InvalidOperationException("The program did not start", failed);
+         Main_window = window;
+         Main_form = (C_Main_plasma_tides)((C_AL4_form.Window)window).Owner;
+         Parameters = (C_Satellite_param)Main_form.F_Satellite_param.Obj;
+         Screen = (C_Screen)Main_form.F_Screen_.Obj;
       }
 
       public static void Run() { }
+      /// <summary>X_Work on the program's thread.</summary>
+      public static void Run(Action X_Work) { Main_window.Invoke(X_Work); }
+      public static T Run<T>(Func<T> X_Work) { return (T)Main_window.Invoke(X_Work); }
    }
 }

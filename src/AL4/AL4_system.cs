@@ -8,8 +8,8 @@ namespace AL4
    /// localized strings, conversions between numbers and text, string and link helpers.</summary>
    public static class AL4_system
    {
-      /// <summary>Depth of nested handler calls; a handler refuses to run past Max_recursion_deep.</summary>
-      public static long Recursion_counter;
+      /// <summary>Depth of nested handler calls on this thread; a handler refuses to run past Max_recursion_deep.</summary>
+      [ThreadStatic] public static long Recursion_counter;
       public static long Max_recursion_deep = 300;
       public static bool Need_console;
       /// <summary>The command-line arguments, filled by Main.</summary>

@@ -86,11 +86,11 @@ namespace EvviTor
       /// <summary>The Graphics of a canvas handle and the surface it draws on.</summary>
       internal class Drawing { public Graphics G; public Surface On; }
 
-      /// <summary>Bitmap and canvas handles (F_Handle) with what they stand for; 0 is no handle.</summary>
-      static readonly Dictionary<long, object> Handles = new Dictionary<long, object>();
+      /// <summary>Handles (F_Handle) of bitmaps, canvases, windows and controls with what they stand for; 0 is no handle.</summary>
+      static readonly System.Collections.Concurrent.ConcurrentDictionary<long, object> Handles = new System.Collections.Concurrent.ConcurrentDictionary<long, object>();
       static long Last_handle;
 
-      internal static long Add_handle(object X_Item) { Handles[++Last_handle] = X_Item; return Last_handle; }
+      internal static long Add_handle(object X_Item) { long h = System.Threading.Interlocked.Increment(ref Last_handle); Handles[h] = X_Item; return h; }
       internal static T Handle_of<T>(long X_Handle) where T : class
       {
          object item;
@@ -156,7 +156,7 @@ namespace EvviTor
       {
          Surface s = Handle_of<Surface>(X_Handle);
          if (s == null) return;
-         Handles.Remove(X_Handle);
+         Handles.TryRemove(X_Handle, out _);
          if (s.Canvas != null && s.Canvas.G != null) { s.Canvas.G.Dispose(); s.Canvas.G = null; }
          s.Image.Dispose();
       }
@@ -394,7 +394,7 @@ namespace EvviTor
       {
          Drawing d = Handle_of<Drawing>(X_Handle);
          if (d == null) return;
-         Handles.Remove(X_Handle);
+         Handles.TryRemove(X_Handle, out _);
          if (d.On != null && d.On.Canvas == d) d.On.Canvas = null;
          if (d.G != null) d.G.Dispose();
       }
