@@ -152,11 +152,11 @@ namespace EvviTor
          if (THIS.Window != null) THIS.Window.Hide();
          THIS.Write.F_local_form_visible = false;
       }
-      /// <summary>Closes the window for good; the screen forgets the form.</summary>
+      /// <summary>Closes the window for good, without asking M_closing; the screen forgets the form. Inside M_closing the close is under way already.</summary>
       public virtual void M_Close()
       {
-         if (THIS.F_Closed || THIS.Window == null) return;
-         THIS.Write.F_Do_not_close = true;
+         if (THIS.F_Closed || THIS.Window == null || THIS.Window.In_closing) return;
+         THIS.Window.Closing_asked = true;
          THIS.Window.Close();
       }
       public virtual bool M_Visible() { return THIS.Window != null && THIS.Window.Visible; }

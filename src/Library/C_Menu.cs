@@ -122,7 +122,7 @@ namespace EvviTor
       {
          System.Windows.Forms.Cursor.Current = X_On ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
       }
-      /// <summary>The stage X_Stage is X_Percent done: shown in the form's caption.</summary>
+      /// <summary>The stage X_Stage is X_Percent done.</summary>
       public virtual void M_in_progress(string X_Stage, double X_Percent)
       {
          THIS.Do.M_Indicate(true);
