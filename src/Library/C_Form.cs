@@ -186,10 +186,10 @@ namespace EvviTor
       }
 
       // Prompts and menus go through the screen, which answers them itself in automated runs.
-      public virtual bool M_ask(string X_Question) { return ((C_Screen)C_AL4_form.Screen_of(THIS).Obj).Do.M_Ask(THIS.hard_link, X_Question); }
-      public virtual void M_message(string X_Text) { ((C_Screen)C_AL4_form.Screen_of(THIS).Obj).Do.M_Message(THIS.hard_link, X_Text); }
+      public virtual bool M_ask(string X_Question) { return ((C_Screen)THIS.F_Screen_.Obj).Do.M_Ask(THIS.hard_link, X_Question); }
+      public virtual void M_message(string X_Text) { ((C_Screen)THIS.F_Screen_.Obj).Do.M_Message(THIS.hard_link, X_Text); }
       /// <summary>A popup menu from a C_Menu definition; the chosen item's alias reaches M_menu_item in F_menu_alias.</summary>
-      public virtual void M_popup_menu(string X_Menu_def) { ((C_Screen)C_AL4_form.Screen_of(THIS).Obj).Do.M_Menu_popup(THIS.hard_link, X_Menu_def); }
+      public virtual void M_popup_menu(string X_Menu_def) { ((C_Screen)THIS.F_Screen_.Obj).Do.M_Menu_popup(THIS.hard_link, X_Menu_def); }
    }
 
 
