@@ -1,0 +1,200 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using AL4;
+using EvviTor;
+using Xunit;
+
+namespace GalaxyModel.Tests
+{
+   /// <summary>The parameters window's options, table clipboard, positions, language, font and settings.</summary>
+   public class OptionsTests
+   {
+      public OptionsTests() { Program_init.Run(); }
+
+      static C_Satellite_param P { get { return Program_init.Parameters; } }
+      static C_Main_plasma_tides Main { get { return Program_init.Main_form; } }
+
+      static void Menu(params string[] X_Aliases)
+      {
+         foreach (string alias in X_Aliases) { P.F_menu_alias = alias; P.Do.M_menu_item(); }
+      }
+
+      static void Key(long X_Code)
+      {
+         C_Form.St_key_info key = (C_Form.St_key_info)P.F_Key.Obj;
+         key.f_Ctrl = key.f_Shift = false;
+         key.f_Special = X_Code;
+         P.Do.M_key_down();
+      }
+
+      static Control Native(Ref_obj X_Control) { return ((C_Control)X_Control.Obj).Native; }
+
+      static Bitmap Model()
+      {
+         Control pbox = Native(Main.F_PBox);
+         Bitmap shot = new Bitmap(pbox.Width, pbox.Height);
+         pbox.DrawToBitmap(shot, new Rectangle(0, 0, pbox.Width, pbox.Height));
+         return shot;
+      }
+
+      static int Differences(Bitmap X_A, Bitmap X_B)
+      {
+         int n = 0;
+         for (int y = 0; y < X_A.Height; y += 2)
+            for (int x = 0; x < X_A.Width; x += 2)
+               if (X_A.GetPixel(x, y) != X_B.GetPixel(x, y)) n++;
+         return n;
+      }
+
+      static bool Checked_in_popup(string X_Alias) { return Find_in_popup(X_Alias).Checked; }
+
+      /// <summary>The item X_Alias of the "Additionally" popup of SAVE_LOAD.</summary>
+      static ToolStripMenuItem Find_in_popup(string X_Alias)
+      {
+         C_Paint_turtle save_load = (C_Paint_turtle)P.F_Save_load.Obj;
+         save_load.Write.F_Current = "Additionally";
+         AL4_object.Object_assign_weak(ref P.Write.F_sender_, save_load);
+         P.Do.M_click();
+         AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control);
+         ToolStripMenuItem found = Find(C_AL4_form.Last_menu.Items, X_Alias);
+         C_AL4_form.Last_menu.Close();
+         return found;
+      }
+
+      static ToolStripMenuItem Find(ToolStripItemCollection X_Items, string X_Alias)
+      {
+         foreach (ToolStripItem item in X_Items)
+         {
+            ToolStripMenuItem menu = item as ToolStripMenuItem;
+            if (menu == null) continue;
+            if (X_Alias.Equals(menu.Tag)) return menu;
+            ToolStripMenuItem inner = Find(menu.DropDownItems, X_Alias);
+            if (inner != null) return inner;
+         }
+         return null;
+      }
+
+      /// <summary>The menu item X_Alias chosen from a popup: the framework runs M_menu_item as an event, then asks the grey and hidden states.</summary>
+      static void Chosen(string X_Alias)
+      {
+         P.F_menu_alias = X_Alias;
+         C_AL4_form.Raise(P, null, d => d.M_menu_item());
+      }
+
+      [Fact]
+      public void Spirals_combo_transparency_and_line_width_are_read_at_paint()
+      {
+         Program_init.Run(() =>
+         {
+            C_Combo spirals = (C_Combo)P.F_Show_spirals.Obj, transparency = (C_Combo)P.F_Transparency_sel.Obj;
+            C_Edit width = (C_Edit)P.F_Edit_line_w.Obj;
+            string width_before = width.Do.M_Text();
+            try
+            {
+               Menu("DRAW_LINES", "EACH_0");
+               spirals.Do.M_Select(0);
+               transparency.Do.M_Select(0);
+               width.Do.M_Set_text("1");
+               using (Bitmap plain = Model())
+               {
+                  transparency.Do.M_Select(3);
+                  Assert.Equal(50, P.F_Transp);
+                  using (Bitmap transparent = Model()) Assert.True(Differences(plain, transparent) > 50);
+                  transparency.Do.M_Select(0);
+                  width.Do.M_Set_text("4");
+                  using (Bitmap wide = Model()) Assert.True(Differences(plain, wide) > 200);
+                  width.Do.M_Set_text("1");
+                  spirals.Do.M_Select(8);
+                  using (Bitmap none = Model()) Assert.True(Differences(plain, none) > 200);
+               }
+            }
+            finally { spirals.Do.M_Select(0); transparency.Do.M_Select(0); width.Do.M_Set_text(width_before); }
+         });
+      }
+
+      [Fact]
+      public void Cone_and_deviation_rows_and_the_image_scale_modes()
+      {
+         Program_init.Run(() =>
+         {
+            C_Edit cone = (C_Edit)P.F_Cone_angle.Obj, scale = (C_Edit)P.F_Scale_image.Obj;
+            bool show_cone = P.F_Show_cone, show_deviations = P.F_Show_deviations;
+            try
+            {
+               if (show_cone) Chosen("SHOW_CONE");
+               cone.Do.M_Set_text("95");
+               Chosen("SHOW_DEVIATION");
+               Assert.True(cone.F_local_hidden == !P.F_Show_cone && P.F_Show_deviations != show_deviations);
+               Chosen("SHOW_CONE");
+               Assert.False(cone.F_local_hidden);
+               Assert.True(Checked_in_popup("SHOW_CONE"));
+
+               if (!P.F_Scale_rotate_spirals) Chosen("SCALE_ROTATE_ALL");
+               Chosen("SCALEUP_SHIFT");
+               Assert.True(P.F_Scale_up_shift && !P.F_Scale_rotate_spirals);
+               Assert.False(Find_in_popup("CONTROL_TO_DRAG_CENTER").Enabled);
+               Chosen("SCALEUP_SHIFT");
+
+               C_Satellite_param.St_satellite_param current = Current();
+               double period = current.f_Period;
+               scale.Do.M_Set_text("400");
+               Chosen("UNSCALE_IMAGE");
+               Assert.Equal("100", scale.Do.M_Text());
+               Assert.Equal(period / 8, Current().f_Period, 6);
+               Current().write.f_Period = period;
+            }
+            finally
+            {
+               if (P.F_Show_cone != show_cone) Chosen("SHOW_CONE");
+               if (P.F_Show_deviations != show_deviations) Chosen("SHOW_DEVIATION");
+               cone.Do.M_Set_text("0");
+            }
+         });
+      }
+
+      static C_Satellite_param.St_satellite_param Current()
+      {
+         return (C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(((C_Combo)P.F_Satellite_num.Obj).Do.M_Current()).Obj;
+      }
+
+      [Fact]
+      public void Drawing_options_set_what_the_painter_reads_and_repaint_the_model()
+      {
+         Program_init.Run(() =>
+         {
+            try
+            {
+               Menu("DRAW_LINES", "BOTH", "NO_GLOVE", "EACH_5000_Y", "NO_ORBITS");
+               using (Bitmap lines = Model())
+               {
+                  Menu("DRAW_DOTS");
+                  Assert.Equal(1, P.F_Draw_as);
+                  Assert.True(Checked_in_popup("DRAW_DOTS"), "popup");
+                  using (Bitmap dots = Model()) { int d = Differences(lines, dots); Assert.True(d > 50, "differences " + d); }
+               }
+               var expected = new (string, Func<double>, double)[]
+               {
+                  ("DRAW_DOTS_AND_LINES", () => P.F_Draw_as, -1), ("AS_POLUGONS", () => P.F_Draw_as, 2), ("AS_ZIGZAG", () => P.F_Draw_as, 3), ("AS_ZIFZAG_5", () => P.F_Draw_as, 4),
+                  ("EACH_10000_Y", () => P.F_Each_10000_years, 10000), ("EACH_1000_Y", () => P.F_Each_10000_years, 1000), ("500_LY", () => P.F_Each_10000_years, -500), ("1000_3000_LY", () => P.F_Each_10000_years, -4000),
+                  ("GLOVE_CUR", () => P.F_Glove, 2), ("DARK_SHADOW", () => P.F_Glove, 5), ("TWO", () => P.F_Which_spirals, 2), ("BOTH_2ND_LIGHTENED", () => P.F_Which_spirals, 3),
+                  ("ALL_ORBITS", () => P.F_Draw_orbits, 2), ("CUR_ORBIT", () => P.F_Draw_orbits, 1), ("SPEED_ONLY_SECOND", () => P.F_Show_speed, 2), ("SPEED_ONLY_SECOND", () => P.F_Show_speed, 0),
+                  ("CROSSED_TOO_X2", () => P.F_Show_crossing, 2), ("CROSSED_TOO", () => P.F_Show_crossing, 0.5), ("CROSSED_TOO", () => P.F_Show_crossing, 0),
+               };
+               foreach (var (alias, field, value) in expected)
+               {
+                  Menu(alias);
+                  Assert.True(value == field(), alias + " gives " + field());
+               }
+               Assert.True(Checked_in_popup("DARK_SHADOW") && Checked_in_popup("BOTH_2ND_LIGHTENED"));
+               bool dark = P.F_Dont_draw_dark, bright = P.F_Bright_by_plasma_speed, markers = P.F_Grab_markers, retro = P.F_Retrospective;
+               Menu("DONT_DRAW_DARK", "GRAB_MARKERS", "RETROSPECTIVE");
+               Assert.Equal(new[] { !dark, !markers, !retro }, new[] { P.F_Dont_draw_dark, P.F_Grab_markers, P.F_Retrospective });
+               Menu("DONT_DRAW_DARK", "GRAB_MARKERS", "RETROSPECTIVE");
+            }
+            finally { Menu("DRAW_LINES", "BOTH", "NO_GLOVE", "EACH_0", "NO_ORBITS"); }
+         });
+      }
+   }
+}
