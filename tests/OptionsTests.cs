@@ -154,6 +154,73 @@ namespace GalaxyModel.Tests
          });
       }
 
+      /// <summary>A drag with the button X_Button (1 left, 2 right) on the main picture from (X_X, X_Y) X_Dx pixels to the right.</summary>
+      static void Drag(long X_Button, double X_X, double X_Y, double X_Dx)
+      {
+         Main.Mouse_x = X_X; Main.Mouse_y = X_Y; Main.Mouse_button = X_Button;
+         Main.Do.M_mouse_down();
+         Main.Mouse_x += X_Dx;
+         Main.Do.M_mouse_move();
+         Main.Do.M_mouse_up();
+         Main.Mouse_button = 0;
+      }
+
+      [Fact]
+      public void Interaction_options_change_what_a_drag_on_the_picture_does()
+      {
+         Program_init.Run(() =>
+         {
+            C_Edit tilt = (C_Edit)P.F_Edit_tilt.Obj, rotation = (C_Edit)P.F_Rotate_proj.Obj;
+            bool fly = P.F_Rmb_3D_fly, ctrl = P.F_Control_to_change, together = P.F_Rotate_together, drag = P.F_Control_drag_center;
+            double w = ((C_Control)Main.F_PBox.Obj).Do.M_Width(), h = ((C_Control)Main.F_PBox.Obj).Do.M_Height();
+            P.F_All_satellites.Add(((Structure_any)Current()).Clone());
+            try
+            {
+               if (fly) Menu("3D_FLY_RMB");
+               if (!ctrl) Menu("CTRL_TO_CHANGE");
+               tilt.Do.M_Set_text("0");
+               Drag(1, w / 2, h - 3, w / 8);
+               Assert.Equal("0", tilt.Do.M_Text());
+               Menu("CTRL_TO_CHANGE");
+               Drag(1, w / 2, h - 3, w / 8);
+               Assert.NotEqual("0", tilt.Do.M_Text());
+
+               tilt.Do.M_Set_text("0");
+               Menu("3D_FLY_RMB");
+               Main.F_rotate_s = 0;
+               Drag(2, w / 2, h - 3, w / 8);
+               Assert.Equal("0", tilt.Do.M_Text());
+               Assert.Equal(45, Main.F_rotate_s, 3);
+               Assert.True(Checked_in_popup("3D_FLY_RMB") && !Checked_in_popup("CTRL_TO_CHANGE"));
+
+               if (P.F_Rotate_together) Menu("ROT_TOGETHER");
+               C_Satellite_param.St_satellite_param other = (C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(P.F_All_satellites.Count - 1).Obj;
+               double before = other.f_Rotate;
+               rotation.Do.M_Set_text("0");
+               Drag(1, w / 2, 3, w / 8);
+               Assert.Equal(before, other.f_Rotate);
+               Menu("ROT_TOGETHER");
+               rotation.Do.M_Set_text("0");
+               Drag(1, w / 2, 3, w / 8);
+               Assert.Equal(before + AL4_system.Int(rotation.Do.M_Text()), ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(P.F_All_satellites.Count - 1).Obj).f_Rotate);
+               Assert.NotEqual("0", rotation.Do.M_Text());
+
+               Menu("CONTROL_TO_DRAG_CENTER");
+               Assert.NotEqual(drag, P.F_Control_drag_center);
+               Menu("CONTROL_TO_DRAG_CENTER");
+            }
+            finally
+            {
+               P.F_All_satellites.Del_struc(P.F_All_satellites.Count - 1);
+               if (P.F_Rmb_3D_fly != fly) Menu("3D_FLY_RMB");
+               if (P.F_Control_to_change != ctrl) Menu("CTRL_TO_CHANGE");
+               if (P.F_Rotate_together != together) Menu("ROT_TOGETHER");
+               tilt.Do.M_Set_text("0");
+               rotation.Do.M_Set_text("0");
+            }
+         });
+      }
+
       static C_Satellite_param.St_satellite_param Current()
       {
          return (C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(((C_Combo)P.F_Satellite_num.Obj).Do.M_Current()).Obj;
