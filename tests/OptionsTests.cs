@@ -221,6 +221,66 @@ namespace GalaxyModel.Tests
          });
       }
 
+      static string Clip() { return C_Clipboard.M_Text_from_clipboard(); }
+
+      [Fact]
+      public void F5_copies_the_table_F6_pastes_it_and_a_click_on_the_hint_copies_part_of_it()
+      {
+         Program_init.Run(() =>
+         {
+            C_Satellite_param.St_satellite_param current = Current();
+            string name = current.f_Name;
+            double period = current.f_Period;
+            bool filtering = P.F_Enable_filtering;
+            try
+            {
+               P.F_Enable_filtering = false;
+               current.f_Name = "";
+               Key(116);
+               string[] rows = Clip().Split(new[] { "\r\n" }, StringSplitOptions.None);
+               Assert.Equal(14, rows.Length);
+               Assert.Equal("Parameter \\ Satellite", rows[0].Split('\t')[0]);
+               Assert.Equal(P.F_All_satellites.Count + 1, rows[0].Split('\t').Length);
+               long column = ((C_Combo)P.F_Satellite_num.Obj).Do.M_Current() + 1;
+               Assert.Equal(column.ToString(), rows[0].Split('\t')[column]);
+               Assert.Equal(new[] { "Period", AL4_system.Str(period) }, new[] { rows[1].Split('\t')[0], rows[1].Split('\t')[column] });
+               Assert.StartsWith("a\t", rows[11]);
+               Assert.DoesNotContain("L.Y.", rows[11] + rows[12]);
+
+               C_Clipboard.M_Text_to_clipboard("Parameter \\ Satellite\t" + column + "\r\nPeriod\t123456\r\ne\t0.25\r\nv1\t0.5\r\nv2\t0.1\r\nd1\t0\r\nd2\t0\r\ncone\t30\r\nRot projection\t10\r\nInclination\t20\r\nStarting angle\t5\r\n");
+               Key(117);
+               Assert.Equal(123456, Current().f_Period);
+               Assert.Equal(new[] { 0.25, 30, 10, 20, 5 }, new[] { Current().f_Eccentricity, Current().f_Cone_a, Current().f_Rotate, Current().f_Inclin, Current().f_StartA });
+               Assert.Equal("123456", ((C_Edit)P.F_Period_rot.Obj).Do.M_Text());
+
+               Menu("COPY_TABLE");
+               Assert.Equal("123456", Clip().Split(new[] { "\r\n" }, StringSplitOptions.None)[1].Split('\t')[column]);
+
+               Model().Dispose();
+               C_Memo hint = (C_Memo)P.F_LabelHint1.Obj;
+               Point left = P.Window.PointToClient(hint.Native.PointToScreen(new Point(3, 3)));
+               AL4_object.Object_assign_weak(ref P.Write.F_sender_, hint);
+               P.Mouse_x = left.X; P.Mouse_y = left.Y; P.Mouse_button = 1;
+               P.Do.M_mouse_down();
+               string full = P.Do.M_hint_a(column - 1, false);
+               Assert.Equal(full.Substring(0, full.IndexOf("q")), Clip());
+               Assert.Matches(@"^a = [0-9.]+ L\.Y\. $", Clip());
+               P.Mouse_x = left.X + hint.Native.Width - 6;
+               P.Do.M_mouse_down();
+               Assert.StartsWith("q = ", Clip());
+            }
+            finally
+            {
+               AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control);
+               P.Mouse_button = 0;
+               P.F_Enable_filtering = filtering;
+               Current().f_Name = name;
+               Current().f_Period = period;
+               P.Do.M_selected_satellite();
+            }
+         });
+      }
+
       static C_Satellite_param.St_satellite_param Current()
       {
          return (C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(((C_Combo)P.F_Satellite_num.Obj).Do.M_Current()).Obj;
