@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using AL4;
 using EvviTor;
@@ -276,6 +277,36 @@ namespace GalaxyModel.Tests
                P.F_Enable_filtering = filtering;
                Current().f_Name = name;
                Current().f_Period = period;
+               P.Do.M_selected_satellite();
+            }
+         });
+      }
+
+      [Fact]
+      public void A_pasted_table_needs_its_header_takes_numbered_columns_only_and_reads_a_missing_cell_as_0()
+      {
+         Program_init.Run(() =>
+         {
+            C_Satellite_param.St_satellite_param current = Current();
+            double period = current.f_Period, eccentricity = current.f_Eccentricity;
+            long column = ((C_Combo)P.F_Satellite_num.Obj).Do.M_Current() + 1, count = P.F_All_satellites.Count;
+            try
+            {
+               C_Clipboard.M_Text_to_clipboard("Parameter\t" + column + "\r\nPeriod\t4321\r\n");
+               Key(117);
+               Assert.Equal(period, Current().f_Period);
+
+               C_Clipboard.M_Text_to_clipboard("Parameter \\ Satellite\tArm\t" + column + "\r\nPeriod\t777\t4321\r\ne\r\nv1\t1\t1\r\nv2\t1\t1\r\nd1\t0\t0\r\nd2\t0\t0\r\ncone\t90\t90\r\nRot projection\t0\t0\r\nInclination\t0\t0\r\nStarting angle\t0\t0\r\n");
+               Menu("PASTE_TABLE");
+               Assert.Equal(count, P.F_All_satellites.Count);
+               Assert.Equal(new[] { 4321, 0.0 }, new[] { Current().f_Period, Current().f_Eccentricity });
+               Assert.Equal("0", ((C_Edit)P.F_Eccentricity.Obj).Do.M_Text());
+               Assert.DoesNotContain(777.0, Enumerable.Range(0, (int)count).Select(i => ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(i).Obj).f_Period));
+            }
+            finally
+            {
+               Current().f_Period = period;
+               Current().f_Eccentricity = eccentricity;
                P.Do.M_selected_satellite();
             }
          });
