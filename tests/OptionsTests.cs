@@ -312,6 +312,71 @@ namespace GalaxyModel.Tests
          });
       }
 
+      [Fact]
+      public void SAVE_POS_keeps_the_main_window_position_and_POS_n_restores_it()
+      {
+         Program_init.Run(() =>
+         {
+            Form main = Main.Window;
+            Control pbox = Native(Main.F_PBox);
+            Rectangle start = main.Bounds;
+            try
+            {
+               main.Bounds = new Rectangle(41, 33, 520, 430);
+               Size saved = pbox.Size;
+               Menu("SAVE_POS");
+               main.Bounds = new Rectangle(45, 37, 500, 400);
+               Menu("SAVE_POS");
+               Ref_obj config = C_Config.M_New_read_config("PlasmaTides", 0, "sizes");
+               Assert.Equal("41 33 " + saved.Width + " " + saved.Height, ((C_Config)config.Obj).Do.M_Str("POS_1"));
+               Assert.StartsWith("45 37 ", ((C_Config)config.Obj).Do.M_Str("POS_0"));
+               config.Ref_dec_hard();
+               Assert.Equal("41,33 " + saved.Width + " x " + saved.Height, Find_in_popup("POS_1").Text);
+
+               Chosen("POS_1");
+               Assert.Equal(new Point(41, 33), main.Location);
+               Assert.Equal(saved, pbox.Size);
+            }
+            finally { main.Bounds = start; }
+         });
+      }
+
+      [Fact]
+      public void Ctrl_wheel_changes_the_font_and_lays_the_columns_out_again()
+      {
+         Program_init.Run(() =>
+         {
+            C_Form.St_key_info key = (C_Form.St_key_info)P.F_Key.Obj;
+            Control edit = Native(P.F_Max_dist), label = Native(P.F_Label_max_dist);
+            double size = P.F_font_size;
+            int top = edit.Top;
+            try
+            {
+               key.f_Ctrl = true;
+               P.F_r_vertical_wheel = -1;
+               P.Do.M_mouse_wheel();
+               P.Do.M_mouse_wheel();
+               Assert.Equal(size + 2, P.F_font_size);
+               Assert.Equal(size + 2, edit.Font.Size, 1);
+               Assert.Equal(size, label.Font.Size, 1);
+               Assert.True(edit.Top > top, edit.Top + " > " + top);
+               P.F_r_vertical_wheel = 1;
+               for (int i = 0; i < size - 5; i++) P.Do.M_mouse_wheel();
+               Assert.Equal(8, P.F_font_size);
+               key.f_Ctrl = false;
+               P.Do.M_mouse_wheel();
+               Assert.Equal(8, P.F_font_size);
+            }
+            finally
+            {
+               key.f_Ctrl = true;
+               P.F_r_vertical_wheel = -1;
+               while (P.F_font_size < size) P.Do.M_mouse_wheel();
+               key.f_Ctrl = false;
+            }
+         });
+      }
+
       static C_Satellite_param.St_satellite_param Current()
       {
          return (C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(((C_Combo)P.F_Satellite_num.Obj).Do.M_Current()).Obj;
