@@ -377,6 +377,91 @@ namespace GalaxyModel.Tests
          });
       }
 
+      /// <summary>
+      /// Runs X_Work with a language folder of its own holding "Testlang_TL.lng", listed as the start
+      /// lists it (M_after_CONSTRUCT); then the program's own folder, strings and stored language are back.
+      /// </summary>
+      static void With_test_language(Action<C_Combo> X_Work)
+      {
+         string folder = Path.Combine(Path.GetTempPath(), "options-lang-" + Guid.NewGuid().ToString("N")), own = C_Localize_str.M_Get_directory_lang();
+         Directory.CreateDirectory(folder);
+         File.WriteAllLines(Path.Combine(folder, "Testlang_TL.lng"), new[] { (18 + C_Satellite_param.First_localize_item_C_Satellite_param) + "=Sprache", (85 + C_Satellite_param.First_localize_item_C_Satellite_param) + "=Hell nach Geschwindigkeit" });
+         Ref_obj config = C_Config.M_New_write_config("Multi-spiral-model", 0, "");
+         C_Config settings = (C_Config)config.Obj;
+         string stored = settings.Do.M_Present("current_lang") ? settings.Do.M_Str("current_lang") : null;
+         try
+         {
+            C_Localize_str.M_Set_directory_lang(folder);
+            settings.Do.M_Delete_value("current_lang");
+            P.F_all_languages.Clear();
+            P.Do.M_after_CONSTRUCT();
+            X_Work((C_Combo)P.F_List_lang.Obj);
+         }
+         finally
+         {
+            if (stored == null) settings.Do.M_Delete_value("current_lang"); else settings.Do.M_Set_s("current_lang", stored);
+            config.Ref_dec_hard();
+            C_Localize_str.M_Set_directory_lang(own);
+            C_Localize_str.M_Localize("EN", "", false);
+            P.Do.M_fill_combos();
+            Directory.Delete(folder, true);
+         }
+      }
+
+      [Fact]
+      public void LIST_LANG_lists_the_language_files_switches_the_strings_and_stores_the_choice()
+      {
+         Program_init.Run(() => With_test_language(languages =>
+         {
+            Assert.Equal(1, languages.Do.M_Count());
+            languages.Do.M_Select(0);
+            Assert.Equal("Testlang_TL", languages.Do.M_Text());
+            Assert.Equal("Sprache (Language):", ((C_Label)P.F_LabelXLang.Obj).Do.M_Text());
+            Assert.Equal("Hell nach Geschwindigkeit", Find_in_popup("BRIGHT_BY_K").Text);
+            Ref_obj config = C_Config.M_New_read_config("Multi-spiral-model", 0, "");
+            Assert.Equal("Testlang_TL", ((C_Config)config.Obj).Do.M_Str("current_lang"));
+            config.Ref_dec_hard();
+         }));
+      }
+
+      [Fact]
+      public void The_settings_written_at_a_menu_exit_are_read_back_at_the_start()
+      {
+         Program_init.Run(() => With_test_language(languages =>
+         {
+            C_Edit width = (C_Edit)P.F_Edit_line_w.Obj;
+            C_Combo transparency = (C_Combo)P.F_Transparency_sel.Obj;
+            string width_before = width.Do.M_Text();
+            long scale = P.F_Screenshot_scale, transparent = transparency.Do.M_Current();
+            try
+            {
+               languages.Do.M_Select(0);
+               width.Do.M_Set_text("2.5");
+               transparency.Do.M_Select(4);
+               Menu("SCREENSHOT_150");
+               width.Do.M_Set_text("1");
+               transparency.Do.M_Select(0);
+               P.F_Screenshot_scale = 100;
+               C_Localize_str.M_Localize("EN", "", false);
+               P.F_all_languages.Clear();
+
+               P.Do.M_after_CONSTRUCT();
+               Assert.Equal("2.5", width.Do.M_Text());
+               Assert.Equal(4, transparency.Do.M_Current());
+               Assert.Equal(150, P.F_Screenshot_scale);
+               Assert.Equal("Testlang_TL", languages.Do.M_Text());
+               Assert.Equal("Sprache (Language):", ((C_Label)P.F_LabelXLang.Obj).Do.M_Text());
+            }
+            finally
+            {
+               width.Do.M_Set_text(width_before);
+               transparency.Do.M_Select(transparent);
+               P.F_Screenshot_scale = scale;
+               Menu("");
+            }
+         }));
+      }
+
       static C_Satellite_param.St_satellite_param Current()
       {
          return (C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(((C_Combo)P.F_Satellite_num.Obj).Do.M_Current()).Obj;
