@@ -119,6 +119,9 @@ namespace EvviTor
     ((C_Combo)(object)((C_Satellite_param)(object)THIS.hard_link.Obj).F_Transparency_sel.Obj).Do.M_Select(1);
     ((C_Satellite_param)(object)THIS.hard_link.Obj.write).F_Screenshot_scale = C_Sorting.M_Max1(((C_Config)(object)cfg.Obj).Do.M_Int("SCREENSHOT_SCALE"), 100);
     ((C_Combo)(object)((C_Satellite_param)(object)THIS.hard_link.Obj).F_Transparency_sel.Obj).Do.M_Select(((C_Config)(object)cfg.Obj).Do.M_Int("TRANSPARENCY"));
+    // The selection handler skips changes made while the form is built, so the painted value
+    // follows the restored choice here (as M_selection_change does for TRANSPARENCY_SEL).
+    ((C_Satellite_param)(object)THIS.hard_link.Obj.write).F_Transp = AL4_system.Int(((C_Combo)(object)((C_Satellite_param)(object)THIS.hard_link.Obj).F_Transparency_sel.Obj).Do.M_Text());
     // The line width is overwritten only when the key is present. Otherwise the edit keeps
     // whatever text it already holds.
     if (((C_Config)(object)cfg.Obj).Do.M_Present("LINE_WIDTH"))

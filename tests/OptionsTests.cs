@@ -377,6 +377,15 @@ namespace GalaxyModel.Tests
          });
       }
 
+      /// <summary>The start's reading of the settings: M_after_CONSTRUCT, inside CONSTRUCT as the start runs it.</summary>
+      static void Start_reading()
+      {
+         P.F_all_languages.Clear();
+         P.F_in_construct = true;
+         try { P.Do.M_after_CONSTRUCT(); }
+         finally { P.F_in_construct = false; }
+      }
+
       /// <summary>
       /// Runs X_Work with a language folder of its own holding "Testlang_TL.lng", listed as the start
       /// lists it (M_after_CONSTRUCT); then the program's own folder, strings and stored language are back.
@@ -393,8 +402,7 @@ namespace GalaxyModel.Tests
          {
             C_Localize_str.M_Set_directory_lang(folder);
             settings.Do.M_Delete_value("current_lang");
-            P.F_all_languages.Clear();
-            P.Do.M_after_CONSTRUCT();
+            Start_reading();
             X_Work((C_Combo)P.F_List_lang.Obj);
          }
          finally
@@ -443,11 +451,10 @@ namespace GalaxyModel.Tests
                transparency.Do.M_Select(0);
                P.F_Screenshot_scale = 100;
                C_Localize_str.M_Localize("EN", "", false);
-               P.F_all_languages.Clear();
-
-               P.Do.M_after_CONSTRUCT();
+               Start_reading();
                Assert.Equal("2.5", width.Do.M_Text());
                Assert.Equal(4, transparency.Do.M_Current());
+               Assert.Equal(40, P.F_Transp);
                Assert.Equal(150, P.F_Screenshot_scale);
                Assert.Equal("Testlang_TL", languages.Do.M_Text());
                Assert.Equal("Sprache (Language):", ((C_Label)P.F_LabelXLang.Obj).Do.M_Text());
