@@ -224,19 +224,34 @@ namespace GalaxyModel.Tests
 
       static string Clip() { return C_Clipboard.M_Text_from_clipboard(); }
 
-      [Fact]
-      public void F5_copies_the_table_F6_pastes_it_and_a_click_on_the_hint_copies_part_of_it()
+      /// <summary>Runs X_Work on the program's thread; the current satellite's record and edits are back after it.</summary>
+      static void Keeping_current(Action X_Work)
       {
          Program_init.Run(() =>
          {
-            C_Satellite_param.St_satellite_param current = Current();
-            string name = current.f_Name;
-            double period = current.f_Period;
+            int index = (int)((C_Combo)P.F_Satellite_num.Obj).Do.M_Current();
+            Ref_obj saved = ((Structure_any)Current()).Clone();
+            try { X_Work(); }
+            finally
+            {
+               P.F_All_satellites.set_obj(index, saved);
+               saved.Ref_dec_hard();
+               P.Do.M_selected_satellite();
+            }
+         });
+      }
+
+      [Fact]
+      public void F5_copies_the_table_F6_pastes_it_and_a_click_on_the_hint_copies_part_of_it()
+      {
+         Keeping_current(() =>
+         {
+            double period = Current().f_Period;
             bool filtering = P.F_Enable_filtering;
             try
             {
                P.F_Enable_filtering = false;
-               current.f_Name = "";
+               Current().f_Name = "";
                Key(116);
                string[] rows = Clip().Split(new[] { "\r\n" }, StringSplitOptions.None);
                Assert.Equal(14, rows.Length);
@@ -275,9 +290,6 @@ namespace GalaxyModel.Tests
                AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control);
                P.Mouse_button = 0;
                P.F_Enable_filtering = filtering;
-               Current().f_Name = name;
-               Current().f_Period = period;
-               P.Do.M_selected_satellite();
             }
          });
       }
@@ -285,30 +297,20 @@ namespace GalaxyModel.Tests
       [Fact]
       public void A_pasted_table_needs_its_header_takes_numbered_columns_only_and_reads_a_missing_cell_as_0()
       {
-         Program_init.Run(() =>
+         Keeping_current(() =>
          {
-            C_Satellite_param.St_satellite_param current = Current();
-            double period = current.f_Period, eccentricity = current.f_Eccentricity;
+            double period = Current().f_Period;
             long column = ((C_Combo)P.F_Satellite_num.Obj).Do.M_Current() + 1, count = P.F_All_satellites.Count;
-            try
-            {
-               C_Clipboard.M_Text_to_clipboard("Parameter\t" + column + "\r\nPeriod\t4321\r\n");
-               Key(117);
-               Assert.Equal(period, Current().f_Period);
+            C_Clipboard.M_Text_to_clipboard("Parameter\t" + column + "\r\nPeriod\t4321\r\n");
+            Key(117);
+            Assert.Equal(period, Current().f_Period);
 
-               C_Clipboard.M_Text_to_clipboard("Parameter \\ Satellite\tArm\t" + column + "\r\nPeriod\t777\t4321\r\ne\r\nv1\t1\t1\r\nv2\t1\t1\r\nd1\t0\t0\r\nd2\t0\t0\r\ncone\t90\t90\r\nRot projection\t0\t0\r\nInclination\t0\t0\r\nStarting angle\t0\t0\r\n");
-               Menu("PASTE_TABLE");
-               Assert.Equal(count, P.F_All_satellites.Count);
-               Assert.Equal(new[] { 4321, 0.0 }, new[] { Current().f_Period, Current().f_Eccentricity });
-               Assert.Equal("0", ((C_Edit)P.F_Eccentricity.Obj).Do.M_Text());
-               Assert.DoesNotContain(777.0, Enumerable.Range(0, (int)count).Select(i => ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(i).Obj).f_Period));
-            }
-            finally
-            {
-               Current().f_Period = period;
-               Current().f_Eccentricity = eccentricity;
-               P.Do.M_selected_satellite();
-            }
+            C_Clipboard.M_Text_to_clipboard("Parameter \\ Satellite\tArm\t" + column + "\r\nPeriod\t777\t4321\r\ne\r\nv1\t1\t1\r\nv2\t1\t1\r\nd1\t0\t0\r\nd2\t0\t0\r\ncone\t90\t90\r\nRot projection\t0\t0\r\nInclination\t0\t0\r\nStarting angle\t0\t0\r\n");
+            Menu("PASTE_TABLE");
+            Assert.Equal(count, P.F_All_satellites.Count);
+            Assert.Equal(new[] { 4321, 0.0 }, new[] { Current().f_Period, Current().f_Eccentricity });
+            Assert.Equal("0", ((C_Edit)P.F_Eccentricity.Obj).Do.M_Text());
+            Assert.DoesNotContain(777.0, Enumerable.Range(0, (int)count).Select(i => ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(i).Obj).f_Period));
          });
       }
 
