@@ -17,9 +17,14 @@ namespace GalaxyModel.Tests
       static C_Satellite_param P { get { return Program_init.Parameters; } }
       static C_Main_plasma_tides Main { get { return Program_init.Main_form; } }
 
+      /// <summary>The menu items X_Aliases chosen one after another: the framework runs M_menu_item as an event, then asks the grey and hidden states.</summary>
       static void Menu(params string[] X_Aliases)
       {
-         foreach (string alias in X_Aliases) { P.F_menu_alias = alias; P.Do.M_menu_item(); }
+         foreach (string alias in X_Aliases)
+         {
+            P.F_menu_alias = alias;
+            C_AL4_form.Raise(P, null, d => d.M_menu_item());
+         }
       }
 
       static void Key(long X_Code)
@@ -77,13 +82,6 @@ namespace GalaxyModel.Tests
          return null;
       }
 
-      /// <summary>The menu item X_Alias chosen from a popup: the framework runs M_menu_item as an event, then asks the grey and hidden states.</summary>
-      static void Chosen(string X_Alias)
-      {
-         P.F_menu_alias = X_Alias;
-         C_AL4_form.Raise(P, null, d => d.M_menu_item());
-      }
-
       [Fact]
       public void Spirals_combo_transparency_and_line_width_are_read_at_paint()
       {
@@ -118,39 +116,40 @@ namespace GalaxyModel.Tests
       [Fact]
       public void Cone_and_deviation_rows_and_the_image_scale_modes()
       {
-         Program_init.Run(() =>
+         Keeping_current(() =>
          {
-            C_Edit cone = (C_Edit)P.F_Cone_angle.Obj, scale = (C_Edit)P.F_Scale_image.Obj;
-            bool show_cone = P.F_Show_cone, show_deviations = P.F_Show_deviations;
+            C_Edit cone = (C_Edit)P.F_Cone_angle.Obj, deviation = (C_Edit)P.F_Final_deviation.Obj, scale = (C_Edit)P.F_Scale_image.Obj;
+            bool show_cone = P.F_Show_cone, show_deviations = P.F_Show_deviations, scale_rotate = P.F_Scale_rotate_spirals;
             try
             {
-               if (show_cone) Chosen("SHOW_CONE");
+               if (show_cone) Menu("SHOW_CONE");
+               if (show_deviations) Menu("SHOW_DEVIATION");
                cone.Do.M_Set_text("95");
-               Chosen("SHOW_DEVIATION");
-               Assert.True(cone.F_local_hidden == !P.F_Show_cone && P.F_Show_deviations != show_deviations);
-               Chosen("SHOW_CONE");
-               Assert.False(cone.F_local_hidden);
-               Assert.True(Checked_in_popup("SHOW_CONE"));
+               deviation.Do.M_Set_text(((C_Edit)P.F_Deviation_angle.Obj).Do.M_Text());
+               Menu("");
+               Assert.True(cone.F_local_hidden && deviation.F_local_hidden);
+               Menu("SHOW_CONE");
+               Menu("SHOW_DEVIATION");
+               Assert.False(cone.F_local_hidden || deviation.F_local_hidden);
+               Assert.True(Checked_in_popup("SHOW_CONE") && Checked_in_popup("SHOW_DEVIATION"));
 
-               if (!P.F_Scale_rotate_spirals) Chosen("SCALE_ROTATE_ALL");
-               Chosen("SCALEUP_SHIFT");
+               if (!P.F_Scale_rotate_spirals) Menu("SCALE_ROTATE_ALL");
+               Menu("SCALEUP_SHIFT");
                Assert.True(P.F_Scale_up_shift && !P.F_Scale_rotate_spirals);
                Assert.False(Find_in_popup("CONTROL_TO_DRAG_CENTER").Enabled);
-               Chosen("SCALEUP_SHIFT");
+               Menu("SCALEUP_SHIFT");
 
-               C_Satellite_param.St_satellite_param current = Current();
-               double period = current.f_Period;
+               double period = Current().f_Period;
                scale.Do.M_Set_text("400");
-               Chosen("UNSCALE_IMAGE");
+               Menu("UNSCALE_IMAGE");
                Assert.Equal("100", scale.Do.M_Text());
                Assert.Equal(period / 8, Current().f_Period, 6);
-               Current().write.f_Period = period;
             }
             finally
             {
-               if (P.F_Show_cone != show_cone) Chosen("SHOW_CONE");
-               if (P.F_Show_deviations != show_deviations) Chosen("SHOW_DEVIATION");
-               cone.Do.M_Set_text("0");
+               if (P.F_Show_cone != show_cone) Menu("SHOW_CONE");
+               if (P.F_Show_deviations != show_deviations) Menu("SHOW_DEVIATION");
+               if (P.F_Scale_rotate_spirals != scale_rotate) Menu("SCALE_ROTATE_ALL");
             }
          });
       }
@@ -169,7 +168,7 @@ namespace GalaxyModel.Tests
       [Fact]
       public void Interaction_options_change_what_a_drag_on_the_picture_does()
       {
-         Program_init.Run(() =>
+         Keeping_current(() =>
          {
             C_Edit tilt = (C_Edit)P.F_Edit_tilt.Obj, rotation = (C_Edit)P.F_Rotate_proj.Obj;
             bool fly = P.F_Rmb_3D_fly, ctrl = P.F_Control_to_change, together = P.F_Rotate_together, drag = P.F_Control_drag_center;
@@ -195,16 +194,16 @@ namespace GalaxyModel.Tests
                Assert.True(Checked_in_popup("3D_FLY_RMB") && !Checked_in_popup("CTRL_TO_CHANGE"));
 
                if (P.F_Rotate_together) Menu("ROT_TOGETHER");
-               C_Satellite_param.St_satellite_param other = (C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(P.F_All_satellites.Count - 1).Obj;
-               double before = other.f_Rotate;
+               Func<double> other = () => ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(P.F_All_satellites.Count - 1).Obj).f_Rotate;
+               double before = other();
                rotation.Do.M_Set_text("0");
                Drag(1, w / 2, 3, w / 8);
-               Assert.Equal(before, other.f_Rotate);
+               Assert.Equal(before, other());
                Menu("ROT_TOGETHER");
                rotation.Do.M_Set_text("0");
                Drag(1, w / 2, 3, w / 8);
-               Assert.Equal(before + AL4_system.Int(rotation.Do.M_Text()), ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(P.F_All_satellites.Count - 1).Obj).f_Rotate);
                Assert.NotEqual("0", rotation.Do.M_Text());
+               Assert.Equal(before + AL4_system.Int(rotation.Do.M_Text()), other());
 
                Menu("CONTROL_TO_DRAG_CENTER");
                Assert.NotEqual(drag, P.F_Control_drag_center);
@@ -216,8 +215,6 @@ namespace GalaxyModel.Tests
                if (P.F_Rmb_3D_fly != fly) Menu("3D_FLY_RMB");
                if (P.F_Control_to_change != ctrl) Menu("CTRL_TO_CHANGE");
                if (P.F_Rotate_together != together) Menu("ROT_TOGETHER");
-               tilt.Do.M_Set_text("0");
-               rotation.Do.M_Set_text("0");
             }
          });
       }
@@ -335,7 +332,7 @@ namespace GalaxyModel.Tests
                config.Ref_dec_hard();
                Assert.Equal("41,33 " + saved.Width + " x " + saved.Height, Find_in_popup("POS_1").Text);
 
-               Chosen("POS_1");
+               Menu("POS_1");
                Assert.Equal(new Point(41, 33), main.Location);
                Assert.Equal(saved, pbox.Size);
             }
