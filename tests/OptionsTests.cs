@@ -478,6 +478,8 @@ namespace GalaxyModel.Tests
       {
          Program_init.Run(() =>
          {
+            long draw_as = P.F_Draw_as, each = P.F_Each_10000_years, glove = P.F_Glove, which = P.F_Which_spirals, orbits = P.F_Draw_orbits, speed = P.F_Show_speed;
+            double crossing = P.F_Show_crossing;
             try
             {
                Menu("DRAW_LINES", "BOTH", "NO_GLOVE", "EACH_5000_Y", "NO_ORBITS");
@@ -485,8 +487,8 @@ namespace GalaxyModel.Tests
                {
                   Menu("DRAW_DOTS");
                   Assert.Equal(1, P.F_Draw_as);
-                  Assert.True(Checked_in_popup("DRAW_DOTS"), "popup");
-                  using (Bitmap dots = Model()) { int d = Differences(lines, dots); Assert.True(d > 50, "differences " + d); }
+                  Assert.True(Checked_in_popup("DRAW_DOTS"));
+                  using (Bitmap dots = Model()) Assert.True(Differences(lines, dots) > 50);
                }
                var expected = new (string, Func<double>, double)[]
                {
@@ -502,12 +504,16 @@ namespace GalaxyModel.Tests
                   Assert.True(value == field(), alias + " gives " + field());
                }
                Assert.True(Checked_in_popup("DARK_SHADOW") && Checked_in_popup("BOTH_2ND_LIGHTENED"));
-               bool dark = P.F_Dont_draw_dark, bright = P.F_Bright_by_plasma_speed, markers = P.F_Grab_markers, retro = P.F_Retrospective;
+               bool dark = P.F_Dont_draw_dark, markers = P.F_Grab_markers, retro = P.F_Retrospective;
                Menu("DONT_DRAW_DARK", "GRAB_MARKERS", "RETROSPECTIVE");
                Assert.Equal(new[] { !dark, !markers, !retro }, new[] { P.F_Dont_draw_dark, P.F_Grab_markers, P.F_Retrospective });
                Menu("DONT_DRAW_DARK", "GRAB_MARKERS", "RETROSPECTIVE");
             }
-            finally { Menu("DRAW_LINES", "BOTH", "NO_GLOVE", "EACH_0", "NO_ORBITS"); }
+            finally
+            {
+               P.F_Draw_as = draw_as; P.F_Each_10000_years = each; P.F_Glove = glove; P.F_Which_spirals = which; P.F_Draw_orbits = orbits; P.F_Show_speed = speed; P.F_Show_crossing = crossing;
+               Menu("");
+            }
          });
       }
    }
