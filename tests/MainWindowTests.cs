@@ -30,7 +30,11 @@ namespace GalaxyModel.Tests
          });
       }
 
-      public void Dispose() { Directory.Delete(F_dir, true); }
+      public void Dispose()
+      {
+         Program_init.Run(() => M.Do.M_Clear_images());
+         Directory.Delete(F_dir, true);
+      }
 
       static C_Main_plasma_tides M { get { return Program_init.Main_form; } }
       static C_Satellite_param P { get { return Program_init.Parameters; } }
@@ -273,18 +277,9 @@ namespace GalaxyModel.Tests
                Mouse(fx, fy, button, true, d => d.M_mouse_up());
                return r;
             };
-            Assert.Equal("C", zone(0.5, 0.5, 1));
-            Assert.Equal("P", zone(0.5, 0.1, 1));
-            Assert.Equal("T", zone(0.5, 0.9, 1));
-            Assert.Equal("I", zone(0.9, 0.5, 1));
-            Assert.Equal("E", zone(0.1, 0.5, 1));
-            Assert.Equal("I", zone(0.9, 0.1, 1));
-            Assert.Equal("E", zone(0.1, 0.1, 1));
-            Assert.Equal("", zone(0.5, 0.3, 1));
-            Assert.Equal("0", zone(0.5, 0.5, 2));
-            Assert.Equal("P0", zone(0.5, 0.1, 2));
-            Assert.Equal("T", zone(0.5, 0.9, 2));
-            Assert.Equal("I", zone(0.9, 0.5, 2));
+            Assert.Equal(new[] { "C", "P", "T", "I", "E", "I", "E", "", "0", "P0", "T", "I" },
+               new[] { zone(0.5, 0.5, 1), zone(0.5, 0.1, 1), zone(0.5, 0.9, 1), zone(0.9, 0.5, 1), zone(0.1, 0.5, 1), zone(0.9, 0.1, 1),
+                  zone(0.1, 0.1, 1), zone(0.5, 0.3, 1), zone(0.5, 0.5, 2), zone(0.5, 0.1, 2), zone(0.5, 0.9, 2), zone(0.9, 0.5, 2) });
          });
       }
 
