@@ -17,6 +17,8 @@ namespace GalaxyModel.Tests
       public static C_Main_plasma_tides Main_form;
       public static C_Satellite_param Parameters;
       public static C_Screen Screen;
+      /// <summary>The main window's caption when the loop first went idle (later tests change it).</summary>
+      public static string Start_caption;
       static Form Main_window;
 
       static Program_init()
@@ -25,6 +27,7 @@ namespace GalaxyModel.Tests
          ManualResetEventSlim ready = new ManualResetEventSlim();
          Exception failed = null;
          Form window = null;
+         string caption = null;
          Thread ui = new Thread(() =>
          {
             EventHandler idle = null;
@@ -32,7 +35,7 @@ namespace GalaxyModel.Tests
             {
                Application.Idle -= idle;
                foreach (Form f in Application.OpenForms)
-                  if (((C_AL4_form.Window)f).Owner is C_Main_plasma_tides) window = f;
+                  if (((C_AL4_form.Window)f).Owner is C_Main_plasma_tides) { window = f; caption = f.Text; }
                ready.Set();
             };
             Application.Idle += idle;
@@ -44,6 +47,7 @@ namespace GalaxyModel.Tests
          ui.Start();
          if (!ready.Wait(120000) || window == null) throw new InvalidOperationException("The program did not start", failed);
          Main_window = window;
+         Start_caption = caption;
          Main_form = (C_Main_plasma_tides)((C_AL4_form.Window)window).Owner;
          Parameters = (C_Satellite_param)Main_form.F_Satellite_param.Obj;
          Screen = (C_Screen)Main_form.F_Screen_.Obj;

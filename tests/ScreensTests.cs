@@ -20,7 +20,7 @@ namespace GalaxyModel.Tests
          {
             C_AL4_form.Window main = Program_init.Main_form.Window, parameters = Program_init.Parameters.Window;
             Assert.True(main.Visible && parameters.Visible);
-            Assert.Equal("Emission model of spiral galaxy (tides on satellites of SMBH)", main.Text);
+            Assert.Equal("Emission model of spiral galaxy (tides on satellites of SMBH)", Program_init.Start_caption);
             Assert.Equal("Satellite parameters", parameters.Text);
             Assert.True(Control_of(Program_init.Parameters.F_Edit_name).Native.Visible);
             Control pbox = Control_of(Program_init.Main_form.F_PBox).Native;
