@@ -248,5 +248,125 @@ namespace GalaxyModel.Tests
             Assert.Equal("55", Text(P.F_Max_dist));
          });
       }
+
+      [Fact]
+      public void Satellites_are_added_deleted_and_moved()
+      {
+         Program_init.Run(() =>
+         {
+            Model("a", "b", "c");
+            Click(P.F_Add_spiral, "Add");
+            Assert.Equal("a b c", Names());
+            Assert.Equal(new long[] { 4, 3 }, new[] { Num.Do.M_Count(), Num.Do.M_Current() });
+            Assert.Equal("", Text(P.F_Edit_name));
+            Assert.Equal(1000, S(3).f_Period);
+            Num.Do.M_Select(1);
+            Click(P.F_Add_spiral, "Add", X_Shift: true);
+            Assert.Equal("a b b c ", Names() + " ");
+            Assert.Equal(2, Num.Do.M_Current());
+            Answering(true, () =>
+            {
+               Program_init.Screen.F_Fake_menu = "DEL_SPIRAL";
+               try { Click(P.F_Add_spiral, "Also"); }
+               finally { Program_init.Screen.F_Fake_menu = ""; }
+            });
+            Assert.Equal("a b c", Names());
+            Assert.Equal(new long[] { 4, 2 }, new[] { Num.Do.M_Count(), Num.Do.M_Current() });
+            Menu("MOVE_UP");
+            Assert.Equal("a c b", Names());
+            Assert.Equal(1, Num.Do.M_Current());
+            Assert.Equal("c", Text(P.F_Edit_name));
+            Menu("MOVE_DOWN");
+            Assert.Equal("a b c", Names());
+            Assert.Equal(2, Num.Do.M_Current());
+            Menu("AFTER_3");
+            Assert.Equal("a b  c", Names());
+            Menu("AFTER_0");
+            Assert.Equal("a c b", Names());
+            Assert.Equal(new long[] { 1 }, new[] { Num.Do.M_Current() });
+            Num.Do.M_Select(2);
+            Answering(false, () => Menu("DEL_RIGHT"));
+            Assert.Equal(4, P.F_All_satellites.Count);
+            Answering(true, () => Menu("DEL_RIGHT"));
+            Assert.Equal("a c", Names());
+            Assert.Equal(new long[] { 2, 1 }, new[] { Num.Do.M_Count(), Num.Do.M_Current() });
+         });
+      }
+
+      [Fact]
+      public void The_popup_allows_deleting_and_moving_only_within_the_list()
+      {
+         Program_init.Run(() =>
+         {
+            Func<string, bool> enabled = alias =>
+            {
+               foreach (System.Windows.Forms.ToolStripItem item in C_AL4_form.Last_menu.Items)
+                  if (alias.Equals(item.Tag)) return item.Enabled;
+               throw new InvalidOperationException(alias);
+            };
+            Model("a");
+            Click(P.F_Add_spiral, "Also");
+            C_AL4_form.Last_menu.Close();
+            Assert.Equal(new[] { false, false, false, false }, new[] { enabled("DEL_SPIRAL"), enabled("DEL_RIGHT"), enabled("MOVE_UP"), enabled("MOVE_DOWN") });
+            Model("a", "b", "c");
+            Click(P.F_Add_spiral, "Also");
+            C_AL4_form.Last_menu.Close();
+            Assert.Equal(new[] { true, false, true }, new[] { enabled("DEL_SPIRAL"), enabled("MOVE_UP"), enabled("MOVE_DOWN") });
+            Num.Do.M_Select(2);
+            Click(P.F_Add_spiral, "Also");
+            C_AL4_form.Last_menu.Close();
+            Assert.Equal(new[] { true, false }, new[] { enabled("MOVE_UP"), enabled("MOVE_DOWN") });
+            // Deleting the last satellite makes the one before it current.
+            Answering(true, () => Menu("DEL_SPIRAL"));
+            Assert.Equal(new long[] { 2, 1 }, new[] { Num.Do.M_Count(), Num.Do.M_Current() });
+            Assert.Equal("b", Text(P.F_Edit_name));
+            // Deleting the first keeps the first place current.
+            Num.Do.M_Select(0);
+            Answering(true, () => Menu("DEL_SPIRAL"));
+            Assert.Equal("b", Names());
+            Assert.Equal("b", Text(P.F_Edit_name));
+         });
+      }
+
+      [Fact]
+      public void Centres_are_copied_pasted_and_moved_here()
+      {
+         Program_init.Run(() =>
+         {
+            Model("a", "b", "c");
+            C_Geometry.St_point centre = (C_Geometry.St_point)S(1).f_Center_gal.Obj;
+            centre.f_X = 0.25;
+            centre.f_Y = 0.75;
+            Num.Do.M_Select(1);
+            Menu("COPY_CENTER");
+            centre.f_X = 0.5;
+            Num.Do.M_Select(0);
+            Menu("PASTE_CENTER");
+            C_Geometry.St_point pasted = (C_Geometry.St_point)S(0).f_Center_gal.Obj;
+            Assert.Equal(new[] { 0.25, 0.75 }, new[] { pasted.f_X, pasted.f_Y });
+            Assert.Equal(new[] { 0.25, 0.75 }, new[] { Program_init.Main_form.F_Offset_x, Program_init.Main_form.F_Offset_y });
+            Menu("ALL_CENTERS_HERE");
+            for (int i = 1; i < 3; i++)
+               Assert.Equal(new[] { 0.25, 0.75 }, new[] { ((C_Geometry.St_point)S(i).f_Center_gal.Obj).f_X, ((C_Geometry.St_point)S(i).f_Center_gal.Obj).f_Y });
+         });
+      }
+
+      [Fact]
+      public void Reset_leaves_one_satellite_of_the_default_values()
+      {
+         Program_init.Run(() =>
+         {
+            Model("a", "b", "c");
+            Num.Do.M_Select(1);
+            Type(P.F_Period_rot, "4321");
+            Answering(false, () => Menu("RESET"));
+            Assert.Equal(3, P.F_All_satellites.Count);
+            Answering(true, () => Menu("RESET"));
+            Assert.Equal(new long[] { 1, 1, 0 }, new[] { P.F_All_satellites.Count, Num.Do.M_Count(), Num.Do.M_Current() });
+            Assert.Equal(new[] { 100000, 0.5 }, new[] { S(0).f_Period, S(0).f_Eccentricity });
+            Assert.Equal("100000", Text(P.F_Period_rot));
+            Assert.Equal("Satellite /galaxy parameters", P.Window.Text);
+         });
+      }
    }
 }
