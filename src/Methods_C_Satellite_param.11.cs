@@ -94,8 +94,8 @@ try{
 // With an empty undo stack nothing changes and no repaint is requested.
 if (((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_undo.Count==0L)
 return;
+((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj.write as C_Main_plasma_tides).F_Stack_redo.Add(((Structure_any)(((Structure_any)((THIS.hard_link.Obj as C_Satellite_param).F_All_satellites.get_obj((int) ((C_Combo)((THIS.hard_link.Obj as C_Satellite_param).F_Satellite_num.Obj)).Do.M_Current()).Obj)).Clone().Obj)).Clone());
 ((THIS.hard_link.Obj.write as C_Satellite_param)).F_All_satellites.set_obj(((int) ((C_Combo)((THIS.hard_link.Obj as C_Satellite_param).F_Satellite_num.Obj)).Do.M_Current()),((Structure_any)(((Structure_any)(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_undo.get_obj(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_undo.Count-1).Obj)).Clone().Obj)).Clone());
-((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj.write as C_Main_plasma_tides).F_Stack_redo.Add(((Structure_any)(((Structure_any)(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_undo.get_obj(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_undo.Count-1).Obj)).Clone().Obj)).Clone());
 ((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_undo.Del_struc(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_undo.Count-1);
 // The controls are refilled from the restored satellite before the repaint flag is set, so the
 // timer repaints with the new values.
@@ -109,8 +109,8 @@ try{
 // With an empty redo stack nothing changes and no repaint is requested.
 if (((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_redo.Count==0L)
 return;
+((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj.write as C_Main_plasma_tides).F_Stack_undo.Add(((Structure_any)(((Structure_any)((THIS.hard_link.Obj as C_Satellite_param).F_All_satellites.get_obj((int) ((C_Combo)((THIS.hard_link.Obj as C_Satellite_param).F_Satellite_num.Obj)).Do.M_Current()).Obj)).Clone().Obj)).Clone());
 ((THIS.hard_link.Obj.write as C_Satellite_param)).F_All_satellites.set_obj(((int) ((C_Combo)((THIS.hard_link.Obj as C_Satellite_param).F_Satellite_num.Obj)).Do.M_Current()),((Structure_any)(((Structure_any)(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_redo.get_obj(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_redo.Count-1).Obj)).Clone().Obj)).Clone());
-((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj.write as C_Main_plasma_tides).F_Stack_undo.Add(((Structure_any)(((Structure_any)(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_redo.get_obj(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_redo.Count-1).Obj)).Clone().Obj)).Clone());
 ((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_redo.Del_struc(((THIS.hard_link.Obj as C_Satellite_param).F_Main_.Obj as C_Main_plasma_tides).F_Stack_redo.Count-1);
 THIS.Do.M_selected_satellite();
 ((THIS.hard_link.Obj.write as C_Satellite_param)).F_need_invalidate=true;

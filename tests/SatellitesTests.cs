@@ -368,5 +368,115 @@ namespace GalaxyModel.Tests
             Assert.Equal("Satellite /galaxy parameters", P.Window.Text);
          });
       }
+
+      /// <summary>Ctrl+Z (Shift: Ctrl+Shift+Z) on the parameters window.</summary>
+      static void Ctrl_z(bool X_Shift)
+      {
+         ((C_Form.St_key_info)P.F_Key.Obj).f_Special = 90;
+         Act(P.F_Satellite_num, d => d.M_key_down(), X_Shift: X_Shift, X_Ctrl: true);
+      }
+
+      [Fact]
+      public void Undo_and_redo_restore_the_satellite()
+      {
+         Program_init.Run(() =>
+         {
+            Model("a", "b");
+            Num.Do.M_Select(1);
+            Type(P.F_Eccentricity, "0.5");
+            Drag(P.F_Label_Eccentricity, Left(P.F_Label_Eccentricity));
+            Assert.Equal(0, S(1).f_Eccentricity);
+            Ctrl_z(false);
+            Assert.Equal(new[] { 0.5, 0.5 }, new[] { S(1).f_Eccentricity, C_Mathematics.M_Real(Text(P.F_Eccentricity)) });
+            Ctrl_z(true);
+            Assert.Equal(new[] { 0.0, 0 }, new[] { S(1).f_Eccentricity, C_Mathematics.M_Real(Text(P.F_Eccentricity)) });
+            Ctrl_z(false);
+            Assert.Equal(0.5, S(1).f_Eccentricity);
+            // Nothing more to undo: the satellite stays.
+            Ctrl_z(false);
+            Assert.Equal(0.5, S(1).f_Eccentricity);
+            Assert.Equal(2000, S(1).f_Period);
+         });
+      }
+
+      [Fact]
+      public void The_filter_chooses_the_satellites_drawn()
+      {
+         Program_init.Run(() =>
+         {
+            Answering(true, () => Menu("RESET"));
+            Click(P.F_Add_spiral, "Add");
+            Type(P.F_Filter_sat, "");
+            P.F_Enable_filtering = false;
+            P.F_Filtering_by_speed = false;
+            Click(P.F_Star_filter);
+            Assert.True(P.F_Enable_filtering);
+            Assert.Equal("*", Text(P.F_Filter_sat));
+            Click(P.F_Star_filter);
+            Assert.Equal("#", Text(P.F_Filter_sat));
+            int none = Arm_pixels();
+            Type(P.F_Filter_sat, "1 2");
+            int both = Arm_pixels();
+            Assert.True(both > none + 200, none + " " + both);
+            // A left click on the filter's label turns filtering off and greys the edit; its timer ends.
+            P.Mouse_button = 1;
+            Act(P.F_Label_Filter, d => d.M_mouse_down());
+            Assert.False(P.F_Enable_filtering);
+            C_AL4_form.Update_states(P);
+            Assert.False(((C_Control)P.F_Filter_sat.Obj).Native.Enabled);
+            Assert.True(C_AL4_drawing.Handle_of<System.Windows.Forms.Timer>(((C_Timer)P.F_Timer_activate_filter.Obj).F_Handle).Enabled);
+            Act(P.F_Timer_activate_filter, d => d.M_timer());
+            Assert.False(C_AL4_drawing.Handle_of<System.Windows.Forms.Timer>(((C_Timer)P.F_Timer_activate_filter.Obj).F_Handle).Enabled);
+            // A right click on the speed filter's label turns filtering by speed on.
+            P.Mouse_button = 2;
+            Act(P.F_Label_speed_filter, d => d.M_mouse_down());
+            P.Mouse_button = 0;
+            Assert.True(P.F_Filtering_by_speed);
+            P.F_Filtering_by_speed = false;
+            P.F_Enable_filtering = false;
+         });
+      }
+
+      static int Arm_pixels()
+      {
+         System.Windows.Forms.Control pbox = ((C_Control)Program_init.Main_form.F_PBox.Obj).Native;
+         using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(pbox.Width, pbox.Height))
+         {
+            pbox.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, pbox.Width, pbox.Height));
+            System.Drawing.Color background = shot.GetPixel(0, 0);
+            int arms = 0;
+            for (int y = 0; y < shot.Height; y += 2)
+               for (int x = 0; x < shot.Width; x += 2)
+                  if (shot.GetPixel(x, y) != background) arms++;
+            return arms;
+         }
+      }
+
+      [Fact]
+      public void Filter_text_gives_satellite_numbers()
+      {
+         Program_init.Run(() =>
+         {
+            Model("north", "Nile", "south", "");
+            Num.Do.M_Select(2);
+            Func<string, string> numbers = text =>
+            {
+               DynAStr list = new DynAStr();
+               Program_init.Main_form.Do.M_Get_filters(list, text);
+               string r = "";
+               for (int i = 0; i < list.Count; i++) r += list.get_str(i) + ",";
+               return r;
+            };
+            Assert.Equal("2,4,5,6,", numbers("2 4-6"));
+            Assert.Equal("3,", numbers("*"));
+            Assert.Equal(" ,", numbers("#"));
+            Assert.Equal("5,", numbers("5-"));
+            Assert.Equal(" ,", numbers("3-1"));
+            Assert.Equal("1,2,", numbers("N*"));
+            Assert.Equal("1,2,3,", numbers("north-south"));
+            Assert.Equal("2,3,", numbers("ni-*"));
+            Assert.Equal("", numbers("nothing"));
+         });
+      }
    }
 }

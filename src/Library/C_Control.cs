@@ -75,7 +75,7 @@ namespace EvviTor
       public string F_Alias;
       public long F_Handle;
       public string F_Parent_column;
-      public string F_local_caption;
+      public string F_local_caption = "";
       public bool F_local_hidden;
       public bool F_local_disabled;
       public long F_local_foreground;
