@@ -851,9 +851,10 @@ public partial class Methods_C_Satellite_param: Methods_C_Form_common
     break;
     default:
       // This is the context menu for other turtle positions. Deletion is disabled when only one
-      // satellite is left, and moving is disabled at the ends of the list.
+      // satellite is left, deletion to the end at the first satellite (it would leave none), and
+      // moving is disabled at the ends of the list.
       THIS.Do.M_popup_menu(C_Menu.M_Disabled(C_Menu.M_Item("DEL_SPIRAL", AL4_system.Localize_str[82 + C_Satellite_param.First_localize_item_C_Satellite_param]), ((C_Combo)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj).Do.M_Count() <= 1)
-        + C_Menu.M_Disabled(C_Menu.M_Item("DEL_RIGHT", "Delete from this satellite to the end"), ((C_Combo)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj).Do.M_Count() <= 1)
+        + C_Menu.M_Disabled(C_Menu.M_Item("DEL_RIGHT", "Delete from this satellite to the end"), ((C_Combo)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj).Do.M_Current() <= 0)
         + C_Menu.M_Disabled(C_Menu.M_Item("MOVE_UP", AL4_system.Localize_str[83 + C_Satellite_param.First_localize_item_C_Satellite_param]), ((C_Combo)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj).Do.M_Current() <= 0)
         + C_Menu.M_Disabled(C_Menu.M_Item("MOVE_DOWN", AL4_system.Localize_str[84 + C_Satellite_param.First_localize_item_C_Satellite_param]), ((C_Combo)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj).Do.M_Current() >= ((C_Combo)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj).Do.M_Count() - 1)
         + C_Menu.M_Item("", "Move after...") + "(" + "\r\n"

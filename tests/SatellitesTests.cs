@@ -36,7 +36,7 @@ namespace GalaxyModel.Tests
       static void Click(Ref_obj X_Button, string X_Part = null, bool X_Shift = false, bool X_Ctrl = false) { Act(X_Button, d => d.M_click(), X_Part, X_Shift, X_Ctrl); }
       static void Menu(string X_Alias) { P.F_menu_alias = X_Alias; P.Do.M_menu_item(); }
 
-      /// <summary>A model of satellites named X_Names, satellite i with period 1000 (i + 1); the first is current.</summary>
+      /// <summary>A model of satellites named X_Names, satellite i with period and activity 1000 (i + 1); the first is current.</summary>
       static void Model(params string[] X_Names)
       {
          Ref_obj first = P.F_All_satellites.get_obj(0).Obj.Clone();
@@ -46,7 +46,7 @@ namespace GalaxyModel.Tests
          {
             Ref_obj s = ((Sat)first.Obj).Clone();
             ((Sat)s.Obj).f_Name = X_Names[i];
-            ((Sat)s.Obj).f_Period = 1000 * (i + 1);
+            ((Sat)s.Obj).f_Period = ((Sat)s.Obj).f_Activity = 1000 * (i + 1);
             P.F_All_satellites.Add(s);
             items += (i + 1) + "\r\n";
          }
@@ -311,11 +311,11 @@ namespace GalaxyModel.Tests
             Model("a", "b", "c");
             Click(P.F_Add_spiral, "Also");
             C_AL4_form.Last_menu.Close();
-            Assert.Equal(new[] { true, false, true }, new[] { enabled("DEL_SPIRAL"), enabled("MOVE_UP"), enabled("MOVE_DOWN") });
+            Assert.Equal(new[] { true, false, false, true }, new[] { enabled("DEL_SPIRAL"), enabled("DEL_RIGHT"), enabled("MOVE_UP"), enabled("MOVE_DOWN") });
             Num.Do.M_Select(2);
             Click(P.F_Add_spiral, "Also");
             C_AL4_form.Last_menu.Close();
-            Assert.Equal(new[] { true, false }, new[] { enabled("MOVE_UP"), enabled("MOVE_DOWN") });
+            Assert.Equal(new[] { true, true, false }, new[] { enabled("DEL_RIGHT"), enabled("MOVE_UP"), enabled("MOVE_DOWN") });
             // Deleting the last satellite makes the one before it current.
             Answering(true, () => Menu("DEL_SPIRAL"));
             Assert.Equal(new long[] { 2, 1 }, new[] { Num.Do.M_Count(), Num.Do.M_Current() });
