@@ -7,9 +7,21 @@ using Sat = EvviTor.C_Satellite_param.St_satellite_param;
 namespace GalaxyModel.Tests
 {
    /// <summary>The satellites and their parameters in the parameters window, as a user edits them.</summary>
-   public class SatellitesTests
+   public class SatellitesTests : IDisposable
    {
       public SatellitesTests() { Program_init.Run(); }
+      /// <summary>Back to the model and the settings of the start.</summary>
+      public void Dispose()
+      {
+         Program_init.Run(() =>
+         {
+            Answering(true, () => Menu("RESET"));
+            P.Do.M_Set_caption("Satellite parameters");
+            Type(P.F_Filter_sat, "*");
+            P.F_Enable_filtering = P.F_Filtering_by_speed = true;
+            P.F_Auto_final_speed = P.F_Compensate_speed = P.F_Compensate_box = P.F_Compensate_periods = P.F_Rotate_together = P.F_Same_max_dist = false;
+         });
+      }
 
       static C_Satellite_param P { get { return Program_init.Parameters; } }
       static C_Combo Num { get { return (C_Combo)P.F_Satellite_num.Obj; } }
