@@ -64,7 +64,7 @@ AL4_object.Object_assign_hard(ref ((C_Satellite_param)THIS.hard_link.Obj.write).
 ((C_Main_plasma_tides)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj.write).F_lmb_down = false;
 // Releasing over one of these labels shows the hint for the satellite chosen in the combo and ends
 // editing; any other sender only refreshes the hint.
-if (AL4_system.ArrayContains(new string[] {"LABELHINT1", "PERIOD_ROT", "Eccentricity", "MASS_BH" }, THIS.Do.M_sender_alias()))
+if (AL4_system.ArrayContains(new string[] {"LABELHINT1", "PERIOD_ROT", "ECCENTRICITY", "MASS_BH" }, THIS.Do.M_sender_alias()))
     {
     THIS.Do.M_hint_a(((C_Combo)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj).Do.M_Current(), true);
     //editing = none

@@ -97,6 +97,10 @@ namespace GalaxyModel.Tests
             Assert.Equal(new[] { 2500, 0.25, -40, 7000 }, new[] { S(0).f_Period, S(0).f_Eccentricity, S(0).f_Inclin, S(0).f_Activity });
             Assert.True(P.F_need_invalidate);
             Assert.StartsWith("a = ", ((C_Control)P.F_LabelHint1.Obj).Native.Text);
+            // A click released in the eccentricity edit shows that hint again.
+            ((C_Control)P.F_LabelHint1.Obj).Native.Text = "";
+            Act(P.F_Eccentricity, d => d.M_mouse_up());
+            Assert.StartsWith("a = ", ((C_Control)P.F_LabelHint1.Obj).Native.Text);
             // The satellite of the same name follows, the other does not; a name is the satellite's own.
             Assert.Equal(new[] { 2500, 2000.0 }, new[] { S(2).f_Period, S(1).f_Period });
             Type(P.F_Edit_name, "c");
