@@ -1,0 +1,195 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using AL4;
+using EvviTor;
+using Xunit;
+
+namespace GalaxyModel.Tests
+{
+   /// <summary>The transform window and the brightness-difference window, opened as the program opens them.</summary>
+   public class TransformDiffTests
+   {
+      public TransformDiffTests() { Program_init.Run(); }
+
+      static Control Native(Ref_obj X_Control) { return ((C_Control)X_Control.Obj).Native; }
+      static C_Satellite_param.St_satellite_param Sat(int X_i) { return (C_Satellite_param.St_satellite_param)Program_init.Parameters.F_All_satellites.get_obj(X_i).Obj; }
+      static C_Geometry.St_point Centre(int X_i) { return (C_Geometry.St_point)Sat(X_i).f_Center_gal.Obj; }
+
+      /// <summary>Clones of the satellite records, to put back with Restore.</summary>
+      static Ref_obj[] Keep()
+      {
+         Ref_obj[] kept = new Ref_obj[Program_init.Parameters.F_All_satellites.Count];
+         for (int i = 0; i < kept.Length; i++) kept[i] = ((Structure_any)Sat(i)).Clone();
+         return kept;
+      }
+      static void Restore(Ref_obj[] X_Kept)
+      {
+         DynAObjHard all = Program_init.Parameters.F_All_satellites;
+         while (all.Count > X_Kept.Length) all.Del_struc(all.Count - 1);
+         for (int i = 0; i < X_Kept.Length; i++) all.set_obj(i, X_Kept[i]);
+      }
+
+      [Fact]
+      public void Apply_turns_the_centres_around_the_first_shifts_them_and_divides_the_box_width()
+      {
+         Program_init.Run(() =>
+         {
+            C_Satellite_param p = Program_init.Parameters;
+            p.F_menu_alias = "TRANSORM_MODEL";
+            p.Do.M_menu_item();
+            C_Transform_model t = (C_Transform_model)p.F_Transform_model.Obj;
+            Ref_obj[] kept = Keep();
+            string box = Native(p.F_Box_width).Text;
+            try
+            {
+               Assert.True(t.Window.Visible);
+               while (p.F_All_satellites.Count < 3) p.F_All_satellites.Add(((Structure_any)Sat(0)).Clone());
+               // The first is the pivot; a later one of the same name moves without turning and pivots the rest.
+               double[] xy = { 0.5, 0.5, 0.2, 0.3, 0.4, 0.3 };
+               string[] names = { "A", "A", "B" };
+               for (int i = 0; i < 3; i++) { Sat(i).f_Name = names[i]; Sat(i).f_Rotate = 10; Centre(i).f_X = xy[2 * i]; Centre(i).f_Y = xy[2 * i + 1]; }
+               Native(p.F_Box_width).Text = "1000";
+               Native(t.F_Rotation).Text = "90";
+               Native(t.F_Scaleing).Text = "50";
+               t.F_X_offset = 0.6;
+               ((Button)Native(t.F_Apply)).PerformClick();
+               double[] want = { 0.6, 0.5, 0.3, 0.3, 0.3, 0.5 };
+               for (int i = 0; i < 3; i++)
+               {
+                  Assert.Equal(want[2 * i], Centre(i).f_X, 9);
+                  Assert.Equal(want[2 * i + 1], Centre(i).f_Y, 9);
+                  Assert.Equal(100, Sat(i).f_Rotate, 9);
+               }
+               Assert.Equal("2000", Native(p.F_Box_width).Text);
+               Assert.Equal(new object[] { "", "100", 0.5, 0.5 }, new object[] { Native(t.F_Rotation).Text, Native(t.F_Scaleing).Text, t.F_X_offset, t.F_Y_offset });
+            }
+            finally
+            {
+               t.Window.Close();
+               Native(p.F_Box_width).Text = box;
+               Restore(kept);
+            }
+            Assert.False(t.Window.Visible);
+         });
+      }
+
+      static void Mouse(Ref_obj X_Control, string X_Event, MouseButtons X_Button, int X_x, int X_y)
+      {
+         typeof(Control).GetMethod("OnMouse" + X_Event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Native(X_Control), new object[] { new MouseEventArgs(X_Button, 1, X_x, X_y, 0) });
+      }
+      static Bitmap Shot(Ref_obj X_Control)
+      {
+         Control c = Native(X_Control);
+         Bitmap shot = new Bitmap(c.Width, c.Height);
+         c.DrawToBitmap(shot, new Rectangle(0, 0, c.Width, c.Height));
+         return shot;
+      }
+      static int Differ(Bitmap X_a, Bitmap X_b)
+      {
+         int n = 0;
+         for (int y = 0; y < X_a.Height; y += 2)
+            for (int x = 0; x < X_a.Width; x += 2)
+               if (X_a.GetPixel(x, y) != X_b.GetPixel(x, y)) n++;
+         return n;
+      }
+
+      [Fact]
+      public void Dragging_the_labels_and_the_box_previews_the_transform_while_active()
+      {
+         Program_init.Run(() =>
+         {
+            C_Satellite_param p = Program_init.Parameters;
+            p.F_menu_alias = "TRANSORM_MODEL";
+            p.Do.M_menu_item();
+            C_Transform_model t = (C_Transform_model)p.F_Transform_model.Obj;
+            CheckBox active = (CheckBox)Native(t.F_Active);
+            try
+            {
+               Bitmap plain = Shot(Program_init.Main_form.F_PBox);
+               // A drag over the whole scale label adds half; half the rotate label turns 90 degrees.
+               int w = Native(t.F_Label_scale).Width;
+               Mouse(t.F_Label_scale, "Down", MouseButtons.Left, 2, 2);
+               Mouse(t.F_Label_scale, "Move", MouseButtons.Left, 2 + w, 2);
+               Mouse(t.F_Label_scale, "Up", MouseButtons.Left, 2 + w, 2);
+               Assert.Equal("150", Native(t.F_Scaleing).Text);
+               Assert.True(Differ(plain, Shot(Program_init.Main_form.F_PBox)) > 100);
+               w = Native(t.F_Label_rotate).Width;
+               Mouse(t.F_Label_rotate, "Down", MouseButtons.Left, 2, 2);
+               Mouse(t.F_Label_rotate, "Move", MouseButtons.Left, 2 + w / 2, 2);
+               Mouse(t.F_Label_rotate, "Up", MouseButtons.Left, 2 + w / 2, 2);
+               Assert.Equal("90", Native(t.F_Rotation).Text);
+               // In the box the right button sets the centre where it is, the left one moves it a tenth as fast as the mouse.
+               Control bar = Native(t.F_Bar);
+               Mouse(t.F_Bar, "Down", MouseButtons.Right, 1, 1);
+               Mouse(t.F_Bar, "Move", MouseButtons.Right, bar.Width / 4, bar.Height / 2);
+               Mouse(t.F_Bar, "Up", MouseButtons.Right, bar.Width / 4, bar.Height / 2);
+               Assert.Equal(new[] { (double)(bar.Width / 4) / bar.Width, 0.5 }, new[] { t.F_X_offset, t.F_Y_offset });
+               double x = t.F_X_offset, angle = C_Mathematics.M_Real(Native(p.F_Rotate_image).Text) * System.Math.PI / 180;
+               Mouse(t.F_Bar, "Down", MouseButtons.Left, 1, 1);
+               Mouse(t.F_Bar, "Move", MouseButtons.Left, bar.Width - 2, 1);
+               Mouse(t.F_Bar, "Up", MouseButtons.Left, bar.Width - 2, 1);
+               Assert.Equal(x + System.Math.Cos(angle) * (bar.Width - 3) * 0.1 / bar.Width, t.F_X_offset, 9);
+               Assert.Equal(0.5 - System.Math.Sin(angle) * (bar.Width - 3) * 0.1 / bar.Height, t.F_Y_offset, 9);
+               ((Button)Native(t.F_Reset_offsets)).PerformClick();
+               Assert.Equal(new[] { 0.5, 0.5 }, new[] { t.F_X_offset, t.F_Y_offset });
+               // Not active: no drag, and the main window draws the model as it is.
+               active.Checked = false;
+               Mouse(t.F_Label_scale, "Down", MouseButtons.Left, 2, 2);
+               Mouse(t.F_Label_scale, "Move", MouseButtons.Left, 2 + w, 2);
+               Mouse(t.F_Label_scale, "Up", MouseButtons.Left, 2 + w, 2);
+               Assert.Equal("150", Native(t.F_Scaleing).Text);
+               Native(t.F_Rotation).Text = "";
+               Assert.Equal(0, Differ(plain, Shot(Program_init.Main_form.F_PBox)));
+            }
+            finally
+            {
+               active.Checked = true;
+               Native(t.F_Rotation).Text = "";
+               Native(t.F_Scaleing).Text = "100";
+               t.F_X_offset = t.F_Y_offset = 0.5;
+               t.Window.Close();
+            }
+         });
+      }
+
+      [Fact]
+      public void The_wheel_over_the_transform_window_selects_a_satellite()
+      {
+         Program_init.Run(() =>
+         {
+            C_Satellite_param p = Program_init.Parameters;
+            C_Combo num = (C_Combo)p.F_Satellite_num.Obj;
+            Program_init.Screen.F_Fake_answer = true;
+            Program_init.Screen.F_Answer_default = true;
+            long count = p.F_All_satellites.Count;
+            p.F_Key.Obj.write.f_Ctrl = true;
+            p.F_Key.Obj.write.f_Special = 84;
+            p.Do.M_key_down();
+            C_Transform_model t = (C_Transform_model)p.F_Transform_model.Obj;
+            MethodInfo wheel = typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+               Assert.True(t.Window.Visible);
+               p.F_All_satellites.Add(((Structure_any)Sat(0)).Clone());
+               num.Do.M_Add_item(AL4_system.Str(count + 1));
+               num.Do.M_Select(count);
+               wheel.Invoke(t.Window, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 120) });
+               Assert.Equal(count - 1, num.Do.M_Current());
+               wheel.Invoke(Native(t.F_Bar), new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, -120) });
+               Assert.Equal(count, num.Do.M_Current());
+            }
+            finally
+            {
+               p.F_Key.Obj.write.f_Ctrl = false;
+               num.Do.M_Select(count);
+               p.F_menu_alias = "DEL_RIGHT";
+               p.Do.M_menu_item();
+               Program_init.Screen.F_Fake_answer = false;
+               t.Window.Close();
+            }
+            Assert.Equal(count, p.F_All_satellites.Count);
+         });
+      }
+   }
+}
