@@ -1057,7 +1057,7 @@ AL4.AL4_object.Object_assign_hard(ref LV_lt, C_Geometry.St_point.New().Obj);
 }
 }
 }
-if (((C_Main_plasma_tides)THIS.hard_link.Obj).F_do_calc)
+if (((C_Main_plasma_tides)THIS.hard_link.Obj).F_Count_p > 0L)
 {
 THIS.Do.M_final_calculations();
 }

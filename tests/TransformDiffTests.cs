@@ -1,4 +1,7 @@
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AL4;
@@ -153,43 +156,181 @@ namespace GalaxyModel.Tests
          });
       }
 
+      /// <summary>Adds a satellite after the last as ADD_SPIRAL does, selects X_Current, runs X_Work, and deletes it again through DEL_RIGHT.</summary>
+      static void With_added_satellite(long X_Current, System.Action<long> X_Work)
+      {
+         C_Satellite_param p = Program_init.Parameters;
+         C_Combo num = (C_Combo)p.F_Satellite_num.Obj;
+         long count = p.F_All_satellites.Count;
+         p.F_All_satellites.Add(((Structure_any)Sat(0)).Clone());
+         num.Do.M_Add_item(AL4_system.Str(count + 1));
+         num.Do.M_Select(X_Current < 0 ? count : X_Current);
+         try { X_Work(count); }
+         finally
+         {
+            Program_init.Screen.F_Fake_answer = true;
+            Program_init.Screen.F_Answer_default = true;
+            num.Do.M_Select(count);
+            p.F_menu_alias = "DEL_RIGHT";
+            p.Do.M_menu_item();
+            Program_init.Screen.F_Fake_answer = false;
+         }
+         Assert.Equal(count, p.F_All_satellites.Count);
+      }
+
       [Fact]
       public void The_wheel_over_the_transform_window_selects_a_satellite()
       {
-         Program_init.Run(() =>
+         Program_init.Run(() => With_added_satellite(-1, count =>
          {
             C_Satellite_param p = Program_init.Parameters;
             C_Combo num = (C_Combo)p.F_Satellite_num.Obj;
-            Program_init.Screen.F_Fake_answer = true;
-            Program_init.Screen.F_Answer_default = true;
-            long count = p.F_All_satellites.Count;
             p.F_Key.Obj.write.f_Ctrl = true;
             p.F_Key.Obj.write.f_Special = 84;
             p.Do.M_key_down();
+            p.F_Key.Obj.write.f_Ctrl = false;
             C_Transform_model t = (C_Transform_model)p.F_Transform_model.Obj;
             MethodInfo wheel = typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance);
             try
             {
                Assert.True(t.Window.Visible);
-               p.F_All_satellites.Add(((Structure_any)Sat(0)).Clone());
-               num.Do.M_Add_item(AL4_system.Str(count + 1));
-               num.Do.M_Select(count);
                wheel.Invoke(t.Window, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 120) });
                Assert.Equal(count - 1, num.Do.M_Current());
                wheel.Invoke(Native(t.F_Bar), new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, -120) });
                Assert.Equal(count, num.Do.M_Current());
             }
+            finally { t.Window.Close(); }
+         }));
+      }
+
+      /// <summary>Loads an image of X_Back with a white upright band right of the middle as a user does, runs X_Work, then takes it off again.</summary>
+      static void With_band_image(Color X_Back, System.Action X_Work)
+      {
+         C_Main_plasma_tides m = Program_init.Main_form;
+         string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "band_" + System.Diagnostics.Process.GetCurrentProcess().Id + ".png");
+         using (Bitmap band = new Bitmap(400, 300))
+         {
+            using (Graphics g = Graphics.FromImage(band)) { g.Clear(X_Back); g.FillRectangle(Brushes.White, 200, 0, 40, 300); }
+            band.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+         }
+         long images = m.F_All_images.Count;
+         Program_init.Screen.F_Fake_answer = true;
+         Program_init.Screen.F_Answer_default = true;
+         try
+         {
+            ((C_Dialog_file)Program_init.Parameters.F_Dialog_image.Obj).F_Filename = file;
+            ((Button)Native(Program_init.Parameters.F_Load_under_image)).PerformClick();
+            Assert.Equal(400, ((C_Bitmap)m.F_Image.Obj).F_Width);
+            X_Work();
+         }
+         finally
+         {
+            Program_init.Screen.F_Fake_answer = false;
+            if (images == 0) m.Do.M_Clear_images(); else Program_init.Parameters.Do.M_Delete_current_image();
+            System.IO.File.Delete(file);
+         }
+      }
+
+      /// <summary>Switches CALC_DIFF on as the menu does, runs X_Work with the new window and closes it.</summary>
+      static void With_calculations(System.Action<C_Calculations_diff> X_Work)
+      {
+         C_Satellite_param p = Program_init.Parameters;
+         p.F_Calc_bright_diff = false;
+         p.F_menu_alias = "CALC_DIFF";
+         p.Do.M_menu_item();
+         C_Calculations_diff d = (C_Calculations_diff)Program_init.Main_form.F_Calculations_diff.Obj;
+         try
+         {
+            Assert.True(d.Window.Visible);
+            X_Work(d);
+         }
+         finally { d.Window.Close(); }
+         Assert.False(p.F_Calc_bright_diff);
+         Assert.True(AL4_system.Is_none(Program_init.Main_form.F_Calculations_diff));
+      }
+
+      static string[] Results(C_Calculations_diff X_d)
+      {
+         Shot(Program_init.Main_form.F_PBox).Dispose();
+         return new[] { X_d.F_Count_p, X_d.F_Sum_bright_diff, X_d.F_Avg_bright_diff, X_d.F_Count_diff_passed, X_d.F_Avg_threshold_passed, X_d.F_Count_check_passed, X_d.F_Avg_check_passed }.Select(e => Native(e).Text).ToArray();
+      }
+      static int Green(Bitmap X_Shot)
+      {
+         BitmapData data = X_Shot.LockBits(new Rectangle(Point.Empty, X_Shot.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+         int[] pixels = new int[X_Shot.Width * X_Shot.Height];
+         Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+         X_Shot.UnlockBits(data);
+         return pixels.Count(v => v == Color.Lime.ToArgb());
+      }
+
+      [Fact]
+      public void Calculations_measure_the_brightness_difference_across_the_arm()
+      {
+         // The first satellite is current and the filter shows both, so the other one is painted after the measured one.
+         Program_init.Run(() => With_band_image(Color.Black, () => With_added_satellite(0, n => With_calculations(d =>
+         {
+            Native(Program_init.Parameters.F_Filter_sat).Text = "1-2";
+            try
+            {
+               ((CheckBox)Native(d.F_Do_calculations)).Checked = true;
+               Native(d.F_Step_points).Text = "2";
+               Native(d.F_Diff_threshold).Text = "99";
+               string[] r = Results(d);
+               // Only windows across the band's edge reach 99: their spread is 255 of 256 levels.
+               long count = long.Parse(r[0]), passed = long.Parse(r[3].Split(' ')[0]);
+               Assert.True(count > 100 && passed > 5 && passed < count / 2, string.Join(" | ", r));
+               Assert.Equal(C_Mathematics.M_S_float(double.Parse(r[1], System.Globalization.CultureInfo.InvariantCulture) / count, 1), r[2]);
+               Assert.Equal(passed + " (" + C_Mathematics.M_S_float(passed * 100.0 / count, 1) + "%)", r[3]);
+               Assert.Equal("99.6", r[4]);
+               // A wider step sees the edge from more points; a threshold above the spread passes none.
+               Native(d.F_Step_points).Text = "6";
+               Assert.True(long.Parse(Results(d)[3].Split(' ')[0]) > passed);
+               Native(d.F_Diff_threshold).Text = "99.7";
+               Assert.Equal("0 (0.0%)", Results(d)[3]);
+               // Marks: none, all dots, or only the dots that passed.
+               Native(d.F_Diff_threshold).Text = "99";
+               Assert.Equal(0, Green(Shot(Program_init.Main_form.F_PBox)));
+               ((CheckBox)Native(d.F_Draw_additionally)).Checked = true;
+               int all = Green(Shot(Program_init.Main_form.F_PBox));
+               ((C_Combo)d.F_Combo_draw_additionally.Obj).Do.M_Select(1);
+               int some = Green(Shot(Program_init.Main_form.F_PBox));
+               Assert.True(all > some && some > 0, all + " " + some);
+            }
             finally
             {
-               p.F_Key.Obj.write.f_Ctrl = false;
-               num.Do.M_Select(count);
-               p.F_menu_alias = "DEL_RIGHT";
-               p.Do.M_menu_item();
-               Program_init.Screen.F_Fake_answer = false;
-               t.Window.Close();
+               Native(Program_init.Parameters.F_Filter_sat).Text = "*";
+               Native(d.F_Step_points).Text = "2";
+               Native(d.F_Diff_threshold).Text = "15";
             }
-            Assert.Equal(count, p.F_All_satellites.Count);
-         });
+         }))));
+      }
+
+      [Fact]
+      public void The_info_box_shows_the_pixel_under_the_mouse()
+      {
+         Program_init.Run(() => With_band_image(Color.FromArgb(0x12, 0x34, 0x56), () => With_calculations(d =>
+         {
+            C_Main_plasma_tides m = Program_init.Main_form;
+            Shot(m.F_PBox).Dispose();
+            C_Geometry.St_rect image = (C_Geometry.St_rect)m.F_d_o.Obj;
+            int x = (int)(C_Geometry.M_Left(m.F_d_o) + image.f_Width / 10), y = (int)(C_Geometry.M_Top(m.F_d_o) + image.f_Height / 2);
+            Mouse(m.F_PBox, "Move", MouseButtons.None, x, y);
+            string text = "X=" + C_Canvas.M_Points_to_pixels(x - C_Geometry.M_Left(m.F_d_o)) + " Y=" + C_Canvas.M_Points_to_pixels(y - C_Geometry.M_Top(m.F_d_o)) + " RGB=563412";
+            // The canvas writes Arial 10 px, black on white, at 1,1; the value is the program's colour, red in the low byte.
+            Bitmap shot = Shot(d.F_Pbox_info);
+            using (Bitmap want = new Bitmap(shot.Width, shot.Height))
+            using (Graphics g = Graphics.FromImage(want))
+            using (Font arial = new Font("Arial", 10, GraphicsUnit.Pixel))
+            {
+               g.Clear(Color.White);
+               g.DrawString(text, arial, Brushes.Black, 1, 1);
+               int w = (int)g.MeasureString(text, arial).Width;
+               for (int i = 0; i < w; i++)
+                  for (int j = 0; j < shot.Height; j++)
+                     Assert.Equal(want.GetPixel(i, j), shot.GetPixel(i, j));
+               Assert.Equal(Color.FromArgb(0x12, 0x34, 0x56).ToArgb(), shot.GetPixel(w + 4, shot.Height / 2).ToArgb());
+            }
+         })));
       }
    }
 }
