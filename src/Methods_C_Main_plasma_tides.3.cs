@@ -545,6 +545,8 @@ if (((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_pa
 ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_do_calc = ((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Calc_bright_diff && ((C_Combo)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current() == LV_m && ((C_Calculations_diff)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Calculations_diff.Obj).Do.M_Visible() && ((C_Checkbox)((C_Calculations_diff)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Calculations_diff.Obj).F_Do_calculations.Obj).Do.M_Checked() == true;
 ((C_Main_plasma_tides)THIS.hard_link.Obj).F_diff_last_min.Clear();
 ((C_Main_plasma_tides)THIS.hard_link.Obj).F_diff_last_max.Clear();
+((C_Main_plasma_tides)THIS.hard_link.Obj).F_check_last_min.Clear();
+((C_Main_plasma_tides)THIS.hard_link.Obj).F_check_last_max.Clear();
 ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_glove = ((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Glove;
 {
 long[] LV_glove_modes = new long[2];

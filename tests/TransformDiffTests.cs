@@ -276,6 +276,7 @@ namespace GalaxyModel.Tests
                Native(d.F_Step_points).Text = "2";
                Native(d.F_Diff_threshold).Text = "99";
                string[] r = Results(d);
+               Assert.Equal(r, Results(d)); // the next paint of the same picture measures the same
                // Only windows across the band's edge reach 99: their spread is 255 of 256 levels.
                long count = long.Parse(r[0]), passed = long.Parse(r[3].Split(' ')[0]);
                Assert.True(count > 100 && passed > 5 && passed < count / 2, string.Join(" | ", r));
