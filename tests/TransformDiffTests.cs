@@ -33,20 +33,27 @@ namespace GalaxyModel.Tests
          for (int i = 0; i < X_Kept.Length; i++) all.set_obj(i, X_Kept[i]);
       }
 
+      /// <summary>The transform window as Additionally -> TRANSORM_MODEL shows it.</summary>
+      static C_Transform_model Open_transform()
+      {
+         Program_init.Parameters.F_menu_alias = "TRANSORM_MODEL";
+         Program_init.Parameters.Do.M_menu_item();
+         C_Transform_model t = (C_Transform_model)Program_init.Parameters.F_Transform_model.Obj;
+         Assert.True(t.Window.Visible);
+         return t;
+      }
+
       [Fact]
       public void Apply_turns_the_centres_around_the_first_shifts_them_and_divides_the_box_width()
       {
          Program_init.Run(() =>
          {
             C_Satellite_param p = Program_init.Parameters;
-            p.F_menu_alias = "TRANSORM_MODEL";
-            p.Do.M_menu_item();
-            C_Transform_model t = (C_Transform_model)p.F_Transform_model.Obj;
+            C_Transform_model t = Open_transform();
             Ref_obj[] kept = Keep();
             string box = Native(p.F_Box_width).Text;
             try
             {
-               Assert.True(t.Window.Visible);
                while (p.F_All_satellites.Count < 3) p.F_All_satellites.Add(((Structure_any)Sat(0)).Clone());
                // The first is the pivot; a later one of the same name moves without turning and pivots the rest.
                double[] xy = { 0.5, 0.5, 0.2, 0.3, 0.4, 0.3 };
@@ -81,6 +88,12 @@ namespace GalaxyModel.Tests
       {
          typeof(Control).GetMethod("OnMouse" + X_Event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Native(X_Control), new object[] { new MouseEventArgs(X_Button, 1, X_x, X_y, 0) });
       }
+      static void Drag(Ref_obj X_Control, MouseButtons X_Button, int X_x0, int X_y0, int X_x, int X_y)
+      {
+         Mouse(X_Control, "Down", X_Button, X_x0, X_y0);
+         Mouse(X_Control, "Move", X_Button, X_x, X_y);
+         Mouse(X_Control, "Up", X_Button, X_x, X_y);
+      }
       static Bitmap Shot(Ref_obj X_Control)
       {
          Control c = Native(X_Control);
@@ -88,14 +101,15 @@ namespace GalaxyModel.Tests
          c.DrawToBitmap(shot, new Rectangle(0, 0, c.Width, c.Height));
          return shot;
       }
-      static int Differ(Bitmap X_a, Bitmap X_b)
+      static int[] Pixels(Bitmap X_Shot)
       {
-         int n = 0;
-         for (int y = 0; y < X_a.Height; y += 2)
-            for (int x = 0; x < X_a.Width; x += 2)
-               if (X_a.GetPixel(x, y) != X_b.GetPixel(x, y)) n++;
-         return n;
+         BitmapData data = X_Shot.LockBits(new Rectangle(Point.Empty, X_Shot.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+         int[] pixels = new int[X_Shot.Width * X_Shot.Height];
+         Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+         X_Shot.UnlockBits(data);
+         return pixels;
       }
+      static int Differ(Bitmap X_a, Bitmap X_b) { int[] b = Pixels(X_b); return Pixels(X_a).Where((v, i) => v != b[i]).Count(); }
 
       [Fact]
       public void Dragging_the_labels_and_the_box_previews_the_transform_while_active()
@@ -103,44 +117,32 @@ namespace GalaxyModel.Tests
          Program_init.Run(() =>
          {
             C_Satellite_param p = Program_init.Parameters;
-            p.F_menu_alias = "TRANSORM_MODEL";
-            p.Do.M_menu_item();
-            C_Transform_model t = (C_Transform_model)p.F_Transform_model.Obj;
+            C_Transform_model t = Open_transform();
             CheckBox active = (CheckBox)Native(t.F_Active);
             try
             {
                Bitmap plain = Shot(Program_init.Main_form.F_PBox);
                // A drag over the whole scale label adds half; half the rotate label turns 90 degrees.
                int w = Native(t.F_Label_scale).Width;
-               Mouse(t.F_Label_scale, "Down", MouseButtons.Left, 2, 2);
-               Mouse(t.F_Label_scale, "Move", MouseButtons.Left, 2 + w, 2);
-               Mouse(t.F_Label_scale, "Up", MouseButtons.Left, 2 + w, 2);
+               Drag(t.F_Label_scale, MouseButtons.Left, 2, 2, 2 + w, 2);
                Assert.Equal("150", Native(t.F_Scaleing).Text);
                Assert.True(Differ(plain, Shot(Program_init.Main_form.F_PBox)) > 100);
                w = Native(t.F_Label_rotate).Width;
-               Mouse(t.F_Label_rotate, "Down", MouseButtons.Left, 2, 2);
-               Mouse(t.F_Label_rotate, "Move", MouseButtons.Left, 2 + w / 2, 2);
-               Mouse(t.F_Label_rotate, "Up", MouseButtons.Left, 2 + w / 2, 2);
+               Drag(t.F_Label_rotate, MouseButtons.Left, 2, 2, 2 + w / 2, 2);
                Assert.Equal("90", Native(t.F_Rotation).Text);
                // In the box the right button sets the centre where it is, the left one moves it a tenth as fast as the mouse.
                Control bar = Native(t.F_Bar);
-               Mouse(t.F_Bar, "Down", MouseButtons.Right, 1, 1);
-               Mouse(t.F_Bar, "Move", MouseButtons.Right, bar.Width / 4, bar.Height / 2);
-               Mouse(t.F_Bar, "Up", MouseButtons.Right, bar.Width / 4, bar.Height / 2);
+               Drag(t.F_Bar, MouseButtons.Right, 1, 1, bar.Width / 4, bar.Height / 2);
                Assert.Equal(new[] { (double)(bar.Width / 4) / bar.Width, 0.5 }, new[] { t.F_X_offset, t.F_Y_offset });
                double x = t.F_X_offset, angle = C_Mathematics.M_Real(Native(p.F_Rotate_image).Text) * System.Math.PI / 180;
-               Mouse(t.F_Bar, "Down", MouseButtons.Left, 1, 1);
-               Mouse(t.F_Bar, "Move", MouseButtons.Left, bar.Width - 2, 1);
-               Mouse(t.F_Bar, "Up", MouseButtons.Left, bar.Width - 2, 1);
+               Drag(t.F_Bar, MouseButtons.Left, 1, 1, bar.Width - 2, 1);
                Assert.Equal(x + System.Math.Cos(angle) * (bar.Width - 3) * 0.1 / bar.Width, t.F_X_offset, 9);
                Assert.Equal(0.5 - System.Math.Sin(angle) * (bar.Width - 3) * 0.1 / bar.Height, t.F_Y_offset, 9);
                ((Button)Native(t.F_Reset_offsets)).PerformClick();
                Assert.Equal(new[] { 0.5, 0.5 }, new[] { t.F_X_offset, t.F_Y_offset });
                // Not active: no drag, and the main window draws the model as it is.
                active.Checked = false;
-               Mouse(t.F_Label_scale, "Down", MouseButtons.Left, 2, 2);
-               Mouse(t.F_Label_scale, "Move", MouseButtons.Left, 2 + w, 2);
-               Mouse(t.F_Label_scale, "Up", MouseButtons.Left, 2 + w, 2);
+               Drag(t.F_Label_scale, MouseButtons.Left, 2, 2, 2 + w, 2);
                Assert.Equal("150", Native(t.F_Scaleing).Text);
                Native(t.F_Rotation).Text = "";
                Assert.Equal(0, Differ(plain, Shot(Program_init.Main_form.F_PBox)));
@@ -254,14 +256,7 @@ namespace GalaxyModel.Tests
          Shot(Program_init.Main_form.F_PBox).Dispose();
          return new[] { X_d.F_Count_p, X_d.F_Sum_bright_diff, X_d.F_Avg_bright_diff, X_d.F_Count_diff_passed, X_d.F_Avg_threshold_passed, X_d.F_Count_check_passed, X_d.F_Avg_check_passed }.Select(e => Native(e).Text).ToArray();
       }
-      static int Green(Bitmap X_Shot)
-      {
-         BitmapData data = X_Shot.LockBits(new Rectangle(Point.Empty, X_Shot.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-         int[] pixels = new int[X_Shot.Width * X_Shot.Height];
-         Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
-         X_Shot.UnlockBits(data);
-         return pixels.Count(v => v == Color.Lime.ToArgb());
-      }
+      static int Green(Bitmap X_Shot) { return Pixels(X_Shot).Count(v => v == Color.Lime.ToArgb()); }
 
       [Fact]
       public void Calculations_measure_the_brightness_difference_across_the_arm()
@@ -284,7 +279,7 @@ namespace GalaxyModel.Tests
                Assert.Equal(passed + " (" + C_Mathematics.M_S_float(passed * 100.0 / count, 1) + "%)", r[3]);
                Assert.Equal("99.6", r[4]);
                // A wider step sees the edge from more points; a threshold above the spread passes none.
-               Native(d.F_Step_points).Text = "6";
+               Native(d.F_Step_points).Text = "3";
                Assert.True(long.Parse(Results(d)[3].Split(' ')[0]) > passed);
                Native(d.F_Diff_threshold).Text = "99.7";
                Assert.Equal("0 (0.0%)", Results(d)[3]);
