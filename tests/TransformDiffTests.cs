@@ -216,6 +216,7 @@ namespace GalaxyModel.Tests
             band.Save(file, System.Drawing.Imaging.ImageFormat.Png);
          }
          long images = m.F_All_images.Count;
+         string caption = m.Window.Text;
          Program_init.Screen.F_Fake_answer = true;
          Program_init.Screen.F_Answer_default = true;
          try
@@ -229,6 +230,7 @@ namespace GalaxyModel.Tests
          {
             Program_init.Screen.F_Fake_answer = false;
             if (images == 0) m.Do.M_Clear_images(); else Program_init.Parameters.Do.M_Delete_current_image();
+            m.Do.M_Set_caption(caption);
             System.IO.File.Delete(file);
          }
       }
