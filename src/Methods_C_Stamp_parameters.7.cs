@@ -340,7 +340,7 @@ namespace EvviTor
                                 long Before_image_1 = THIS.F_Main_.Obj.F_Current_image;
                                 try
                                 {
-                                    switch (THIS.F_Downscale_first.Obj.Do.M_Current())
+                                    switch ((long)THIS.F_Downscale_first.Obj.Do.M_Current())
                                     {
                                         case 1:
                                             AL4_object.Object_assign_hard(ref Direct_bitmap, THIS.Do.M_Downscale(Direct_bitmap, 2L).Obj);
@@ -374,7 +374,7 @@ namespace EvviTor
                             THIS.F_Main_.Obj.write.F_All_scales.set_real((int)(THIS.F_Main_.Obj.F_Current_image), 0d);
                             THIS.F_Main_.Obj.F_Satellite_param.Obj.F_Thumbnails.Obj.Do.M_Invalidate_all();
                         }
-                        switch (THIS.F_Stamp_type.Obj.Do.M_Current())
+                        switch ((long)THIS.F_Stamp_type.Obj.Do.M_Current())
                         {
                             case 0:
                             case 1:
