@@ -76,11 +76,11 @@ namespace EvviTor
                                 // In each pixel of 3 bytes, the first two bytes are set to zero
                                 // and the third is kept. Every row is locked by itself, so the
                                 // offset starts again at 0 on each row.
-                                for (long A_Y = (long)0, B_for_end = (long)(((C_Bitmap_24)Bitmap_24_copy.Obj).F_Height - 1), D_npos = (long)(1); -D_npos * (A_Y - B_for_end) <= 0; A_Y += D_npos)
+                                for (long A_Y = (long)0, B_for_end = (long)(((C_Bitmap_24)Bitmap_24_copy.Obj).F_Height - 1), D_npos = (long)(1); D_npos * (A_Y - B_for_end) <= 0; A_Y += D_npos)
                                 {
                                     ((C_Bitmap_24)Bitmap_24_copy.Obj).Do.M_Lock_rows(A_Y, 1L, true);
                                     Pixel_pos_24 = 0L;
-                                    for (long A_X = (long)0, B_for_end_1 = (long)(((C_Bitmap_24)Bitmap_24_copy.Obj).F_Width - 1), D_npos_1 = (long)(1); -D_npos_1 * (A_X - B_for_end_1) <= 0; A_X += D_npos_1)
+                                    for (long A_X = (long)0, B_for_end_1 = (long)(((C_Bitmap_24)Bitmap_24_copy.Obj).F_Width - 1), D_npos_1 = (long)(1); D_npos_1 * (A_X - B_for_end_1) <= 0; A_X += D_npos_1)
                                     {
                                         ((C_Bitmap_24)Bitmap_24_copy.Obj.write).F_Pixels.set_byte((int)(Pixel_pos_24), (byte)0);
                                         ((C_Bitmap_24)Bitmap_24_copy.Obj.write).F_Pixels.set_byte((int)(Pixel_pos_24 + 1L), (byte)0);
@@ -133,11 +133,11 @@ namespace EvviTor
                                         // gives 4. The offset advances by this amount, so padding
                                         // bytes in wider pixels are skipped.
                                         Pixel_bytes = AL4_system.Safe_div_int(((C_Bitmap_direct)Direct_bitmap.Obj).F_Bpp, 8L);
-                                        for (long A_Y = (long)0, B_for_end_2 = (long)(((C_Bitmap_direct)Direct_bitmap.Obj).F_Height - 1), D_npos_2 = (long)(1); -D_npos_2 * (A_Y - B_for_end_2) <= 0; A_Y += D_npos_2)
+                                        for (long A_Y = (long)0, B_for_end_2 = (long)(((C_Bitmap_direct)Direct_bitmap.Obj).F_Height - 1), D_npos_2 = (long)(1); D_npos_2 * (A_Y - B_for_end_2) <= 0; A_Y += D_npos_2)
                                         {
                                             ((C_Bitmap_direct)Direct_bitmap.Obj).Do.M_Lock_rows(A_Y, 1L, true);
                                             Pixel_pos = 0L;
-                                            for (long A_X = (long)0, B_for_end_3 = (long)(((C_Bitmap_direct)Direct_bitmap.Obj).F_Width - 1), D_npos_3 = (long)(1); -D_npos_3 * (A_X - B_for_end_3) <= 0; A_X += D_npos_3)
+                                            for (long A_X = (long)0, B_for_end_3 = (long)(((C_Bitmap_direct)Direct_bitmap.Obj).F_Width - 1), D_npos_3 = (long)(1); D_npos_3 * (A_X - B_for_end_3) <= 0; A_X += D_npos_3)
                                             {
                                                 ((C_Bitmap_direct)Direct_bitmap.Obj.write).F_Pixels.set_byte((int)(Pixel_pos + 2L), (byte)(unchecked((long)((C_Bitmap_direct)Direct_bitmap.Obj).F_Pixels.get_byte((int)(Pixel_pos + 2L)) + Multiplier)));
                                                 if (Is_bitmap_24 == false)
@@ -399,7 +399,7 @@ namespace EvviTor
                                 // At most 10 stamps. The loop stops once either offset reaches
                                 // zero. For offsets (3, -5), it stamps (3, -5), (2, -4) and (1,
                                 // -3), then X becomes 0 and the loop ends after 3 stamps.
-                                for (long A_r = (long)1, B_for_end_4 = (long)(10), D_npos_4 = (long)(1); -D_npos_4 * (A_r - B_for_end_4) <= 0; A_r += D_npos_4)
+                                for (long A_r = (long)1, B_for_end_4 = (long)(10), D_npos_4 = (long)(1); D_npos_4 * (A_r - B_for_end_4) <= 0; A_r += D_npos_4)
                                 {
                                     // Both hint fields are set and the panel is redrawn at once,
                                     // so progress shows during the long loop.
