@@ -117,10 +117,11 @@ namespace EvviTor
       public Methods_C_Long_operation(C_Long_operation obj_this) { This_obj = obj_this; }
       public Methods_C_Long_operation() : base() { }
       public new C_Long_operation THIS { get { if (This_obj == null) { return C_Long_operation.NoneObj_C_Long_operation; } else return (C_Long_operation)This_obj; } }
-      /// <summary>An operation is going on: the wait cursor shows until the events run again.</summary>
+      /// <summary>An operation is going on: the wait cursor shows, and the waiting events run (a press may cancel the operation).</summary>
       public virtual void M_Indicate(bool X_On)
       {
          System.Windows.Forms.Cursor.Current = X_On ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+         if (X_On) System.Windows.Forms.Application.DoEvents();
       }
       /// <summary>The stage X_Stage is X_Percent done.</summary>
       public virtual void M_in_progress(string X_Stage, double X_Percent)
