@@ -16,7 +16,7 @@ namespace GalaxyModel.Tests
 
       static C_Satellite_param P { get { return Program_init.Parameters; } }
       static C_Main_plasma_tides Main { get { return Program_init.Main_form; } }
-      static string Dir, Source;
+      static string Dir, Source, Caption;
 
       /// <summary>
       /// Loads a 64x64 picture (pixel x,y = 4x, 4y, xy) as LOAD_UNDER_IMAGE does, opens the stamp window from
@@ -32,6 +32,7 @@ namespace GalaxyModel.Tests
                for (int x = 0; x < 64; x++) b.SetPixel(x, y, Color.FromArgb(255, x * 4, y * 4, (x * y) & 255));
             b.Save(Source);
          }
+         Caption = Main.Window.Text;
          P.F_Use_bitmaps_24 = X_Bitmaps_24;
          P.F_Checksum_img_loaded = 0;
          P.F_Checksum2_img_loaded = 0;
@@ -64,6 +65,7 @@ namespace GalaxyModel.Tests
          if (s.Window != null && s.Window.Visible) s.Window.Close();
          Main.Do.M_Clear_images();
          P.F_Commands_s.Clear();
+         Main.Do.M_Set_caption(Caption);
          Program_init.Screen.F_Fake_answer = false;
          Directory.Delete(Dir, true);
       }
@@ -77,7 +79,12 @@ namespace GalaxyModel.Tests
          AL4_object.Object_assign_weak(ref X_Form.Write.F_sender_, X_Control.Obj);
          ((C_Form.St_key_info)X_Form.F_Key.Obj).f_Shift = X_Shift;
          ((C_Form.St_key_info)X_Form.F_Key.Obj).f_Ctrl = X_Ctrl;
-         X_Form.Do.M_click();
+         try { X_Form.Do.M_click(); }
+         finally
+         {
+            AL4_object.Object_assign_weak(ref X_Form.Write.F_sender_, C_Control.NoneObj_C_Control);
+            ((C_Form.St_key_info)X_Form.F_Key.Obj).f_Shift = ((C_Form.St_key_info)X_Form.F_Key.Obj).f_Ctrl = false;
+         }
          C_AL4_form.Update_states(X_Form);
       }
 
