@@ -132,17 +132,17 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         Click(s, s.F_Button_stamp);
-         Assert.Equal(new long[] { 2, 1 }, new[] { Main.F_All_images.Count, Main.F_Current_image });
-         Assert.Equal("CREATE;X=3;Y=3;V=5000;S=0;T=0;C=0;U=False;R=True;r=True;24=False;D=0", P.F_Commands_s.get_str(0));
-         Assert.StartsWith("stamp-", Main.F_All_img_names.get_str(1));
-         Assert.StartsWith("stamp-", Main.Window.Text);
-         using (Bitmap stamped = Current(), before = Pixels(Main.F_All_images.get_obj(0)), backup = new Bitmap(s.F_Back_file.get_str(0)))
-         {
-            Assert.Equal(new Size(64, 64), stamped.Size);
-            Assert.False(Same(stamped, before));
-            Assert.True(Same(backup, before));
-         }
+            Click(s, s.F_Button_stamp);
+            Assert.Equal(new long[] { 2, 1 }, new[] { Main.F_All_images.Count, Main.F_Current_image });
+            Assert.Equal("CREATE;X=3;Y=3;V=5000;S=0;T=0;C=0;U=False;R=True;r=True;24=False;D=0", P.F_Commands_s.get_str(0));
+            Assert.StartsWith("stamp-", Main.F_All_img_names.get_str(1));
+            Assert.StartsWith("stamp-", Main.Window.Text);
+            using (Bitmap stamped = Current(), before = Pixels(Main.F_All_images.get_obj(0)), backup = new Bitmap(s.F_Back_file.get_str(0)))
+            {
+               Assert.Equal(new Size(64, 64), stamped.Size);
+               Assert.False(Same(stamped, before));
+               Assert.True(Same(backup, before));
+            }
          });
       }
 
@@ -151,25 +151,25 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         Click(s, s.F_Button_stamp);
-         Bitmap direct = Current();
-         Click(s, s.F_Button_stamp);
-         Assert.Equal(2, Main.F_All_images.Count);  // the earlier stamp is replaced
-         ((C_Checkbox)s.F_Remove_old_stamp.Obj).Do.M_Set_check(false);
-         ((C_Checkbox)s.F_Use_file.Obj).Do.M_Set_check(true);
-         Load();
-         Click(s, s.F_Button_stamp);
-         Assert.True(Same(direct, Current()));  // rows spooled through the temporary file
-         Assert.Empty(Directory.GetFiles(Path.GetTempPath(), "3d-*.tmp"));
-         ((C_Checkbox)s.F_Use_file.Obj).Do.M_Set_check(false);
-         ((C_Combo)s.F_Downscale_first.Obj).Do.M_Select(1);
-         Click(s, s.F_Button_stamp);
-         Assert.Equal(new long[] { 3, 32 }, new[] { Main.F_All_images.Count, ((C_Bitmap)Main.F_Image.Obj).F_Width });
-         ((C_Combo)s.F_Downscale_first.Obj).Do.M_Select(0);
-         Load();
-         ((C_Combo)s.F_Stamp_type.Obj).Do.M_Select(2);
-         Click(s, s.F_Button_stamp);
-         Assert.Equal(4, Main.F_All_images.Count);  // offsets 3, 2, 1
+            Click(s, s.F_Button_stamp);
+            Bitmap direct = Current();
+            Click(s, s.F_Button_stamp);
+            Assert.Equal(2, Main.F_All_images.Count);  // the earlier stamp is replaced
+            ((C_Checkbox)s.F_Remove_old_stamp.Obj).Do.M_Set_check(false);
+            ((C_Checkbox)s.F_Use_file.Obj).Do.M_Set_check(true);
+            Load();
+            Click(s, s.F_Button_stamp);
+            Assert.True(Same(direct, Current()));  // rows spooled through the temporary file
+            Assert.Empty(Directory.GetFiles(Path.GetTempPath(), "3d-*.tmp"));
+            ((C_Checkbox)s.F_Use_file.Obj).Do.M_Set_check(false);
+            ((C_Combo)s.F_Downscale_first.Obj).Do.M_Select(1);
+            Click(s, s.F_Button_stamp);
+            Assert.Equal(new long[] { 3, 32 }, new[] { Main.F_All_images.Count, ((C_Bitmap)Main.F_Image.Obj).F_Width });
+            ((C_Combo)s.F_Downscale_first.Obj).Do.M_Select(0);
+            Load();
+            ((C_Combo)s.F_Stamp_type.Obj).Do.M_Select(2);
+            Click(s, s.F_Button_stamp);
+            Assert.Equal(4, Main.F_All_images.Count);  // offsets 3, 2, 1
          });
       }
 
@@ -178,20 +178,20 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         ((C_Combo)s.F_Post_processing_1.Obj).Do.M_Select(2);
-         Click(s, s.F_Run_post_process_1, "Processing");
-         Assert.Equal("1;3: Darken 25%;M=2;Processing", P.F_Commands_s.get_str(0));
-         using (Bitmap dark = Current()) Assert.Equal(Rgb(30, 60, 150), dark.GetPixel(10, 20));
-         Click(s, s.F_Run_post_process_1, "Undo");
-         using (Bitmap back = Current()) Assert.Equal(Rgb(40, 80, 200), back.GetPixel(10, 20));
-         Click(s, s.F_Run_post_process_2, "Grayscale");
-         using (Bitmap gray = Current())
-            for (int x = 0; x < 64; x += 7)
-            {
-               Color c = gray.GetPixel(x, 63 - x);
-               Assert.True(c.R == c.G && c.G == c.B, c.ToString());
-            }
-         Assert.True(File.Exists(s.F_Back_file.get_str(2)));
+            ((C_Combo)s.F_Post_processing_1.Obj).Do.M_Select(2);
+            Click(s, s.F_Run_post_process_1, "Processing");
+            Assert.Equal("1;3: Darken 25%;M=2;Processing", P.F_Commands_s.get_str(0));
+            using (Bitmap dark = Current()) Assert.Equal(Rgb(30, 60, 150), dark.GetPixel(10, 20));
+            Click(s, s.F_Run_post_process_1, "Undo");
+            using (Bitmap back = Current()) Assert.Equal(Rgb(40, 80, 200), back.GetPixel(10, 20));
+            Click(s, s.F_Run_post_process_2, "Grayscale");
+            using (Bitmap gray = Current())
+               for (int x = 0; x < 64; x += 7)
+               {
+                  Color c = gray.GetPixel(x, 63 - x);
+                  Assert.True(c.R == c.G && c.G == c.B, c.ToString());
+               }
+            Assert.True(File.Exists(s.F_Back_file.get_str(2)));
          });
       }
 
@@ -200,21 +200,21 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         using (Bitmap source = Current())
-            for (int op = 0; op < 20; op++)
-            {
-               Load();
-               ((C_Combo)s.F_Post_processing_3.Obj).Do.M_Select(op);
-               Click(s, s.F_Run_post_process_3, "Processing");
-               using (Bitmap done = Current())
-                  Assert.True(op == 10 ^ !Same(source, done), "operation " + (op + 1));  // 11 joins with the image before: none here
-            }
-         // 24-bit mode: the value byte alone, shifted by the multiplier
-         P.F_Use_bitmaps_24 = true;
-         Load();
-         ((C_Combo)s.F_Post_processing_3.Obj).Do.M_Select(0);
-         Click(s, s.F_Run_post_process_3, "Processing");
-         using (Bitmap shifted = Current()) Assert.Equal(42, shifted.GetPixel(10, 20).R);
+            using (Bitmap source = Current())
+               for (int op = 0; op < 20; op++)
+               {
+                  Load();
+                  ((C_Combo)s.F_Post_processing_3.Obj).Do.M_Select(op);
+                  Click(s, s.F_Run_post_process_3, "Processing");
+                  using (Bitmap done = Current())
+                     Assert.True(op == 10 ^ !Same(source, done), "operation " + (op + 1));  // 11 joins with the image before: none here
+               }
+            // 24-bit mode: the value byte alone, shifted by the multiplier
+            P.F_Use_bitmaps_24 = true;
+            Load();
+            ((C_Combo)s.F_Post_processing_3.Obj).Do.M_Select(0);
+            Click(s, s.F_Run_post_process_3, "Processing");
+            using (Bitmap shifted = Current()) Assert.Equal(42, shifted.GetPixel(10, 20).R);
          });
       }
 
@@ -223,11 +223,11 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         Click(s, s.F_Shift_commands, "Left");
-         using (Bitmap left = Current()) Assert.Equal(Rgb(48, 80, 240), left.GetPixel(10, 20));
-         Click(s, s.F_Shift_commands, "Up");
-         using (Bitmap up = Current()) Assert.Equal(Rgb(48, 88, (12 * 22) & 255), up.GetPixel(10, 20));
-         Assert.Equal("SHIFT;Up;M=2", P.F_Commands_s.get_str(P.F_Commands_s.Count - 1));
+            Click(s, s.F_Shift_commands, "Left");
+            using (Bitmap left = Current()) Assert.Equal(Rgb(48, 80, 240), left.GetPixel(10, 20));
+            Click(s, s.F_Shift_commands, "Up");
+            using (Bitmap up = Current()) Assert.Equal(Rgb(48, 88, (12 * 22) & 255), up.GetPixel(10, 20));
+            Assert.Equal("SHIFT;Up;M=2", P.F_Commands_s.get_str(P.F_Commands_s.Count - 1));
          });
       }
 
@@ -236,39 +236,39 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         Text(s.F_Shift_final, "254");
-         Click(s, s.F_Inc_dec_shift, "Incr"); Click(s, s.F_Inc_dec_shift, "Incr");
-         Assert.Equal("255", ((C_Edit)s.F_Shift_final.Obj).Do.M_Text());
-         Text(s.F_Shift_final, "0");
-         Click(s, s.F_Inc_dec_shift, "Decr");
-         Assert.Equal("0", ((C_Edit)s.F_Shift_final.Obj).Do.M_Text());
-         // a drag right on the label raises the value from 0 within -10..10; after the release a move does nothing
-         Mouse(s.F_Label_shift, "OnMouseDown", 2);
-         Mouse(s.F_Label_shift, "OnMouseMove", 60);
-         Mouse(s.F_Label_shift, "OnMouseUp", 60);
-         string dragged = ((C_Edit)s.F_Shift_final.Obj).Do.M_Text();
-         Assert.InRange(int.Parse(dragged), 1, 10);
-         Mouse(s.F_Label_shift, "OnMouseMove", 2);
-         Assert.Equal(dragged, ((C_Edit)s.F_Shift_final.Obj).Do.M_Text());
-         Text(s.F_Shift_final, "0");
-         // USE_FILE only for the flat stamp; INC_DEC_SHIFT grey while the images are locked
-         Control use_file = ((C_Control)s.F_Use_file.Obj).Native, inc_dec = ((C_Control)s.F_Inc_dec_shift.Obj).Native;
-         ((C_Combo)s.F_Stamp_type.Obj).Do.M_Select(1);
-         Click(s, s.F_Inc_dec_shift, "Incr");
-         Assert.False(use_file.Enabled);
-         P.F_Locked_images = true;
-         Click(s, s.F_Inc_dec_shift, "Decr");
-         P.F_Locked_images = false;
-         Assert.False(inc_dec.Enabled);
-         // a press on the progress bar while the radial stamp runs stops it
-         Click(s, s.F_Button_stamp);
-         Bitmap full = Current();
-         Load();
-         Control bar = ((C_Control)s.F_Progress_1.Obj).Native;
-         bar.BeginInvoke((Action)(() => Mouse(s.F_Progress_1, "OnMouseDown", 3)));
-         Click(s, s.F_Button_stamp);
-         Assert.False(Same(full, Current()), "cancelled");
-         Assert.True(inc_dec.Enabled);
+            Text(s.F_Shift_final, "254");
+            Click(s, s.F_Inc_dec_shift, "Incr"); Click(s, s.F_Inc_dec_shift, "Incr");
+            Assert.Equal("255", ((C_Edit)s.F_Shift_final.Obj).Do.M_Text());
+            Text(s.F_Shift_final, "0");
+            Click(s, s.F_Inc_dec_shift, "Decr");
+            Assert.Equal("0", ((C_Edit)s.F_Shift_final.Obj).Do.M_Text());
+            // a drag right on the label raises the value from 0 within -10..10; after the release a move does nothing
+            Mouse(s.F_Label_shift, "OnMouseDown", 2);
+            Mouse(s.F_Label_shift, "OnMouseMove", 60);
+            Mouse(s.F_Label_shift, "OnMouseUp", 60);
+            string dragged = ((C_Edit)s.F_Shift_final.Obj).Do.M_Text();
+            Assert.InRange(int.Parse(dragged), 1, 10);
+            Mouse(s.F_Label_shift, "OnMouseMove", 2);
+            Assert.Equal(dragged, ((C_Edit)s.F_Shift_final.Obj).Do.M_Text());
+            Text(s.F_Shift_final, "0");
+            // USE_FILE only for the flat stamp; INC_DEC_SHIFT grey while the images are locked
+            Control use_file = ((C_Control)s.F_Use_file.Obj).Native, inc_dec = ((C_Control)s.F_Inc_dec_shift.Obj).Native;
+            ((C_Combo)s.F_Stamp_type.Obj).Do.M_Select(1);
+            Click(s, s.F_Inc_dec_shift, "Incr");
+            Assert.False(use_file.Enabled);
+            P.F_Locked_images = true;
+            Click(s, s.F_Inc_dec_shift, "Decr");
+            P.F_Locked_images = false;
+            Assert.False(inc_dec.Enabled);
+            // a press on the progress bar while the radial stamp runs stops it
+            Click(s, s.F_Button_stamp);
+            Bitmap full = Current();
+            Load();
+            Control bar = ((C_Control)s.F_Progress_1.Obj).Native;
+            bar.BeginInvoke((Action)(() => Mouse(s.F_Progress_1, "OnMouseDown", 3)));
+            Click(s, s.F_Button_stamp);
+            Assert.False(Same(full, Current()), "cancelled");
+            Assert.True(inc_dec.Enabled);
          });
       }
 
@@ -277,22 +277,22 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         Click(s, s.F_Button_stamp);
-         Control pbox = ((C_Control)Main.F_PBox.Obj).Native;
-         Func<Bitmap> shot = () =>
-         {
-            Bitmap b = new Bitmap(pbox.Width, pbox.Height);
-            pbox.DrawToBitmap(b, new Rectangle(0, 0, pbox.Width, pbox.Height));
-            return b;
-         };
-         using (Bitmap plain = shot())
-         {
-            Click(s, s.F_Transparency_on_off, "x");
-            Assert.Equal("50", ((C_Edit)s.F_Transparency_percents.Obj).Do.M_Text());
-            using (Bitmap over = shot()) Assert.False(Same(plain, over));
-            Click(s, s.F_Transparency_on_off, "x");
-            Assert.Equal("0", ((C_Edit)s.F_Transparency_percents.Obj).Do.M_Text());
-         }
+            Click(s, s.F_Button_stamp);
+            Control pbox = ((C_Control)Main.F_PBox.Obj).Native;
+            Func<Bitmap> shot = () =>
+            {
+               Bitmap b = new Bitmap(pbox.Width, pbox.Height);
+               pbox.DrawToBitmap(b, new Rectangle(0, 0, pbox.Width, pbox.Height));
+               return b;
+            };
+            using (Bitmap plain = shot())
+            {
+               Click(s, s.F_Transparency_on_off, "x");
+               Assert.Equal("50", ((C_Edit)s.F_Transparency_percents.Obj).Do.M_Text());
+               using (Bitmap over = shot()) Assert.False(Same(plain, over));
+               Click(s, s.F_Transparency_on_off, "x");
+               Assert.Equal("0", ((C_Edit)s.F_Transparency_percents.Obj).Do.M_Text());
+            }
          });
       }
 
@@ -301,20 +301,20 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         Clipboard.SetText("none");
-         Click(s, s.F_Copy_bitmap, "x");
-         Assert.True(Clipboard.ContainsImage());
-         C_Dialog_file dialog = (C_Dialog_file)s.F_Dialog_file_save.Obj;
-         using (Bitmap source = new Bitmap(Source))
-            foreach (string name in new[] { "out.png", "out.jpg", "out.bmp" })
-            {
-               dialog.Write.F_Filename = Path.Combine(Dir, name);
-               Click(s, s.F_Copy_bitmap, "x", true);
-               Assert.Equal(name != "out.bmp", File.Exists(dialog.F_Filename));
-               if (name == "out.png") using (Bitmap saved = new Bitmap(dialog.F_Filename)) Assert.True(Same(source, saved));
-               if (name == "out.jpg") using (Bitmap saved = new Bitmap(dialog.F_Filename)) Assert.Equal(new Size(64, 64), saved.Size);
-            }
-         Assert.Equal("out", Main.Window.Text);
+            Clipboard.SetText("none");
+            Click(s, s.F_Copy_bitmap, "x");
+            Assert.True(Clipboard.ContainsImage());
+            C_Dialog_file dialog = (C_Dialog_file)s.F_Dialog_file_save.Obj;
+            using (Bitmap source = new Bitmap(Source))
+               foreach (string name in new[] { "out.png", "out.jpg", "out.bmp" })
+               {
+                  dialog.Write.F_Filename = Path.Combine(Dir, name);
+                  Click(s, s.F_Copy_bitmap, "x", true);
+                  Assert.Equal(name != "out.bmp", File.Exists(dialog.F_Filename));
+                  if (name == "out.png") using (Bitmap saved = new Bitmap(dialog.F_Filename)) Assert.True(Same(source, saved));
+                  if (name == "out.jpg") using (Bitmap saved = new Bitmap(dialog.F_Filename)) Assert.Equal(new Size(64, 64), saved.Size);
+               }
+            Assert.Equal("out", Main.Window.Text);
          });
       }
 
@@ -323,24 +323,24 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         Text(s.F_Y_offset, "-2");
-         Click(s, s.F_Button_stamp);
-         ((C_Combo)s.F_Post_processing_2.Obj).Do.M_Select(2);
-         Click(s, s.F_Run_post_process_2, "Processing");
-         Bitmap direct = Current();
-         string gal = Path.Combine(Dir, "m.gal");
-         ((C_Dialog_file)P.F_Dialog_file_save.Obj).Write.F_Filename = gal;
-         Click(P, P.F_Save_load, "Save");
-         s.Window.Close();
-         Main.Do.M_Clear_images();
-         P.F_Commands_s.Clear();
-         ((C_Dialog_file)P.F_Dialog_load.Obj).Write.F_Filename = gal;
-         Click(P, P.F_Save_load, "Load");
-         Assert.Equal(2, P.F_Commands_s.Count);
-         Load();
-         Assert.NotSame(s, P.F_Stamp_param.Obj);
-         Assert.Equal(2, Main.F_All_images.Count);
-         Assert.True(Same(direct, Current()));
+            Text(s.F_Y_offset, "-2");
+            Click(s, s.F_Button_stamp);
+            ((C_Combo)s.F_Post_processing_2.Obj).Do.M_Select(2);
+            Click(s, s.F_Run_post_process_2, "Processing");
+            Bitmap direct = Current();
+            string gal = Path.Combine(Dir, "m.gal");
+            ((C_Dialog_file)P.F_Dialog_file_save.Obj).Write.F_Filename = gal;
+            Click(P, P.F_Save_load, "Save");
+            s.Window.Close();
+            Main.Do.M_Clear_images();
+            P.F_Commands_s.Clear();
+            ((C_Dialog_file)P.F_Dialog_load.Obj).Write.F_Filename = gal;
+            Click(P, P.F_Save_load, "Load");
+            Assert.Equal(2, P.F_Commands_s.Count);
+            Load();
+            Assert.NotSame(s, P.F_Stamp_param.Obj);
+            Assert.Equal(2, Main.F_All_images.Count);
+            Assert.True(Same(direct, Current()));
          });
       }
 
@@ -349,14 +349,14 @@ namespace GalaxyModel.Tests
       {
          With_stamp(s =>
          {
-         Click(s, s.F_Button_stamp);
-         Click(s, s.F_Run_post_process_2, "Grayscale");
-         string[] backups = { s.F_Back_file.get_str(0), s.F_Back_file.get_str(2) };
-         Assert.All(backups, f => Assert.True(File.Exists(f)));
-         s.Window.Close();
-         Assert.All(backups, f => Assert.False(File.Exists(f)));
-         Assert.False(s.Window.Visible);
-         Assert.Equal(0, s.F_Back_file.Count);
+            Click(s, s.F_Button_stamp);
+            Click(s, s.F_Run_post_process_2, "Grayscale");
+            string[] backups = { s.F_Back_file.get_str(0), s.F_Back_file.get_str(2) };
+            Assert.All(backups, f => Assert.True(File.Exists(f)));
+            s.Window.Close();
+            Assert.All(backups, f => Assert.False(File.Exists(f)));
+            Assert.False(s.Window.Visible);
+            Assert.Equal(0, s.F_Back_file.Count);
          });
       }
    }
