@@ -110,6 +110,7 @@ namespace AL4
       public void set_real(long i, double v) { Set(i, v); }
       public double this[long i] { get { return Get(i); } set { Set(i, value); } }
       public void Add(double v) { Add_item(v); }
+      public void Insert(long i, double v) { Insert_item(i, v); }
    }
 
    public class DynAInt : ArrayList_any<long>
@@ -117,6 +118,7 @@ namespace AL4
       public long get_int(long i) { return Get(i); }
       public void set_int(long i, long v) { Set(i, v); }
       public void Add(long v) { Add_item(v); }
+      public void Insert(long i, long v) { Insert_item(i, v); }
    }
 
    public class DynABool : ArrayList_any<bool>

@@ -1,0 +1,210 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using AL4;
+using EvviTor;
+using Xunit;
+
+namespace GalaxyModel.Tests
+{
+   /// <summary>Background images, model files (.gal) and screenshots, through the parameter window's buttons.</summary>
+   public class ImagesFilesTests : IDisposable
+   {
+      readonly string F_dir = Path.Combine(Path.GetTempPath(), "galaxy-tests-" + Guid.NewGuid().ToString("N"));
+
+      public ImagesFilesTests()
+      {
+         Program_init.Run();
+         Directory.CreateDirectory(F_dir);
+      }
+
+      public void Dispose() { Directory.Delete(F_dir, true); }
+
+      static C_Satellite_param P { get { return Program_init.Parameters; } }
+      static C_Main_plasma_tides M { get { return Program_init.Main_form; } }
+
+      /// <summary>A click on X_Control (a turtle button's part X_Part) with the keys held, as the framework raises it.</summary>
+      static void Click(Ref_obj X_Control, string X_Part = null, bool X_Ctrl = false, bool X_Shift = false, long X_Button = 1)
+      {
+         if (X_Part != null) ((C_Paint_turtle)X_Control.Obj).Write.F_Current = X_Part;
+         AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)X_Control.Obj);
+         ((C_Form.St_key_info)P.F_Key.Obj).f_Ctrl = X_Ctrl;
+         ((C_Form.St_key_info)P.F_Key.Obj).f_Shift = X_Shift;
+         P.Mouse_button = X_Button;
+         try { P.Do.M_click(); }
+         finally { AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control); }
+      }
+
+      /// <summary>
+      /// X_Work on the program's thread with no image loaded, every question answered yes and every message
+      /// dropped (the screen's fake answers); the image list is emptied again after.
+      /// </summary>
+      static void On_program(Action X_Work)
+      {
+         Program_init.Run(() =>
+         {
+            C_Screen s = Program_init.Screen;
+            try
+            {
+               Clear_images();
+               s.F_Fake_answer = true;
+               s.F_Answer_default = true;
+               X_Work();
+            }
+            finally
+            {
+               s.F_Fake_answer = false;
+               s.F_Answer_default = false;
+               Clear_images();
+            }
+         });
+      }
+
+      /// <summary>The file that X_Dialog gives when it is answered.</summary>
+      static void Choose(Ref_obj X_Dialog, string X_File) { ((C_Dialog_file)X_Dialog.Obj).Write.F_Filename = X_File; }
+      static void Answer(bool X_Yes) { Program_init.Screen.F_Answer_default = X_Yes; }
+
+      string Load(string X_Name, ImageFormat X_Format, int X_W = 40, int X_H = 30)
+      {
+         string file = Made(X_Name, X_Format, X_W, X_H);
+         Choose(P.F_Dialog_image, file);
+         Click(P.F_Load_under_image);
+         return file;
+      }
+
+      string Made(string X_Name, ImageFormat X_Format, int X_W = 40, int X_H = 30)
+      {
+         string path = Path.Combine(F_dir, X_Name);
+         using (Bitmap b = new Bitmap(X_W, X_H, PixelFormat.Format24bppRgb))
+         {
+            using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.FromArgb(0, 160, 0));
+            b.Save(path, X_Format);
+         }
+         return path;
+      }
+
+      /// <summary>Empties the shared image list as the program does and drops what a test set.</summary>
+      static void Clear_images()
+      {
+         M.Do.M_Clear_images();
+         M.Write.F_Protected_img = -1;
+         P.Write.F_Image_mirrored = false;
+         P.Write.F_Url_loaded = "";
+         P.F_Commands_s.Clear();
+      }
+
+      static Bitmap Drawn(Ref_obj X_Control)
+      {
+         System.Windows.Forms.Control c = ((C_Control)X_Control.Obj).Native;
+         Bitmap b = new Bitmap(c.Width, c.Height);
+         c.DrawToBitmap(b, new Rectangle(0, 0, c.Width, c.Height));
+         return b;
+      }
+
+      static int Count(Bitmap X_B, Func<Color, bool> X_Which)
+      {
+         int n = 0;
+         for (int y = 0; y < X_B.Height; y++)
+            for (int x = 0; x < X_B.Width; x++)
+               if (X_Which(X_B.GetPixel(x, y))) n++;
+         return n;
+      }
+
+      static bool Green(Color c) { return c.R == 0 && c.G == 160 && c.B == 0; }
+
+      [Fact]
+      public void Load_an_image_under_the_model()
+      {
+         On_program(() =>
+         {
+            string file = Load("green.png", ImageFormat.Png);
+            Assert.Equal(1, M.F_All_images.Count);
+            Assert.Equal(40, ((C_Bitmap)M.F_Image.Obj).F_Width);
+            Assert.Equal("green.png", M.Window.Text);
+            Assert.Equal("green.png", ((C_Edit)P.F_Label_file.Obj).Do.M_Text());
+            Assert.Equal(C_Satellite_param.M_Calculate_checksum(file), M.F_Checksums_of_images.get_int(0));
+            Assert.Equal(C_Satellite_param.M_Calculate_checksum2(file), M.F_Checksums2_of_images.get_int(0));
+            using (Bitmap shown = Drawn(M.F_PBox))
+            {
+               int green = Count(shown, Green), other = Count(shown, c => !Green(c));
+               Assert.True(green > shown.Width * shown.Height / 2 && other > 200, "green " + green + ", other " + other);
+            }
+            // A cancelled dialog offers to clear the images; declined, they stay.
+            Answer(false);
+            Click(P.F_Load_under_image);
+            Assert.Equal(1, M.F_All_images.Count);
+            // A WebP file the platform cannot read leaves an empty image (and the program's hint).
+            Answer(true);
+            string webp = Path.Combine(F_dir, "a.webp");
+            File.WriteAllBytes(webp, new byte[] { 0x52, 0x49, 0x46, 0x46, 30, 0, 0, 0, 0x57, 0x45, 0x42, 0x50, 0x56, 0x50, 0x38, 0x20, 0, 0, 0, 0, 0, 0 });
+            Choose(P.F_Dialog_image, webp);
+            Click(P.F_Load_under_image);
+            Assert.Equal(0, ((C_Bitmap)M.F_Image.Obj).F_Width);
+            Assert.Equal("a.webp", M.Window.Text);
+         });
+      }
+
+      [Fact]
+      public void Large_image_is_offered_a_downscale()
+      {
+         On_program(() =>
+         {
+            Load("big.bmp", ImageFormat.Bmp, 5000, 2700);
+            C_Bitmap b = (C_Bitmap)M.F_Image.Obj;
+            Console.WriteLine("big " + b.F_Width + "x" + b.F_Height);
+            Assert.True(b.F_Width * b.F_Height <= 10000000 && b.F_Width >= 2000, b.F_Width + "x" + b.F_Height);
+         });
+      }
+
+      [Fact]
+      public void Work_with_the_loaded_images()
+      {
+         On_program(() =>
+         {
+            foreach (string name in new[] { "a.png", "b.png", "c.png" }) Load(name, ImageFormat.Png);
+            Assert.Equal(2, M.F_Current_image);
+            Click(P.F_Op_image, "Prev");
+            Assert.Equal(new[] { "a.png", "c.png", "b.png" }, Names(3));
+            Assert.Equal(1, M.F_Current_image);
+            Assert.Equal("c.png", M.Window.Text);
+            Click(P.F_Op_image, "Next");
+            Assert.Equal(new[] { "a.png", "b.png", "c.png" }, Names(3));
+            Assert.Equal(2, M.F_Current_image);
+            Click(P.F_Op_image, "Dup", X_Ctrl: true);
+            Assert.Equal(4, M.F_All_images.Count);
+            Assert.Equal("Dup: c.png", M.Window.Text);
+            using (Bitmap shown = Drawn(M.F_PBox))
+               Assert.True(Count(shown, c => c.R == 255 && c.G == 95 && c.B == 255) > shown.Width * shown.Height / 2);
+            Click(P.F_Op_image, "Delete", X_Ctrl: true);
+            Assert.Equal(3, M.F_Protected_img);
+            Answer(false);
+            Click(P.F_Op_image, "Delete");
+            Assert.Equal(4, M.F_All_images.Count);
+            Answer(true);
+            Click(P.F_Op_image, "Delete");
+            Assert.Equal(3, M.F_All_images.Count);
+            Assert.Equal(-1, M.F_Protected_img);
+            using (Bitmap thumbs = Drawn(P.F_Thumbnails)) Assert.True(Count(thumbs, Green) > 1000);
+            // A click on the first thumbnail selects that image.
+            AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)P.F_Thumbnails.Obj);
+            P.Mouse_button = 1;
+            P.Mouse_y = (long)C_Geometry.M_Top(((C_Paintbox)P.F_Thumbnails.Obj).Do.M_Bounds()) + (long)P.F_Y_starting_thumb.get_real(1) - 2;
+            P.Do.M_mouse_down();
+            Assert.Equal(0, M.F_Current_image);
+            Assert.Equal("a.png", M.Window.Text);
+            Click(P.F_Op_image, "Stamp");
+            C_Form stamp = (C_Form)P.F_Stamp_param.Obj;
+            Assert.True(stamp.Window.Visible);
+            stamp.Window.Close();
+         });
+      }
+
+      static string[] Names(int X_Count)
+      {
+         string[] r = new string[X_Count];
+         for (int i = 0; i < r.Length; i++) r[i] = M.F_All_img_names.get_str(i);
+         return r;
+      }
+   }
+}
