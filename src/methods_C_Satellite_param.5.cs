@@ -1038,7 +1038,7 @@ public partial class Methods_C_Satellite_param: Methods_C_Form_common
     // The subkey sections are listed and renamed so that they can be read back by number.
     l_lst.Delete_range(0, 2147483647L);
       ((C_In_file_config)l_cfg.Obj).Do.M_List_subkeys(l_lst);
-      for(l_ix_nxn = 1; l_ix_nxn < l_lst.Count; l_ix_nxn += 1) {
+      for(l_ix_nxn = 1; l_ix_nxn <= l_lst.Count; l_ix_nxn += 1) {
          l_lst.set_str((int)(l_ix_nxn - 1), AL4_system.Str((double)l_ix_nxn));
       }
        ((C_In_file_config)l_cfg.Obj).Do.M_Rename_subkeys(FixAStr.new_FixAStr(l_temps, l_lst, 0, l_lst.Count - 1));

@@ -78,7 +78,11 @@ namespace GalaxyModel.Tests
          string path = Path.Combine(F_dir, X_Name);
          using (Bitmap b = new Bitmap(X_W, X_H, PixelFormat.Format24bppRgb))
          {
-            using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.FromArgb(0, 160, 0));
+            using (Graphics g = Graphics.FromImage(b))
+            {
+               g.Clear(Color.FromArgb(0, 160, 0));
+               g.FillRectangle(Brushes.Red, 0, 0, X_W / 4, X_H);
+            }
             b.Save(path, X_Format);
          }
          return path;
@@ -197,6 +201,141 @@ namespace GalaxyModel.Tests
             C_Form stamp = (C_Form)P.F_Stamp_param.Obj;
             Assert.True(stamp.Window.Visible);
             stamp.Window.Close();
+         });
+      }
+
+      /// <summary>A right click on the thumbnails that picks X_Alias in their popup.</summary>
+      static void Thumbnail_menu(string X_Alias)
+      {
+         Program_init.Screen.F_Fake_menu = X_Alias;
+         AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)P.F_Thumbnails.Obj);
+         P.Mouse_button = 2;
+         try { P.Do.M_mouse_down(); }
+         finally { Program_init.Screen.F_Fake_menu = ""; }
+      }
+
+      static Color Image_pixel(int X_X, int X_Y)
+      {
+         return C_AL4_drawing.Handle_of<C_AL4_drawing.Surface>(((C_Bitmap)M.F_Image.Obj).F_Handle).Image.GetPixel(X_X, X_Y);
+      }
+
+      [Fact]
+      public void Thumbnail_popup_sets_the_URL_and_mirrors()
+      {
+         On_program(() =>
+         {
+            Load("a.png", ImageFormat.Png);
+            C_Clipboard.M_Text_to_clipboard("https://example.org/m51.png");
+            Thumbnail_menu("SET_URL");
+            Assert.Equal("https://example.org/m51.png", M.F_All_img_URLs.get_str(0));
+            C_Clipboard.M_Text_to_clipboard("no address here");
+            Thumbnail_menu("SET_URL");
+            Assert.Equal("https://example.org/m51.png", M.F_All_img_URLs.get_str(0));
+            Assert.Equal(255, Image_pixel(0, 0).R);
+            Thumbnail_menu("MIRROR_IMG");
+            Assert.True(P.F_Image_mirrored);
+            Assert.Equal(0, Image_pixel(0, 0).R);
+            Assert.Equal(255, Image_pixel(39, 0).R);
+         });
+      }
+
+      /// <summary>Saves the model through SAVE_LOAD "Save" to X_Name in the test's folder; gives the file's text.</summary>
+      string Save(string X_Name)
+      {
+         string file = Path.Combine(F_dir, X_Name);
+         Choose(P.F_Dialog_file_save, file);
+         Click(P.F_Save_load, "Save");
+         return File.Exists(file) ? File.ReadAllText(file) : null;
+      }
+
+      void Open(string X_File, bool X_Shift = false)
+      {
+         Choose(P.F_Dialog_load, X_File);
+         Click(P.F_Save_load, "Load", X_Shift: X_Shift);
+      }
+
+      /// <summary>X_Work with the model saved before and loaded back after.</summary>
+      void Keeping_model(Action X_Work)
+      {
+         On_program(() =>
+         {
+            Save("before.gal");
+            try { X_Work(); }
+            finally { Open(Path.Combine(F_dir, "before.gal")); }
+         });
+      }
+
+      [Fact]
+      public void Save_and_load_a_model()
+      {
+         Keeping_model(() =>
+         {
+            string image = Load("a.png", ImageFormat.Png);
+            M.F_All_img_URLs.set_str(0, "https://example.org/m51.png");
+            P.F_Commands_s.Add("STAMP 1");
+            Click(P.F_Add_spiral, "Add");
+            ((C_Control)P.F_Edit_name.Obj).Native.Text = "Second";
+            string saved = Save("model.gal");
+            Assert.Contains("Count_spirals=2\r\n", saved);
+            Assert.Contains("[2]\r\n", saved);
+            Assert.Contains("Name=Second\r\n", saved);
+            Assert.Contains("URL=https://example.org/m51.png\r\n", saved);
+            Assert.Contains("Checksum=" + C_String_functions.M_Hex(C_Satellite_param.M_Calculate_checksum(image), 8) + "\r\n", saved);
+            Assert.Contains("Command0=STAMP 1\r\n", saved);
+            Assert.Equal("model", ((C_Edit)P.F_Label_file.Obj).Do.M_Text());
+
+            Clear_images();
+            Open(Path.Combine(F_dir, "before.gal"));
+            Assert.Equal(0, P.F_Commands_s.Count);
+            Open(Path.Combine(F_dir, "model.gal"));
+            Assert.Equal(2, P.F_All_satellites.Count);
+            string again = Save("again.gal");
+            Assert.Equal(saved.Substring(saved.IndexOf("[1]")), again.Substring(again.IndexOf("[1]")));
+            Assert.Equal(new[] { "STAMP 1" }, new[] { P.F_Commands_s.get_str(0) });
+            Assert.Equal("https://example.org/m51.png", P.F_Url_loaded);
+            Assert.Equal("https://example.org/m51.png", C_Clipboard.M_Text_from_clipboard());
+            // Shift appends the file's satellites.
+            Open(Path.Combine(F_dir, "model.gal"), true);
+            Assert.Equal(4, P.F_All_satellites.Count);
+            Assert.Equal("Second", ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(3).Obj).f_Name);
+         });
+      }
+
+      [Fact]
+      public void Save_is_refused_while_the_transform_window_holds_changes()
+      {
+         Keeping_model(() =>
+         {
+            P.F_menu_alias = "TRANSORM_MODEL";
+            P.Do.M_menu_item();
+            C_Transform_model t = (C_Transform_model)P.F_Transform_model.Obj;
+            try
+            {
+               ((C_Control)t.F_Rotation.Obj).Native.Text = "10";
+               Assert.Null(Save("refused.gal"));
+               ((C_Control)t.F_Rotation.Obj).Native.Text = "";
+               Assert.NotNull(Save("taken.gal"));
+            }
+            finally { t.Window.Close(); }
+         });
+      }
+
+      [Fact]
+      public void An_older_file_is_appended_by_its_sections_in_order()
+      {
+         Keeping_model(() =>
+         {
+            // Written by hand: the old key Excentricity, and the second of three sections taken out.
+            string file = Path.Combine(F_dir, "old.gal");
+            File.WriteAllText(file, "Count_spirals=3\r\nBox_width=3\r\n[1]\r\nName=First\r\nExcentricity=0.3\r\nPeriod=5000\r\n"
+               + "[3]\r\nName=Third\r\nExcentricity=0.7\r\nPeriod=9000\r\nLAST=True\r\n");
+            long before = P.F_All_satellites.Count;
+            Open(file, true);
+            Assert.Equal(before + 2, P.F_All_satellites.Count);
+            C_Satellite_param.St_satellite_param first = (C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(before).Obj;
+            C_Satellite_param.St_satellite_param third = (C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(before + 1).Obj;
+            Assert.Equal(new object[] { "First", 0.3, 5000.0 }, new object[] { first.f_Name, Math.Round(first.f_Eccentricity, 9), first.f_Period });
+            Assert.Equal(new object[] { "Third", 0.7, 9000.0 }, new object[] { third.f_Name, Math.Round(third.f_Eccentricity, 9), third.f_Period });
          });
       }
 
