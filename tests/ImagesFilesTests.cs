@@ -339,6 +339,118 @@ namespace GalaxyModel.Tests
          });
       }
 
+      static bool Model(Color c) { return !Green(c) && !(c.R == 255 && c.G == 0 && c.B == 0); }
+
+      /// <summary>Screenshot options set from the menu and combos, back as they were after X_Work.</summary>
+      static void Keeping_screenshot_options(Action X_Work)
+      {
+         long scale = P.F_Screenshot_scale;
+         try { X_Work(); }
+         finally
+         {
+            P.Write.F_Grab_rotated = false;
+            ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(0);
+            ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(0);
+            P.Write.F_Screenshot_scale = scale;
+            Ref_obj config = C_Config.M_New_write_config("Multi-spiral-model", 0, "");
+            ((C_Config)config.Obj).Do.M_Set_i("SCREENSHOT_SCALE", scale);
+            config.Ref_dec_hard();
+         }
+      }
+
+      static void Menu(string X_Alias)
+      {
+         P.F_menu_alias = X_Alias;
+         P.Do.M_menu_item();
+      }
+
+      /// <summary>A Shift+click on "Screenshot !" (X_Ctrl: the parameter strip); the PNG it writes.</summary>
+      Bitmap Shot(string X_Expected, bool X_Ctrl = false)
+      {
+         Click(P.F_Make_screenshot, X_Ctrl: X_Ctrl, X_Shift: true);
+         Assert.Equal(Path.Combine(F_dir, X_Expected), P.F_save_scr);
+         using (Bitmap file = new Bitmap(P.F_save_scr)) return new Bitmap(file);
+      }
+
+      static int Model_in_rows(Bitmap X_B, int X_From)
+      {
+         int n = 0;
+         for (int y = X_From; y < X_From + 100; y++)
+            for (int x = 0; x < X_B.Width; x++) if (Model(X_B.GetPixel(x, y))) n++;
+         return n;
+      }
+
+      [Fact]
+      public void Screenshots_go_to_numbered_files_with_their_options()
+      {
+         On_program(() => Keeping_screenshot_options(() =>
+         {
+            Load("a.png", ImageFormat.Png);
+            System.Windows.Forms.Control box = ((C_Control)M.F_PBox.Obj).Native;
+            Menu("SCREENSHOT_50");
+            P.Write.F_save_scr = "";
+            Choose(P.F_Dialog_save_scr, Path.Combine(F_dir, "shot12.png"));
+            using (Bitmap shot = Shot("shot12.png"))
+            {
+               Assert.Equal(new Size(box.Width / 2, box.Height / 2), shot.Size);
+               Assert.True(Count(shot, Green) > shot.Width * shot.Height / 3 && Count(shot, Model) > 1000);
+            }
+            Menu("GRAB_ROT");
+            using (Bitmap shot = Shot("shot13.png")) Assert.Equal(new Size(box.Height / 2, box.Width / 2), shot.Size);
+            Menu("GRAB_ROT");
+            Menu("SCREENSHOT_100");
+            ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(1);
+            using (Bitmap shot = Shot("shot14.png"))
+            {
+               // 100-pixel cells with a white line of one pixel after each.
+               Assert.Equal(new Size(box.Width * 101 / 100, box.Height * 101 / 100), shot.Size);
+               for (int y = 0; y < shot.Height; y++) Assert.Equal(Color.White.ToArgb(), shot.GetPixel(100, y).ToArgb());
+            }
+            ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(0);
+            ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(1);
+            // "No lines in odd rows": the second band of 100 rows keeps the image without the arms.
+            using (Bitmap shot = Shot("shot15.png")) Assert.True(Model_in_rows(shot, 100) * 3 < Model_in_rows(shot, 0));
+            ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(0);
+            // A right click opens the folder in the file manager the code names; where it is missing, nothing happens.
+            AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)P.F_Make_screenshot.Obj);
+            P.Mouse_button = 2;
+            P.Do.M_mouse_down();
+            Assert.False(P.F_processing_mouse);
+            using (Bitmap strip = Shot("shot16.png", true))
+            {
+               // One row of 17 pixels for each value, from the satellite number to the hint.
+               Assert.Equal(P.Window.ClientSize.Width, strip.Width);
+               Assert.True(strip.Height % 17 == 0 && strip.Height >= 14 * 17, "height " + strip.Height);
+               Assert.True(Count(strip, c => c.GetBrightness() < 0.3) > 100);
+            }
+         }));
+      }
+
+      [Fact]
+      public void The_format_is_found_from_the_first_bytes_not_the_name()
+      {
+         Assert.Equal(".png", C_Satellite_param.M_Actual_format(Made("p.dat", ImageFormat.Png)));
+         Assert.Equal(".jpg", C_Satellite_param.M_Actual_format(Made("j.png", ImageFormat.Jpeg)));
+         Assert.Equal(".bmp", C_Satellite_param.M_Actual_format(Made("b.jpg", ImageFormat.Bmp)));
+         Assert.Equal(".gif", C_Satellite_param.M_Actual_format(Made("g.bmp", ImageFormat.Gif)));
+         // A TIFF header holds no "TIF": its name's extension decides.
+         Assert.Equal(".tiff", C_Satellite_param.M_Actual_format(Made("T.TIFF", ImageFormat.Tiff)));
+         string webp = Path.Combine(F_dir, "w.png");
+         File.WriteAllBytes(webp, new byte[] { 0x52, 0x49, 0x46, 0x46, 30, 0, 0, 0, 0x57, 0x45, 0x42, 0x50, 0x56, 0x50, 0x38, 0x20 });
+         Assert.Equal(".webp", C_Satellite_param.M_Actual_format(webp));
+      }
+
+      [Fact]
+      public void Checksums_of_a_known_file_over_more_than_one_block()
+      {
+         string file = Path.Combine(F_dir, "known.bin");
+         byte[] bytes = new byte[70000];
+         for (int i = 0; i < bytes.Length; i++) bytes[i] = (byte)(i * 7 + 3);
+         File.WriteAllBytes(file, bytes);
+         Assert.Equal(2012695910, C_Satellite_param.M_Calculate_checksum(file));
+         Assert.Equal(264912407, C_Satellite_param.M_Calculate_checksum2(file));
+      }
+
       static string[] Names(int X_Count)
       {
          string[] r = new string[X_Count];
