@@ -36,6 +36,16 @@ namespace GalaxyModel.Tests
          finally { AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control); }
       }
 
+      /// <summary>A press of mouse button X_Button (1 left, 2 right) on X_Control.</summary>
+      static void Mouse_down(Ref_obj X_Control, long X_Button, double X_Y = 0)
+      {
+         AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)X_Control.Obj);
+         P.Mouse_button = X_Button;
+         P.Mouse_y = X_Y;
+         try { P.Do.M_mouse_down(); }
+         finally { AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control); }
+      }
+
       /// <summary>
       /// X_Work on the program's thread with no image loaded, every question answered yes and every message
       /// dropped (the screen's fake answers); the image list is emptied again after.
@@ -45,6 +55,7 @@ namespace GalaxyModel.Tests
          Program_init.Run(() =>
          {
             C_Screen s = Program_init.Screen;
+            string caption = M.Window.Text, label = ((C_Edit)P.F_Label_file.Obj).Do.M_Text();
             try
             {
                Clear_images();
@@ -57,6 +68,8 @@ namespace GalaxyModel.Tests
                s.F_Fake_answer = false;
                s.F_Answer_default = false;
                Clear_images();
+               M.Do.M_Set_caption(caption);
+               ((C_Edit)P.F_Label_file.Obj).Do.M_Set_text(label);
             }
          });
       }
@@ -191,10 +204,7 @@ namespace GalaxyModel.Tests
             Assert.Equal(-1, M.F_Protected_img);
             using (Bitmap thumbs = Drawn(P.F_Thumbnails)) Assert.True(Count(thumbs, Green) > 1000);
             // A click on the first thumbnail selects that image.
-            AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)P.F_Thumbnails.Obj);
-            P.Mouse_button = 1;
-            P.Mouse_y = (long)C_Geometry.M_Top(((C_Paintbox)P.F_Thumbnails.Obj).Do.M_Bounds()) + (long)P.F_Y_starting_thumb.get_real(1) - 2;
-            P.Do.M_mouse_down();
+            Mouse_down(P.F_Thumbnails, 1, C_Geometry.M_Top(((C_Paintbox)P.F_Thumbnails.Obj).Do.M_Bounds()) + P.F_Y_starting_thumb.get_real(1) - 2);
             Assert.Equal(0, M.F_Current_image);
             Assert.Equal("a.png", M.Window.Text);
             Click(P.F_Op_image, "Stamp");
@@ -208,9 +218,7 @@ namespace GalaxyModel.Tests
       static void Thumbnail_menu(string X_Alias)
       {
          Program_init.Screen.F_Fake_menu = X_Alias;
-         AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)P.F_Thumbnails.Obj);
-         P.Mouse_button = 2;
-         try { P.Do.M_mouse_down(); }
+         try { Mouse_down(P.F_Thumbnails, 2); }
          finally { Program_init.Screen.F_Fake_menu = ""; }
       }
 
@@ -412,9 +420,7 @@ namespace GalaxyModel.Tests
             using (Bitmap shot = Shot("shot15.png")) Assert.True(Model_in_rows(shot, 100) * 3 < Model_in_rows(shot, 0));
             ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(0);
             // A right click opens the folder in the file manager the code names; where it is missing, nothing happens.
-            AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)P.F_Make_screenshot.Obj);
-            P.Mouse_button = 2;
-            P.Do.M_mouse_down();
+            Mouse_down(P.F_Make_screenshot, 2);
             Assert.False(P.F_processing_mouse);
             using (Bitmap strip = Shot("shot16.png", true))
             {
