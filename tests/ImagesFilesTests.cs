@@ -24,26 +24,43 @@ namespace GalaxyModel.Tests
       static C_Satellite_param P { get { return Program_init.Parameters; } }
       static C_Main_plasma_tides M { get { return Program_init.Main_form; } }
 
-      /// <summary>A click on X_Control (a turtle button's part X_Part) with the keys held, as the framework raises it.</summary>
-      static void Click(Ref_obj X_Control, string X_Part = null, bool X_Ctrl = false, bool X_Shift = false, long X_Button = 1)
+      /// <summary>X_Handler run as an event of X_Control with the keys held, as the framework raises it.</summary>
+      static void Event(Ref_obj X_Control, bool X_Ctrl, bool X_Shift, Action X_Handler)
+      {
+         C_Form.St_key_info key = (C_Form.St_key_info)P.F_Key.Obj;
+         AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)X_Control.Obj);
+         key.f_Ctrl = X_Ctrl;
+         key.f_Shift = X_Shift;
+         try { X_Handler(); }
+         finally
+         {
+            AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control);
+            key.f_Ctrl = key.f_Shift = false;
+         }
+      }
+
+      /// <summary>A click on X_Control (a turtle button's part X_Part).</summary>
+      static void Click(Ref_obj X_Control, string X_Part = null, bool X_Ctrl = false, bool X_Shift = false)
       {
          if (X_Part != null) ((C_Paint_turtle)X_Control.Obj).Write.F_Current = X_Part;
-         AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)X_Control.Obj);
-         ((C_Form.St_key_info)P.F_Key.Obj).f_Ctrl = X_Ctrl;
-         ((C_Form.St_key_info)P.F_Key.Obj).f_Shift = X_Shift;
-         P.Mouse_button = X_Button;
-         try { P.Do.M_click(); }
-         finally { AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control); }
+         P.Mouse_button = 1;
+         Event(X_Control, X_Ctrl, X_Shift, () => P.Do.M_click());
       }
 
       /// <summary>A press of mouse button X_Button (1 left, 2 right) on X_Control.</summary>
       static void Mouse_down(Ref_obj X_Control, long X_Button, double X_Y = 0)
       {
-         AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)X_Control.Obj);
          P.Mouse_button = X_Button;
          P.Mouse_y = X_Y;
-         try { P.Do.M_mouse_down(); }
-         finally { AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control); }
+         Event(X_Control, false, false, () => P.Do.M_mouse_down());
+      }
+
+      /// <summary>A file with the header of a WebP image.</summary>
+      string Webp(string X_Name)
+      {
+         string path = Path.Combine(F_dir, X_Name);
+         File.WriteAllBytes(path, new byte[] { 0x52, 0x49, 0x46, 0x46, 30, 0, 0, 0, 0x57, 0x45, 0x42, 0x50, 0x56, 0x50, 0x38, 0x20, 0, 0, 0, 0 });
+         return path;
       }
 
       /// <summary>
@@ -153,9 +170,7 @@ namespace GalaxyModel.Tests
             Assert.Equal(1, M.F_All_images.Count);
             // A WebP file the platform cannot read leaves an empty image (and the program's hint).
             Answer(true);
-            string webp = Path.Combine(F_dir, "a.webp");
-            File.WriteAllBytes(webp, new byte[] { 0x52, 0x49, 0x46, 0x46, 30, 0, 0, 0, 0x57, 0x45, 0x42, 0x50, 0x56, 0x50, 0x38, 0x20, 0, 0, 0, 0, 0, 0 });
-            Choose(P.F_Dialog_image, webp);
+            Choose(P.F_Dialog_image, Webp("a.webp"));
             Click(P.F_Load_under_image);
             Assert.Equal(0, ((C_Bitmap)M.F_Image.Obj).F_Width);
             Assert.Equal("a.webp", M.Window.Text);
@@ -168,9 +183,9 @@ namespace GalaxyModel.Tests
          On_program(() =>
          {
             Load("big.bmp", ImageFormat.Bmp, 5000, 2700);
+            // 13.5 million pixels: the first factor of 1, 1.5, 2... that gives at most 10 million is 1.5.
             C_Bitmap b = (C_Bitmap)M.F_Image.Obj;
-            Console.WriteLine("big " + b.F_Width + "x" + b.F_Height);
-            Assert.True(b.F_Width * b.F_Height <= 10000000 && b.F_Width >= 2000, b.F_Width + "x" + b.F_Height);
+            Assert.Equal(new[] { 3333L, 1800L }, new[] { b.F_Width, b.F_Height });
          });
       }
 
@@ -353,9 +368,11 @@ namespace GalaxyModel.Tests
       static void Keeping_screenshot_options(Action X_Work)
       {
          long scale = P.F_Screenshot_scale;
+         string file = P.F_save_scr;
          try { X_Work(); }
          finally
          {
+            P.Write.F_save_scr = file;
             P.Write.F_Grab_rotated = false;
             ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(0);
             ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(0);
@@ -441,9 +458,7 @@ namespace GalaxyModel.Tests
          Assert.Equal(".gif", C_Satellite_param.M_Actual_format(Made("g.bmp", ImageFormat.Gif)));
          // A TIFF header holds no "TIF": its name's extension decides.
          Assert.Equal(".tiff", C_Satellite_param.M_Actual_format(Made("T.TIFF", ImageFormat.Tiff)));
-         string webp = Path.Combine(F_dir, "w.png");
-         File.WriteAllBytes(webp, new byte[] { 0x52, 0x49, 0x46, 0x46, 30, 0, 0, 0, 0x57, 0x45, 0x42, 0x50, 0x56, 0x50, 0x38, 0x20 });
-         Assert.Equal(".webp", C_Satellite_param.M_Actual_format(webp));
+         Assert.Equal(".webp", C_Satellite_param.M_Actual_format(Webp("w.png")));
       }
 
       [Fact]
