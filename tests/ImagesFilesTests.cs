@@ -293,14 +293,15 @@ namespace GalaxyModel.Tests
       {
          Keeping_model(() =>
          {
+            int n = (int)P.F_All_satellites.Count + 1;
             string image = Load("a.png", ImageFormat.Png);
             M.F_All_img_URLs.set_str(0, "https://example.org/m51.png");
             P.F_Commands_s.Add("STAMP 1");
             Click(P.F_Add_spiral, "Add");
             ((C_Control)P.F_Edit_name.Obj).Native.Text = "Second";
             string saved = Save("model.gal");
-            Assert.Contains("Count_spirals=2\r\n", saved);
-            Assert.Contains("[2]\r\n", saved);
+            Assert.Contains("Count_spirals=" + n + "\r\n", saved);
+            Assert.Contains("[" + n + "]\r\n", saved);
             Assert.Contains("Name=Second\r\n", saved);
             Assert.Contains("URL=https://example.org/m51.png\r\n", saved);
             Assert.Contains("Checksum=" + C_String_functions.M_Hex(C_Satellite_param.M_Calculate_checksum(image), 8) + "\r\n", saved);
@@ -311,7 +312,7 @@ namespace GalaxyModel.Tests
             Open(Path.Combine(F_dir, "before.gal"));
             Assert.Equal(0, P.F_Commands_s.Count);
             Open(Path.Combine(F_dir, "model.gal"));
-            Assert.Equal(2, P.F_All_satellites.Count);
+            Assert.Equal(n, P.F_All_satellites.Count);
             string again = Save("again.gal");
             Assert.Equal(saved.Substring(saved.IndexOf("[1]")), again.Substring(again.IndexOf("[1]")));
             Assert.Equal(new[] { "STAMP 1" }, new[] { P.F_Commands_s.get_str(0) });
@@ -319,8 +320,8 @@ namespace GalaxyModel.Tests
             Assert.Equal("https://example.org/m51.png", C_Clipboard.M_Text_from_clipboard());
             // Shift appends the file's satellites.
             Open(Path.Combine(F_dir, "model.gal"), true);
-            Assert.Equal(4, P.F_All_satellites.Count);
-            Assert.Equal("Second", ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(3).Obj).f_Name);
+            Assert.Equal(2 * n, P.F_All_satellites.Count);
+            Assert.Equal("Second", ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(2 * n - 1).Obj).f_Name);
          });
       }
 

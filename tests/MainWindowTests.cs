@@ -194,7 +194,8 @@ namespace GalaxyModel.Tests
          Program_init.Run(() =>
          {
             Load_images();
-            if (P.F_All_satellites.Count < 2)
+            bool added = P.F_All_satellites.Count < 2;
+            if (added)
             {
                ((C_Paint_turtle)P.F_Add_spiral.Obj).F_Current = "Add";
                AL4_object.Object_assign_weak(ref P.Write.F_sender_, (C_Control)P.F_Add_spiral.Obj);
@@ -213,6 +214,12 @@ namespace GalaxyModel.Tests
             M.F_r_vertical_wheel = -1;
             Mouse(0.5, 0.5, 0, true, d => d.M_mouse_wheel());
             Assert.Equal("red.png URL: http://example.org/red", M.Window.Text);
+            if (!added) return;
+            Combo.Do.M_Select(1);
+            Program_init.Screen.F_Fake_answer = Program_init.Screen.F_Answer_default = true;
+            P.F_menu_alias = "DEL_SPIRAL";
+            try { P.Do.M_menu_item(); }
+            finally { Program_init.Screen.F_Fake_answer = Program_init.Screen.F_Answer_default = false; }
          });
       }
 

@@ -55,7 +55,20 @@ namespace GalaxyModel.Tests
 
       public static void Run() { }
       /// <summary>X_Work on the program's thread.</summary>
-      public static void Run(Action X_Work) { Main_window.Invoke(X_Work); }
-      public static T Run<T>(Func<T> X_Work) { return (T)Main_window.Invoke(X_Work); }
+      public static void Run(Action X_Work) { Main_window.Invoke((Action)(() => { Release_keys(); X_Work(); })); }
+      public static T Run<T>(Func<T> X_Work) { return (T)Main_window.Invoke((Func<T>)(() => { Release_keys(); return X_Work(); })); }
+
+      /// <summary>Each piece of work starts as a user's action does, with no key held and no sender: what a test left on a form goes.</summary>
+      static void Release_keys()
+      {
+         foreach (Form f in Application.OpenForms)
+         {
+            C_Form form = ((C_AL4_form.Window)f).Owner;
+            AL4.AL4_object.Object_assign_weak(ref form.Write.F_sender_, C_Control.NoneObj_C_Control);
+            C_Form.St_key_info key = (C_Form.St_key_info)form.F_Key.Obj;
+            key.f_Ctrl = key.f_Shift = key.f_Alt = false;
+            key.f_Special = 0;
+         }
+      }
    }
 }
