@@ -87,7 +87,7 @@ namespace EvviTor
                         {
                            i = i_7;
                            // Only the first character of each field selects the setting, so the
-                           // field "24=True" is matched by "2". A field with no "=" gives whatever
+                           // field "24=TRUE" is matched by "2". A field with no "=" gives whatever
                            // M_After returns. Unknown keys are ignored.
                            parameter = AL4.AL4_system.Single_symbol(s_.get_str((int)(i)),0);
                            value = C_String_functions.M_After(s_.get_str((int)(i)),"=");
@@ -181,24 +181,24 @@ namespace EvviTor
                               }
                               case 7:
                               {
-                                 // A checkbox is set only for the exact text the recording wrote for
-                                 // true (Str(true)). Any other value, including a different case, clears it.
-                                 THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Use_file.Obj.As<C_Checkbox>().Do.M_Set_check(AL4.AL4_system.Str(true).Equals(value));
+                                 // A checkbox is set only for the exact text "TRUE". Any other
+                                 // value, including a different case, clears it.
+                                 THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Use_file.Obj.As<C_Checkbox>().Do.M_Set_check("TRUE".Equals(value));
                                  break;
                               }
                               case 8:
                               {
-                                 THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Remove_old_stamp.Obj.As<C_Checkbox>().Do.M_Set_check(AL4.AL4_system.Str(true).Equals(value));
+                                 THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Remove_old_stamp.Obj.As<C_Checkbox>().Do.M_Set_check("TRUE".Equals(value));
                                  break;
                               }
                               case 9:
                               {
-                                 THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Recenter.Obj.As<C_Checkbox>().Do.M_Set_check(AL4.AL4_system.Str(true).Equals(value));
+                                 THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Recenter.Obj.As<C_Checkbox>().Do.M_Set_check("TRUE".Equals(value));
                                  break;
                               }
                               case 10:
                               {
-                                 THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Satellite_param.Obj.write.As<C_Satellite_param>().F_Use_bitmaps_24 = AL4.AL4_system.Str(true).Equals(value);
+                                 THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Satellite_param.Obj.write.As<C_Satellite_param>().F_Use_bitmaps_24 = "TRUE".Equals(value);
                                  break;
                               }
                               case 11:

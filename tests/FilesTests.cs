@@ -43,7 +43,7 @@ namespace GalaxyModel.Tests
          Cfg(w).Write.F_No_write = false;
          Cfg(w).Do.M_Update();
          // Top-level keys go to line 0, so they come out in reverse order of writing.
-         Assert.Equal(new[] { "Mirrored=True", "Count_spirals=3", "Box_width=2.5", "[1]", "Period=10", "Name=Arm 1" },
+         Assert.Equal(new[] { "Mirrored=TRUE", "Count_spirals=3", "Box_width=2.5", "[1]", "Period=10", "Name=Arm 1" },
             File.ReadAllLines(path).Take(6));
 
          Ref_obj r = C_In_file_config.M_New_read_in_file_config(path, "");

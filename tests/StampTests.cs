@@ -134,7 +134,7 @@ namespace GalaxyModel.Tests
          {
             Click(s, s.F_Button_stamp);
             Assert.Equal(new long[] { 2, 1 }, new[] { Main.F_All_images.Count, Main.F_Current_image });
-            Assert.Equal("CREATE;X=3;Y=3;V=5000;S=0;T=0;C=0;U=False;R=True;r=True;24=False;D=0", P.F_Commands_s.get_str(0));
+            Assert.Equal("CREATE;X=3;Y=3;V=5000;S=0;T=0;C=0;U=FALSE;R=TRUE;r=TRUE;24=FALSE;D=0", P.F_Commands_s.get_str(0));
             Assert.StartsWith("stamp-", Main.F_All_img_names.get_str(1));
             Assert.StartsWith("stamp-", Main.Window.Text);
             using (Bitmap stamped = Current(), before = Pixels(Main.F_All_images.get_obj(0)), backup = new Bitmap(s.F_Back_file.get_str(0)))

@@ -44,7 +44,7 @@ namespace AL4
 
       public static string Str(double v) { return v.ToString(CultureInfo.InvariantCulture); }
       public static string Str(long v) { return v.ToString(CultureInfo.InvariantCulture); }
-      public static string Str(bool v) { return v ? "True" : "False"; }
+      public static string Str(bool v) { return v ? "TRUE" : "FALSE"; }
 
       /// <summary>The integer that the text starts with (after blanks and an optional sign); 0 when there is none.</summary>
       public static long Int(string s)
