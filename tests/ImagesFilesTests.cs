@@ -25,19 +25,7 @@ namespace GalaxyModel.Tests
       static C_Main_plasma_tides M { get { return Program_init.Main_form; } }
 
       /// <summary>X_Handler run as an event of X_Control with the keys held, as the framework raises it.</summary>
-      static void Event(Ref_obj X_Control, bool X_Ctrl, bool X_Shift, Action X_Handler)
-      {
-         C_Form.St_key_info key = (C_Form.St_key_info)P.F_Key.Obj;
-         AL4_object.Object_assign_weak(ref P.Write.F_sender_, (AL4_object)X_Control.Obj);
-         key.f_Ctrl = X_Ctrl;
-         key.f_Shift = X_Shift;
-         try { X_Handler(); }
-         finally
-         {
-            AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control);
-            key.f_Ctrl = key.f_Shift = false;
-         }
-      }
+      static void Event(Ref_obj X_Control, bool X_Ctrl, bool X_Shift, Action X_Handler) { Program_init.Event(P, X_Control, X_Ctrl, X_Shift, X_Handler); }
 
       /// <summary>A click on X_Control (a turtle button's part X_Part).</summary>
       static void Click(Ref_obj X_Control, string X_Part = null, bool X_Ctrl = false, bool X_Shift = false)

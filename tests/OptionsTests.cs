@@ -59,11 +59,8 @@ namespace GalaxyModel.Tests
       /// <summary>The item X_Alias of the "Additionally" popup of SAVE_LOAD.</summary>
       static ToolStripMenuItem Find_in_popup(string X_Alias)
       {
-         C_Paint_turtle save_load = (C_Paint_turtle)P.F_Save_load.Obj;
-         save_load.Write.F_Current = "Additionally";
-         AL4_object.Object_assign_weak(ref P.Write.F_sender_, save_load);
-         P.Do.M_click();
-         AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control);
+         ((C_Paint_turtle)P.F_Save_load.Obj).Write.F_Current = "Additionally";
+         Program_init.Event(P, P.F_Save_load, false, false, () => P.Do.M_click());
          ToolStripMenuItem found = Find(C_AL4_form.Last_menu.Items, X_Alias);
          C_AL4_form.Last_menu.Close();
          return found;

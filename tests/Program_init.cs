@@ -61,14 +61,26 @@ namespace GalaxyModel.Tests
       /// <summary>Each piece of work starts as a user's action does, with no key held and no sender: what a test left on a form goes.</summary>
       static void Release_keys()
       {
-         foreach (Form f in Application.OpenForms)
-         {
-            C_Form form = ((C_AL4_form.Window)f).Owner;
-            AL4.AL4_object.Object_assign_weak(ref form.Write.F_sender_, C_Control.NoneObj_C_Control);
-            C_Form.St_key_info key = (C_Form.St_key_info)form.F_Key.Obj;
-            key.f_Ctrl = key.f_Shift = key.f_Alt = false;
-            key.f_Special = 0;
-         }
+         foreach (Form f in Application.OpenForms) Release(((C_AL4_form.Window)f).Owner);
+      }
+
+      static void Release(C_Form X_Form)
+      {
+         AL4.AL4_object.Object_assign_weak(ref X_Form.Write.F_sender_, C_Control.NoneObj_C_Control);
+         C_Form.St_key_info key = (C_Form.St_key_info)X_Form.F_Key.Obj;
+         key.f_Ctrl = key.f_Shift = key.f_Alt = false;
+         key.f_Special = 0;
+      }
+
+      /// <summary>X_Handler run as an event of X_Sender on X_Form with Ctrl and Shift as given, as the framework raises it; no key and no sender after.</summary>
+      public static void Event(C_Form X_Form, AL4.Ref_obj X_Sender, bool X_Ctrl, bool X_Shift, Action X_Handler)
+      {
+         AL4.AL4_object.Object_assign_weak(ref X_Form.Write.F_sender_, (AL4.AL4_object)X_Sender.Obj);
+         C_Form.St_key_info key = (C_Form.St_key_info)X_Form.F_Key.Obj;
+         key.f_Ctrl = X_Ctrl;
+         key.f_Shift = X_Shift;
+         try { X_Handler(); }
+         finally { Release(X_Form); }
       }
    }
 }

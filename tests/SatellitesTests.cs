@@ -34,16 +34,7 @@ namespace GalaxyModel.Tests
       static void Act(Ref_obj X_Sender, Action<Methods_C_Satellite_param> X_Handler, string X_Part = null, bool X_Shift = false, bool X_Ctrl = false)
       {
          if (X_Part != null) ((C_Paint_turtle)X_Sender.Obj).F_Current = X_Part;
-         C_Form.St_key_info key = (C_Form.St_key_info)P.F_Key.Obj;
-         AL4_object.Object_assign_weak(ref P.Write.F_sender_, X_Sender.Obj);
-         key.f_Shift = X_Shift;
-         key.f_Ctrl = X_Ctrl;
-         try { X_Handler(P.Do); }
-         finally
-         {
-            key.f_Shift = key.f_Ctrl = false;
-            AL4_object.Object_assign_weak(ref P.Write.F_sender_, C_Control.NoneObj_C_Control);
-         }
+         Program_init.Event(P, X_Sender, X_Ctrl, X_Shift, () => X_Handler(P.Do));
       }
       static void Click(Ref_obj X_Button, string X_Part = null, bool X_Shift = false, bool X_Ctrl = false) { Act(X_Button, d => d.M_click(), X_Part, X_Shift, X_Ctrl); }
       static void Menu(string X_Alias) { P.F_menu_alias = X_Alias; P.Do.M_menu_item(); }

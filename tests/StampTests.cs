@@ -87,15 +87,7 @@ namespace GalaxyModel.Tests
       static void Click(C_Form X_Form, Ref_obj X_Control, string X_Part = "", bool X_Shift = false, bool X_Ctrl = false)
       {
          if (X_Part != "") ((C_Paint_turtle)X_Control.Obj).Write.F_Current = X_Part;
-         AL4_object.Object_assign_weak(ref X_Form.Write.F_sender_, X_Control.Obj);
-         ((C_Form.St_key_info)X_Form.F_Key.Obj).f_Shift = X_Shift;
-         ((C_Form.St_key_info)X_Form.F_Key.Obj).f_Ctrl = X_Ctrl;
-         try { X_Form.Do.M_click(); }
-         finally
-         {
-            AL4_object.Object_assign_weak(ref X_Form.Write.F_sender_, C_Control.NoneObj_C_Control);
-            ((C_Form.St_key_info)X_Form.F_Key.Obj).f_Shift = ((C_Form.St_key_info)X_Form.F_Key.Obj).f_Ctrl = false;
-         }
+         Program_init.Event(X_Form, X_Control, X_Ctrl, X_Shift, () => X_Form.Do.M_click());
          C_AL4_form.Update_states(X_Form);
       }
 
