@@ -86,27 +86,33 @@ namespace GalaxyModel.Tests
          return n;
       }
 
+      static readonly Color Red = Color.FromArgb(200, 40, 40), Blue = Color.FromArgb(40, 40, 200);
+
       /// <summary>Two plain images loaded under the model with the button of the parameters window: blue, then red (current).</summary>
       void Load_images()
       {
          M.Do.M_Clear_images();
-         foreach (string name in new[] { "blue", "red" })
+         Load_image("blue", g => g.Clear(Blue));
+         Load_image("red", g => g.Clear(Red));
+      }
+
+      /// <summary>An image X_Width x 200 painted by X_Paint, loaded under the model with the button of the parameters window.</summary>
+      void Load_image(string X_Name, Action<Graphics> X_Paint, int X_Width = 300)
+      {
+         string file = Path.Combine(F_dir, X_Name + ".png");
+         using (Bitmap b = new Bitmap(X_Width, 200))
          {
-            string file = Path.Combine(F_dir, name + ".png");
-            using (Bitmap b = new Bitmap(300, 200))
-            {
-               using (Graphics g = Graphics.FromImage(b)) g.Clear(name == "red" ? Color.FromArgb(200, 40, 40) : Color.FromArgb(40, 40, 200));
-               b.Save(file);
-            }
-            Program_init.Screen.F_Fake_answer = Program_init.Screen.F_Answer_default = true;
-            try
-            {
-               ((C_Dialog_file)P.F_Dialog_image.Obj).F_Filename = file;
-               ((Button)((C_Control)P.F_Load_under_image.Obj).Native).PerformClick();
-            }
-            finally { Program_init.Screen.F_Fake_answer = Program_init.Screen.F_Answer_default = false; }
-            M.F_All_img_URLs.set_str(M.F_Current_image, "http://example.org/" + name);
+            using (Graphics g = Graphics.FromImage(b)) X_Paint(g);
+            b.Save(file);
          }
+         Program_init.Screen.F_Fake_answer = Program_init.Screen.F_Answer_default = true;
+         try
+         {
+            ((C_Dialog_file)P.F_Dialog_image.Obj).F_Filename = file;
+            ((Button)((C_Control)P.F_Load_under_image.Obj).Native).PerformClick();
+         }
+         finally { Program_init.Screen.F_Fake_answer = Program_init.Screen.F_Answer_default = false; }
+         M.F_All_img_URLs.set_str(M.F_Current_image, "http://example.org/" + X_Name);
       }
 
       [Fact]
@@ -122,11 +128,29 @@ namespace GalaxyModel.Tests
                using (Bitmap shot = Shot())
                {
                   Rectangle all = new Rectangle(0, 0, shot.Width, shot.Height);
-                  Assert.True(Count(shot, all, Color.FromArgb(200, 40, 40)) > all.Width * all.Height / 2);
+                  Assert.True(Count(shot, all, Red) > all.Width * all.Height / 2);
                   Assert.True(Count(shot, new Rectangle(0, 0, 200, 40), Color.Blue) > 20, "the size overlay");
                }
             }
             finally { M.Window.Size = start; }
+         });
+      }
+
+      [Fact]
+      public void A_plain_drag_moves_the_image_with_the_model_also_when_the_view_is_repainted()
+      {
+         Program_init.Run(() =>
+         {
+            M.Do.M_Clear_images();
+            Load_image("halves", g => { g.Clear(Red); using (Brush b = new SolidBrush(Blue)) g.FillRectangle(b, 0, 0, 300, 200); }, 600);
+            // The red right half spans the view's width from the middle; a band of rows across the middle is inside the image.
+            Func<int> red = () => { using (Bitmap shot = Shot()) return Count(shot, new Rectangle(0, shot.Height * 2 / 5, shot.Width, shot.Height / 5), Red); };
+            int before = red();
+            Drag(0.5, 0.5, 0.6, 0.5, 1, false);
+            double shift = ((C_Geometry.St_point)M.F_View_size.Obj).f_X * M.F_ShiftX / 100, lost = shift * (Pbox.Height / 5);
+            int after = red();
+            Assert.InRange(before - after, lost * 0.9, lost * 1.1);
+            Assert.Equal(after, red());
          });
       }
 

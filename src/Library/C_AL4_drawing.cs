@@ -307,10 +307,16 @@ namespace EvviTor
          Drawing d = Drawing_of(X_Canvas);
          if (d == null) return;
          Flush(X_S);
+         // libgdiplus draws to three corners without the canvas transform, so the corners go through it here.
+         PointF[] at = Corners(X_Dest);
+         using (Matrix view = d.G.Transform)
          using (ImageAttributes edges = new ImageAttributes())
          {
+            view.TransformPoints(at);
+            d.G.ResetTransform();
             edges.SetWrapMode(WrapMode.TileFlipXY);
-            d.G.DrawImage(X_S.Image, Corners(X_Dest), new RectangleF(0, 0, X_S.Image.Width, X_S.Image.Height), GraphicsUnit.Pixel, edges);
+            d.G.DrawImage(X_S.Image, at, new RectangleF(0, 0, X_S.Image.Width, X_S.Image.Height), GraphicsUnit.Pixel, edges);
+            d.G.Transform = view;
          }
       }
 
