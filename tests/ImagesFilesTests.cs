@@ -461,6 +461,17 @@ namespace GalaxyModel.Tests
          Assert.Equal(264912407, C_Satellite_param.M_Calculate_checksum2(file));
       }
 
+      [Fact]
+      public void A_plain_screenshot_leaves_an_image_on_the_clipboard_that_can_still_be_read()
+      {
+         On_program(() =>
+         {
+            Click(P.F_Make_screenshot);
+            // The shot's bitmap is released by now; the clipboard reads its image only when asked, as another program does.
+            Assert.Null(Record.Exception(() => System.Windows.Forms.Clipboard.GetImage()));
+         });
+      }
+
       static string[] Names(int X_Count)
       {
          string[] r = new string[X_Count];

@@ -362,7 +362,7 @@ namespace EvviTor
          Surface s = Surface_of(X_Bitmap);
          if (s == null) return false;
          Flush(s);
-         try { System.Windows.Forms.Clipboard.SetImage(s.Image); return true; }
+         try { System.Windows.Forms.Clipboard.SetImage(new Bitmap(s.Image)); return true; }
          catch (Exception e) when (e is ExternalException || e is TypeInitializationException || e is ThreadStateException) { return false; }
       }
 

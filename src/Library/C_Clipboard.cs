@@ -91,7 +91,7 @@ namespace EvviTor
          try
          {
             if (X_Text.Length == 0) Clipboard.Clear();
-            else Clipboard.SetText(X_Text);
+            else Clipboard.SetDataObject(X_Text, true);
             return true;
          }
          catch (System.Exception)
