@@ -253,6 +253,17 @@ namespace GalaxyModel.Tests
          Assert.True(AL4_system.Is_none(Program_init.Main_form.F_Calculations_diff));
       }
 
+      [Fact]
+      public void Switching_CALC_DIFF_off_again_closes_the_differences_window()
+      {
+         Program_init.Run(() => With_calculations(d =>
+         {
+            Program_init.Parameters.F_menu_alias = "CALC_DIFF";
+            Program_init.Parameters.Do.M_menu_item();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => ((C_AL4_form.Window)f).Owner is C_Calculations_diff);
+         }));
+      }
+
       static string[] Results(C_Calculations_diff X_d)
       {
          Shot(Program_init.Main_form.F_PBox).Dispose();

@@ -12,12 +12,12 @@ namespace EvviTor
       public Methods_C_Form() : base() { }
       public C_Form THIS { get { if (This_obj == null) { return C_Form.NoneObj_C_Form; } else return (C_Form)This_obj; } }
 
-      /// <summary>Makes the window and registers the form with its screen.</summary>
+      /// <summary>Makes the window. A form made before its screen runs is registered with the screen, which shows and holds it; a later one is held by the program alone, so its release closes it.</summary>
       public override void CONSTRUCT()
       {
          base.CONSTRUCT();
          C_AL4_form.Create_window(THIS);
-         if (!AL4_system.Is_none(THIS.F_Screen_) && ((C_Screen)THIS.F_Screen_.Obj).F_All_forms.IndexOf(THIS.hard_link) < 0)
+         if (!AL4_system.Is_none(THIS.F_Screen_) && AL4_system.Is_none(((C_Screen)THIS.F_Screen_.Obj).F_Main_form_) && ((C_Screen)THIS.F_Screen_.Obj).F_All_forms.IndexOf(THIS.hard_link) < 0)
             ((C_Screen)THIS.F_Screen_.Obj).F_All_forms.Add(THIS.hard_link);
       }
       public override void DESTRUCT()
