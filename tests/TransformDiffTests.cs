@@ -84,6 +84,29 @@ namespace GalaxyModel.Tests
          });
       }
 
+      [Fact]
+      public void The_move_center_box_ends_above_the_Apply_button()
+      {
+         Program_init.Run(() =>
+         {
+            C_Transform_model t = Open_transform();
+            Rectangle bounds = t.Window.Bounds;
+            // The size CONSTRUCT gives the window, set as it sets it: inside construction no bounds are saved.
+            t.F_in_construct = true;
+            try
+            {
+               t.Do.M_Set_size(200, 200, 0);
+               Assert.False(Native(t.F_Bar).Bounds.IntersectsWith(Native(t.F_Apply).Bounds));
+            }
+            finally
+            {
+               t.Window.Bounds = bounds;
+               t.F_in_construct = false;
+               t.Window.Close();
+            }
+         });
+      }
+
       static void Mouse(Ref_obj X_Control, string X_Event, MouseButtons X_Button, int X_x, int X_y)
       {
          typeof(Control).GetMethod("OnMouse" + X_Event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Native(X_Control), new object[] { new MouseEventArgs(X_Button, 1, X_x, X_y, 0) });
