@@ -166,6 +166,17 @@ namespace GalaxyModel.Tests
       }
 
       [Fact]
+      public void A_run_button_draws_its_parts_in_an_ink_apart_from_its_fill()
+      {
+         With_stamp(s =>
+         {
+            int fill = C_AL4_drawing.Color_of(((C_Paint_turtle)s.F_Run_post_process_1.Obj).F_Fill).ToArgb(), frame = Color.Gray.ToArgb();
+            using (Bitmap shot = TransformDiffTests.Shot(s.F_Run_post_process_1))
+               Assert.True(Array.FindAll(TransformDiffTests.Pixels(shot), v => v != fill && v != frame).Length > 20);
+         });
+      }
+
+      [Fact]
       public void Post_processing_grayscale_and_undo_from_the_backup()
       {
          With_stamp(s =>

@@ -117,14 +117,14 @@ namespace GalaxyModel.Tests
          Mouse(X_Control, "Move", X_Button, X_x, X_y);
          Mouse(X_Control, "Up", X_Button, X_x, X_y);
       }
-      static Bitmap Shot(Ref_obj X_Control)
+      internal static Bitmap Shot(Ref_obj X_Control)
       {
          Control c = Native(X_Control);
          Bitmap shot = new Bitmap(c.Width, c.Height);
          c.DrawToBitmap(shot, new Rectangle(0, 0, c.Width, c.Height));
          return shot;
       }
-      static int[] Pixels(Bitmap X_Shot)
+      internal static int[] Pixels(Bitmap X_Shot)
       {
          BitmapData data = X_Shot.LockBits(new Rectangle(Point.Empty, X_Shot.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
          int[] pixels = new int[X_Shot.Width * X_Shot.Height];

@@ -163,7 +163,7 @@ namespace EvviTor
          int i = Native == null || Native.Width <= 0 ? 0 : X_X * parts.Length / Native.Width;
          Write.F_Current = parts[System.Math.Max(0, System.Math.Min(parts.Length - 1, i))];
       }
-      /// <summary>Draws the button on its canvas: background, frame, picture, a line between parts.</summary>
+      /// <summary>Draws the button on its canvas: background, frame, picture (white on a dark fill), a line between parts.</summary>
       internal void Paint_picture()
       {
          C_AL4_drawing.Drawing d = C_AL4_drawing.Handle_of<C_AL4_drawing.Drawing>(((C_Canvas)F_Canvas.Obj).F_Handle);
@@ -172,7 +172,7 @@ namespace EvviTor
          Rectangle box = new Rectangle(0, 0, Native.Width - 1, Native.Height - 1);
          Color back = F_Fill != 0 ? C_AL4_drawing.Color_of(F_Fill) : System.Windows.Forms.Control.DefaultBackColor;
          using (Brush b = new SolidBrush(Native.Enabled ? back : System.Windows.Forms.ControlPaint.Light(back))) g.FillRectangle(b, box);
-         Color ink = Native.Enabled ? Color.Black : Color.Gray;
+         Color ink = Native.Enabled ? (back.GetBrightness() < 0.5f ? Color.White : Color.Black) : Color.Gray;
          C_Turtle_drawing.Draw(g, F_Turtle, box, ink, 1);
          string[] parts = Parts;
          using (Pen p = new Pen(Color.Gray))
