@@ -84,6 +84,29 @@ namespace GalaxyModel.Tests
          });
       }
 
+      [Fact]
+      public void The_move_center_box_ends_above_the_Apply_button()
+      {
+         Program_init.Run(() =>
+         {
+            C_Transform_model t = Open_transform();
+            Rectangle bounds = t.Window.Bounds;
+            // The size CONSTRUCT gives the window, set as it sets it: inside construction no bounds are saved.
+            t.F_in_construct = true;
+            try
+            {
+               t.Do.M_Set_size(200, 200, 0);
+               Assert.False(Native(t.F_Bar).Bounds.IntersectsWith(Native(t.F_Apply).Bounds));
+            }
+            finally
+            {
+               t.Window.Bounds = bounds;
+               t.F_in_construct = false;
+               t.Window.Close();
+            }
+         });
+      }
+
       static void Mouse(Ref_obj X_Control, string X_Event, MouseButtons X_Button, int X_x, int X_y)
       {
          typeof(Control).GetMethod("OnMouse" + X_Event, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Native(X_Control), new object[] { new MouseEventArgs(X_Button, 1, X_x, X_y, 0) });
@@ -94,14 +117,14 @@ namespace GalaxyModel.Tests
          Mouse(X_Control, "Move", X_Button, X_x, X_y);
          Mouse(X_Control, "Up", X_Button, X_x, X_y);
       }
-      static Bitmap Shot(Ref_obj X_Control)
+      internal static Bitmap Shot(Ref_obj X_Control)
       {
          Control c = Native(X_Control);
          Bitmap shot = new Bitmap(c.Width, c.Height);
          c.DrawToBitmap(shot, new Rectangle(0, 0, c.Width, c.Height));
          return shot;
       }
-      static int[] Pixels(Bitmap X_Shot)
+      internal static int[] Pixels(Bitmap X_Shot)
       {
          BitmapData data = X_Shot.LockBits(new Rectangle(Point.Empty, X_Shot.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
          int[] pixels = new int[X_Shot.Width * X_Shot.Height];
@@ -251,6 +274,17 @@ namespace GalaxyModel.Tests
          finally { d.Window.Close(); }
          Assert.False(p.F_Calc_bright_diff);
          Assert.True(AL4_system.Is_none(Program_init.Main_form.F_Calculations_diff));
+      }
+
+      [Fact]
+      public void Switching_CALC_DIFF_off_again_closes_the_differences_window()
+      {
+         Program_init.Run(() => With_calculations(d =>
+         {
+            Program_init.Parameters.F_menu_alias = "CALC_DIFF";
+            Program_init.Parameters.Do.M_menu_item();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => ((C_AL4_form.Window)f).Owner is C_Calculations_diff);
+         }));
       }
 
       static string[] Results(C_Calculations_diff X_d)
