@@ -386,11 +386,12 @@ namespace GalaxyModel.Tests
          using (Bitmap file = new Bitmap(P.F_save_scr)) return new Bitmap(file);
       }
 
-      static int Model_in_rows(Bitmap X_B, int X_From)
+      /// <summary>Pixels of the model's lines in the 100 rows from X_From: the test image holds no blue, the lines do.</summary>
+      static int Lines_in_rows(Bitmap X_B, int X_From)
       {
          int n = 0;
          for (int y = X_From; y < X_From + 100; y++)
-            for (int x = 0; x < X_B.Width; x++) if (Model(X_B.GetPixel(x, y))) n++;
+            for (int x = 0; x < X_B.Width; x++) if (X_B.GetPixel(x, y).B > 0) n++;
          return n;
       }
 
@@ -423,7 +424,11 @@ namespace GalaxyModel.Tests
             ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(0);
             ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(1);
             // "No lines in odd rows": the second band of 100 rows keeps the image without the arms.
-            using (Bitmap shot = Shot("shot15.png")) Assert.True(Model_in_rows(shot, 100) * 3 < Model_in_rows(shot, 0));
+            using (Bitmap shot = Shot("shot15.png"))
+            {
+               Assert.Equal(0, Lines_in_rows(shot, 100));
+               Assert.True(Lines_in_rows(shot, 0) > 100);
+            }
             ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(0);
             // A right click opens the folder in the file manager the code names; where it is missing, nothing happens.
             Mouse_down(P.F_Make_screenshot, 2);
