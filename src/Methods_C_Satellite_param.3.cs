@@ -122,7 +122,7 @@ public override void M_selection_change()
                                 THIS.write.F_NxN_in_source = false;
                                 THIS.write.F_Grid_letters = (int)(0);
                                 // Options 0-2 snap to 0/100/200 with no letters. Options 3-4 add
-                                // letters mode 1, and option 5 uses letters mode 2. Options 6-9
+                                // letters mode 1, and options 5-6 use letters mode 2. Options 7-10
                                 // also set NxN_in_source, with snap steps 100 to 400.
                                 switch ((long)(((C_Combo)(((C_Satellite_param)(THIS.hard_link.Obj)).F_Grid_options.Obj)).Do.M_Current()))
 {  case 0: THIS.write.F_Grab_to_grid = (int)(0);
@@ -140,19 +140,22 @@ public override void M_selection_change()
    case 5: THIS.write.F_Grab_to_grid = (int)(100);
             THIS.write.F_Grid_letters = (int)(2);
             break;
-   case 6: THIS.write.F_Grab_to_grid = (int)(100);
+   case 6: THIS.write.F_Grab_to_grid = (int)(200);
+            THIS.write.F_Grid_letters = (int)(2);
+            break;
+   case 7: THIS.write.F_Grab_to_grid = (int)(100);
             THIS.write.F_NxN_in_source = true;
             THIS.write.F_Grid_letters = (int)(1);
             break;
-   case 7: THIS.write.F_Grab_to_grid = (int)(200);
+   case 8: THIS.write.F_Grab_to_grid = (int)(200);
             THIS.write.F_NxN_in_source = true;
             THIS.write.F_Grid_letters = (int)(1);
             break;
-   case 8: THIS.write.F_Grab_to_grid = (int)(300);
+   case 9: THIS.write.F_Grab_to_grid = (int)(300);
             THIS.write.F_NxN_in_source = true;
             THIS.write.F_Grid_letters = (int)(1);
             break;
-   case 9: THIS.write.F_Grab_to_grid = (int)(400);
+   case 10: THIS.write.F_Grab_to_grid = (int)(400);
             THIS.write.F_NxN_in_source = true;
             THIS.write.F_Grid_letters = (int)(1);
             break;

@@ -421,10 +421,17 @@ namespace GalaxyModel.Tests
                Assert.Equal(new Size(box.Width * 101 / 100, box.Height * 101 / 100), shot.Size);
                for (int y = 0; y < shot.Height; y++) Assert.Equal(Color.White.ToArgb(), shot.GetPixel(100, y).ToArgb());
             }
+            ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(6);
+            // "Grid 200x200, notes each 10 cells": 200-pixel cells.
+            using (Bitmap shot = Shot("shot15.png"))
+            {
+               Assert.Equal(new Size(box.Width * 201 / 200, box.Height * 201 / 200), shot.Size);
+               for (int y = 0; y < shot.Height; y++) Assert.Equal(Color.White.ToArgb(), shot.GetPixel(200, y).ToArgb());
+            }
             ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(0);
             ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(1);
             // "No lines in odd rows": the second band of 100 rows keeps the image without the arms.
-            using (Bitmap shot = Shot("shot15.png"))
+            using (Bitmap shot = Shot("shot16.png"))
             {
                Assert.Equal(0, Lines_in_rows(shot, 100));
                Assert.True(Lines_in_rows(shot, 0) > 100);
@@ -433,7 +440,7 @@ namespace GalaxyModel.Tests
             // A right click opens the folder in the file manager the code names; where it is missing, nothing happens.
             Mouse_down(P.F_Make_screenshot, 2);
             Assert.False(P.F_processing_mouse);
-            using (Bitmap strip = Shot("shot16.png", true))
+            using (Bitmap strip = Shot("shot17.png", true))
             {
                // One row of 17 pixels for each value, from the satellite number to the hint.
                Assert.Equal(P.Window.ClientSize.Width, strip.Width);
