@@ -4,7 +4,7 @@ using AL4;
 
 namespace EvviTor{
 /// <summary>
-/// Holds every open form by hard reference, plus weak references to the main form and the form that
+/// Holds every form made before it runs by hard reference, plus weak references to the main form and the form that
 /// reports progress.
 /// </summary>
 public class C_Screen : AL4_object{
