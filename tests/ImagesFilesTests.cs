@@ -414,20 +414,19 @@ namespace GalaxyModel.Tests
             using (Bitmap shot = Shot("shot13.png")) Assert.Equal(new Size(box.Height / 2, box.Width / 2), shot.Size);
             Menu("GRAB_ROT");
             Menu("SCREENSHOT_100");
-            ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(1);
-            using (Bitmap shot = Shot("shot14.png"))
+            // The grid item X_Item gives X_Cell-pixel cells with a white line of one pixel after each.
+            Action<int, int, string> grid = (X_Item, X_Cell, X_File) =>
             {
-               // 100-pixel cells with a white line of one pixel after each.
-               Assert.Equal(new Size(box.Width * 101 / 100, box.Height * 101 / 100), shot.Size);
-               for (int y = 0; y < shot.Height; y++) Assert.Equal(Color.White.ToArgb(), shot.GetPixel(100, y).ToArgb());
-            }
-            ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(6);
-            // "Grid 200x200, notes each 10 cells": 200-pixel cells.
-            using (Bitmap shot = Shot("shot15.png"))
-            {
-               Assert.Equal(new Size(box.Width * 201 / 200, box.Height * 201 / 200), shot.Size);
-               for (int y = 0; y < shot.Height; y++) Assert.Equal(Color.White.ToArgb(), shot.GetPixel(200, y).ToArgb());
-            }
+               ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(X_Item);
+               using (Bitmap shot = Shot(X_File))
+               {
+                  Assert.Equal(new Size(box.Width * (X_Cell + 1) / X_Cell, box.Height * (X_Cell + 1) / X_Cell), shot.Size);
+                  for (int y = 0; y < shot.Height; y++) Assert.Equal(Color.White.ToArgb(), shot.GetPixel(X_Cell, y).ToArgb());
+               }
+            };
+            grid(1, 100, "shot14.png");
+            // "Grid 200x200, notes each 10 cells".
+            grid(6, 200, "shot15.png");
             ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(0);
             ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(1);
             // "No lines in odd rows": the second band of 100 rows keeps the image without the arms.
