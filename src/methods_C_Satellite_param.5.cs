@@ -1235,6 +1235,8 @@ public partial class Methods_C_Satellite_param: Methods_C_Form_common
       + C_Menu.M_Checked(C_Menu.M_Item("SCREENSHOT_3000", "Fixed width 3000 pixels"), ((C_Satellite_param)THIS.hard_link.Obj).F_Screenshot_scale == 3000)
       + C_Menu.M_Checked(C_Menu.M_Item("SCREENSHOT_3800", "Fixed width 3800 pixels"), ((C_Satellite_param)THIS.hard_link.Obj).F_Screenshot_scale == 3800)
       + ")" + "\r\n"
+      + C_Menu.M_Checked(C_Menu.M_Item("ODD_CELLS_LINES", "Grid cells: lines in odd cells only"), ((C_Satellite_param)THIS.hard_link.Obj).F_Cell_lines == 1)
+      + C_Menu.M_Checked(C_Menu.M_Item("EVEN_CELLS_LINES", "Grid cells: lines in even cells only"), ((C_Satellite_param)THIS.hard_link.Obj).F_Cell_lines == 2)
       + "-" + "\r\n"
       + C_Menu.M_Checked(C_Menu.M_Item("CTRL_TO_CHANGE", AL4_system.Localize_str[122 + C_Satellite_param.First_localize_item_C_Satellite_param]), ((C_Satellite_param)THIS.hard_link.Obj).F_Control_to_change)
       + C_Menu.M_Checked(C_Menu.M_Disabled(C_Menu.M_Item("CONTROL_TO_DRAG_CENTER", AL4_system.Localize_str[123 + C_Satellite_param.First_localize_item_C_Satellite_param]), ((C_Satellite_param)THIS.hard_link.Obj).F_Scale_up_shift), ((C_Satellite_param)THIS.hard_link.Obj).F_Control_drag_center)

@@ -363,6 +363,7 @@ namespace GalaxyModel.Tests
          {
             P.Write.F_save_scr = file;
             P.Write.F_Grab_rotated = false;
+            P.Write.F_Cell_lines = 0;
             ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(0);
             ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(0);
             P.Write.F_Screenshot_scale = scale;
@@ -386,12 +387,13 @@ namespace GalaxyModel.Tests
          using (Bitmap file = new Bitmap(P.F_save_scr)) return new Bitmap(file);
       }
 
-      /// <summary>Pixels of the model's lines in the 100 rows from X_From: the test image holds no blue, the lines do.</summary>
-      static int Lines_in_rows(Bitmap X_B, int X_From)
+      /// <summary>Pixels of the model's lines in the 100 rows from X_From (and the 100 columns from X_Left, if given):
+      /// the test image holds no blue, the lines do.</summary>
+      static int Lines_in_rows(Bitmap X_B, int X_From, int X_Left = -1)
       {
          int n = 0;
          for (int y = X_From; y < X_From + 100; y++)
-            for (int x = 0; x < X_B.Width; x++) if (X_B.GetPixel(x, y).B > 0) n++;
+            for (int x = Math.Max(X_Left, 0); x < (X_Left < 0 ? X_B.Width : X_Left + 100); x++) if (X_B.GetPixel(x, y).B > 0) n++;
          return n;
       }
 
@@ -427,10 +429,20 @@ namespace GalaxyModel.Tests
             grid(1, 100, "shot14.png");
             // "Grid 200x200, notes each 10 cells".
             grid(6, 200, "shot15.png");
+            // "Lines in odd cells only" from the "Additionally" popup: of two cells side by side in the middle,
+            // the one whose column plus row is odd keeps its lines.
+            OptionsTests.Find_in_popup("ODD_CELLS_LINES").PerformClick();
+            ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(1);
+            using (Bitmap shot = Shot("shot16.png"))
+            {
+               int column = box.Width / 200, row = box.Height / 200, odd = (column + row) % 2 == 1 ? column : column + 1;
+               Assert.True(Lines_in_rows(shot, row * 101, odd * 101) > 50);
+               Assert.Equal(0, Lines_in_rows(shot, row * 101, (2 * column + 1 - odd) * 101));
+            }
             ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(0);
             ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(1);
             // "No lines in odd rows": the second band of 100 rows keeps the image without the arms.
-            using (Bitmap shot = Shot("shot16.png"))
+            using (Bitmap shot = Shot("shot17.png"))
             {
                Assert.Equal(0, Lines_in_rows(shot, 100));
                Assert.True(Lines_in_rows(shot, 0) > 100);
@@ -439,7 +451,7 @@ namespace GalaxyModel.Tests
             // A right click opens the folder in the file manager the code names; where it is missing, nothing happens.
             Mouse_down(P.F_Make_screenshot, 2);
             Assert.False(P.F_processing_mouse);
-            using (Bitmap strip = Shot("shot17.png", true))
+            using (Bitmap strip = Shot("shot18.png", true))
             {
                // One row of 17 pixels for each value, from the satellite number to the hint.
                Assert.Equal(P.Window.ClientSize.Width, strip.Width);

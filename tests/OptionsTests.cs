@@ -57,7 +57,7 @@ namespace GalaxyModel.Tests
       static bool Checked_in_popup(string X_Alias) { return Find_in_popup(X_Alias).Checked; }
 
       /// <summary>The item X_Alias of the "Additionally" popup of SAVE_LOAD.</summary>
-      static ToolStripMenuItem Find_in_popup(string X_Alias)
+      internal static ToolStripMenuItem Find_in_popup(string X_Alias)
       {
          ((C_Paint_turtle)P.F_Save_load.Obj).Write.F_Current = "Additionally";
          Program_init.Event(P, P.F_Save_load, false, false, () => P.Do.M_click());
