@@ -391,9 +391,9 @@ namespace GalaxyModel.Tests
       /// the test image holds no blue, the lines do.</summary>
       static int Lines_in_rows(Bitmap X_B, int X_From, int X_Left = -1)
       {
-         int n = 0;
+         int n = 0, left = Math.Max(X_Left, 0), right = X_Left < 0 ? X_B.Width : X_Left + 100;
          for (int y = X_From; y < X_From + 100; y++)
-            for (int x = Math.Max(X_Left, 0); x < (X_Left < 0 ? X_B.Width : X_Left + 100); x++) if (X_B.GetPixel(x, y).B > 0) n++;
+            for (int x = left; x < right; x++) if (X_B.GetPixel(x, y).B > 0) n++;
          return n;
       }
 
@@ -435,9 +435,10 @@ namespace GalaxyModel.Tests
             ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(1);
             using (Bitmap shot = Shot("shot16.png"))
             {
-               int column = box.Width / 200, row = box.Height / 200, odd = (column + row) % 2 == 1 ? column : column + 1;
+               int column = box.Width / 200, row = box.Height / 200;
+               int odd = (column + row) % 2 == 1 ? column : column + 1, even = odd == column ? column + 1 : column;
                Assert.True(Lines_in_rows(shot, row * 101, odd * 101) > 50);
-               Assert.Equal(0, Lines_in_rows(shot, row * 101, (2 * column + 1 - odd) * 101));
+               Assert.Equal(0, Lines_in_rows(shot, row * 101, even * 101));
             }
             ((C_Combo)P.F_Grid_options.Obj).Do.M_Select(0);
             ((C_Combo)P.F_Screenshot_type.Obj).Do.M_Select(1);
