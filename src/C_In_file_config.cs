@@ -482,7 +482,7 @@ namespace EvviTor
                     return;
                 }
                 ((C_In_file_config)this.THIS.hard_link.Obj.write).F_found = -1;
-                for (long F_Line_loop1 = (0),F_Line_cnt1=((C_In_file_config)this.THIS.hard_link.Obj).F_line.Count;F_Line_loop1<F_Line_cnt1;F_Line_loop1+=(1))
+                for (long F_Line_loop1 = (0);F_Line_loop1<((C_In_file_config)this.THIS.hard_link.Obj).F_line.Count;F_Line_loop1+=(1))
                 {
                    int F_Line = (int)(F_Line_loop1);
                    T_Line = ((C_In_file_config)this.THIS.hard_link.Obj).F_line.get_str((int)(F_Line));
@@ -498,6 +498,10 @@ namespace EvviTor
                          int F_Line_2 = (int)(F_Line_loop2);
                          ((C_In_file_config)this.THIS.hard_link.Obj).F_line.get_str((int)(F_Line_2));
                          ((C_In_file_config)this.THIS.hard_link.Obj).F_line.Delete((int)(((C_In_file_config)this.THIS.hard_link.Obj).F_found));
+                         if (((C_In_file_config)this.THIS.hard_link.Obj).F_found>=((C_In_file_config)this.THIS.hard_link.Obj).F_line.Count)
+                         {
+                             break;
+                         }
                          if ("[".Equals(AL4.AL4_system.Single_symbol(((C_In_file_config)this.THIS.hard_link.Obj).F_line.get_str((int)(((C_In_file_config)this.THIS.hard_link.Obj).F_found)),0)))
                          {
                              break;
