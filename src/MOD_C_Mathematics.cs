@@ -888,6 +888,11 @@ namespace EvviTor
             }
             // n_P is the index of the last kept digit. For "3.14159" with 2 digits: n_P = 7-5+2-1
             // = 3, the next digit is '1', and the result is cut to "3.14".
+            if (l_M == 0)
+            {
+                Result = AL4_system.Substring(Result, 0, (int) (n_P - 1)) +
+                         AL4_system.Substring(Result, (int) (n_P + 1), Result.Length - 1);
+            }
             n_P = Result.Length - p_Tail_za + l_M - 1;
             if (AL4_system.Single_symbol(Result, (int) (n_P + 1)).Length > 0 &&
                 "01234".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 1))) >= 0)
@@ -901,13 +906,15 @@ namespace EvviTor
                 Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
                 return Result;
             }
-            // The cut digit is exactly 5. With a non-negative digit count, rounding goes up only
-            // if the digit after it is odd. With a negative count, it goes up if the digit after
-            // it is 5 or more. If there is no digit after it, the value is truncated.
+            // The cut digit is exactly 5. With a non-negative digit count, rounding goes up if any
+            // later digit is nonzero, and an exact half goes to the even neighbour. With a
+            // negative count, it goes up if the digit after it is 5 or more; if there is no digit
+            // after it, the value is truncated.
             if (X_Decimal_digits >= 0)
             {
-                if (AL4_system.Single_symbol(Result, (int) (n_P + 2)).Length > 0 &&
-                    "13579".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 2))) >= 0)
+                if (Result.IndexOfAny("123456789".ToCharArray(), (int) (n_P + 2)) >= 0 ||
+                    (AL4_system.Single_symbol(Result, (int) n_P).Length > 0 &&
+                     "13579".IndexOf(AL4_system.Single_symbol(Result, (int) n_P)) >= 0))
                 {
                     Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
                 }

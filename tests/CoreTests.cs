@@ -67,10 +67,12 @@ namespace GalaxyModel.Tests
          Assert.Equal("-1.24", C_Mathematics.M_S_float(-1.236, 2));
          Assert.Equal("10.00", C_Mathematics.M_S_float(9.999, 2));
          Assert.Equal("0.000015", C_Mathematics.M_S_float(1.5E-05, 6));
-         // A cut at exactly 5 rounds up only when the next digit is odd; with none after it, it truncates.
+         // A cut at exactly 5 rounds up when any later digit is nonzero; an exact half goes to the even digit.
          Assert.Equal("2.68", C_Mathematics.M_S_float(2.6751, 2));
-         Assert.Equal("2.67", C_Mathematics.M_S_float(2.6752, 2));
-         Assert.Equal("2.67", C_Mathematics.M_S_float(2.675, 2));
+         Assert.Equal("2.68", C_Mathematics.M_S_float(2.6752, 2));
+         Assert.Equal("2.68", C_Mathematics.M_S_float(2.675, 2));
+         Assert.Equal("2.64", C_Mathematics.M_S_float(2.645, 2));
+         Assert.Equal("4", C_Mathematics.M_S_float(3.7, 0));
       }
    }
 
