@@ -243,6 +243,7 @@ namespace EvviTor
 					finally {
 						
 						AL4.AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides) THIS.hard_link.Obj.write).F_Image, tmp_im.Obj);
+						tmp_im.Ref_dec_hard();
 					}
 				}
 				// Path without a grid: paints with the current image and settings unchanged.
