@@ -14,7 +14,7 @@ public partial class Methods_C_Main_plasma_tides : Methods_C_Form_common
 /// </summary>
 public virtual void M_Paint_to2(AL4.Ref_obj X_C, bool X_To_bitmap) 
 {
-double LV_scale = 0d;
+double LV_scale = 1d;
 AL4.DynAStr LV_filter = new AL4.DynAStr();
 double LV_r = 0d;
 double LV_r1 = 0d;
@@ -90,7 +90,7 @@ try{
 // 1000x800 view with ShiftX 10 moves 100 points right.
 if (((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Scale_up_shift)
 {
-// Scale_image is a percent, so 150 becomes 1.5. When this branch is skipped, LV_scale stays 0
+// Scale_image is a percent, so 150 becomes 1.5. When this branch is skipped, LV_scale stays 1
 // until it is set again further down.
 LV_scale = G.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Scale_image.Obj).Do.M_Text()), 100d);
 ((C_Canvas)(X_C.Obj)).Do.M_Offset(G.Safe_div(((C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_View_size.Obj).f_X, 2d), G.Safe_div(((C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_View_size.Obj).f_Y, 2d));
@@ -243,7 +243,7 @@ if (C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Rotation_im
 byte LV_prev_quality = ((C_Canvas)((C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Obj).Do.M_Canvas().Obj).F_Quality;
 try {
 // Quality 2 is used when truncate(scale*100) is a multiple of 100, such as 1.0 or 2.0. It is also
-// used when LV_scale was left at 0.
+// used when LV_scale was left at 1.
 if (G.Safe_rest((long)(System.Math.Truncate((double)(LV_scale * 100d))), 100L) == 0L)
 {
 ((C_Canvas)((C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Obj).Do.M_Canvas().Obj.write).F_Quality = 2;
@@ -852,7 +852,7 @@ LV_period_scale = C_Mathematics.M_Pow(C_Main_plasma_tides.M_qq(LV_period_day) * 
 LV_period_scale = G.Safe_div(LV_period_scale * ((C_Main_plasma_tides)THIS.hard_link.Obj).F_ww, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_box_size) * 1000d;
 LV_has_prev = false;
 // Runs to Count inclusive. The extra step repeats point 0 so the orbit outline closes.
-for (LV_i = 0L ; LV_i <= ((C_Elliptic_orbit)LV_orb.Obj).F_Points.Count ; LV_i++)
+for (LV_i = 0L ; AL4.AL4_system.Is_none(LV_orb) == false && ((C_Elliptic_orbit)LV_orb.Obj).F_Points.Count > 0 && LV_i <= ((C_Elliptic_orbit)LV_orb.Obj).F_Points.Count ; LV_i++)
 {
 if (((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Draw_orbits == 0L)
 {
