@@ -77,8 +77,8 @@ namespace EvviTor
  if(b_in)v_min=C_Sorting.M_Minimum_of_two_values(v_min,((C_Matrix)THIS.F_Brightness_min.Obj).Do.M_((long)Math.Truncate(((C_Geometry.St_point)X_dest.Obj).f_X)- min_x,(long)Math.Truncate(((C_Geometry.St_point)X_dest.Obj).f_Y)- min_y));
  v_max=C_Sorting.M_Maximum_of_two_values(((C_Matrix)THIS.F_Brightness_max.Obj).Do.M_((long)Math.Truncate(((C_Geometry.St_point)pt_out.Obj).f_X)- min_x,(long)Math.Truncate(((C_Geometry.St_point)pt_out.Obj).f_Y)- min_y),((C_Matrix)THIS.F_Brightness_max.Obj).Do.M_((long)Math.Truncate(((C_Geometry.St_point)pt_ins.Obj).f_X)- min_x,(long)Math.Truncate(((C_Geometry.St_point)pt_ins.Obj).f_Y)- min_y));
  if(b_in)v_max=C_Sorting.M_Maximum_of_two_values(v_max,((C_Matrix)THIS.F_Brightness_max.Obj).Do.M_((long)Math.Truncate(((C_Geometry.St_point)X_dest.Obj).f_X)- min_x,(long)Math.Truncate(((C_Geometry.St_point)X_dest.Obj).f_Y)- min_y));
- // Both check points are computed with this same t (four steps beyond X_dest), so pt_c_out and
- // pt_c_ins coincide.
+ // pt_c_out is computed with this t (four steps beyond X_dest); pt_c_ins lies two steps beyond
+ // X_dest.
  t=AL4.AL4_system.Safe_div(THIS.F_dist + THIS.F_Step_points *4,THIS.F_dist);
  AL4.AL4_object.Object_assign_hard(ref pt_c_ins,C_Geometry.St_point.New().Obj);
  AL4.AL4_object.Object_assign_hard(ref pt_c_out,C_Geometry.St_point.New().Obj);
@@ -87,7 +87,7 @@ namespace EvviTor
  AL4.AL4_object.Object_assign_hard(ref pt_c_out,C_Geometry.St_point.New().Obj);
  ((C_Geometry.St_point)pt_c_out.Obj.write).f_X=pt_c_out_X;
  ((C_Geometry.St_point)pt_c_out.Obj.write).f_Y=pt_c_out_Y;
-
+ t=AL4.AL4_system.Safe_div(THIS.F_dist+THIS.F_Step_points * 2,THIS.F_dist);
  m_x=(((C_Geometry.St_point)X_c.Obj).f_X + (((C_Geometry.St_point)X_dest.Obj).f_X -((C_Geometry.St_point)X_c.Obj).f_X)* t);
  m_y=(((C_Geometry.St_point)X_c.Obj).f_Y + (((C_Geometry.St_point)X_dest.Obj).f_Y -((C_Geometry.St_point)X_c.Obj).f_Y)* t);
 
