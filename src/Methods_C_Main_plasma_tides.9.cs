@@ -276,7 +276,7 @@ namespace EvviTor {
         try {
           // Without a current image nothing is stored, but X_Add_new still runs.
           if (! AL4_system.Is_none(THIS.hard_link.Obj.F_Image)) {
-            if (THIS.hard_link.Obj.F_All_images.Count < THIS.hard_link.Obj.F_Current_image) {
+            if (THIS.hard_link.Obj.F_All_images.Count <= THIS.hard_link.Obj.F_Current_image) {
               THIS.hard_link.Obj.write.F_All_images.Add(THIS.hard_link.Obj.F_Image);
               THIS.hard_link.Obj.write.F_Checksums_of_images.Add(THIS.hard_link.Obj.F_Checksums_of_images.get_int((int) THIS.hard_link.Obj.F_Current_image));
               THIS.hard_link.Obj.write.F_Checksums2_of_images.Add(THIS.hard_link.Obj.F_Checksums2_of_images.get_int((int) THIS.hard_link.Obj.F_Current_image));
@@ -295,7 +295,7 @@ namespace EvviTor {
             if (THIS.hard_link.Obj.F_Current_image < THIS.hard_link.Obj.F_All_images.Count) {
               THIS.hard_link.Obj.write.F_Current_image = THIS.hard_link.Obj.F_Current_image + 1;
             }
-            if (THIS.hard_link.Obj.F_Protected_img >= 0) {
+            if (THIS.hard_link.Obj.F_Protected_img >= 0 && THIS.hard_link.Obj.F_Protected_img >= THIS.hard_link.Obj.F_Current_image) {
               THIS.hard_link.Obj.write.F_Protected_img = THIS.hard_link.Obj.F_Protected_img + 1;
             }
             // The duplicate is a new 24-bit bitmap of the same size, and the current image is
