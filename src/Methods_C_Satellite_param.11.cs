@@ -221,6 +221,8 @@ text_pos.Ref_dec_hard();
 (canvas.Obj as C_Canvas).Do.M_Text(text_pos,(control.Obj as C_Control).Do.M_Text());
 index=index+1;
 }
+if (!AL4_system.Is_none(AL4_system.As_obj(control, C_Label.NoneObj_C_Label.hard_link)))
+y=y+(rect.Obj as C_Geometry.St_rect).f_Height+1.0;
 // The 32 is passed as the bitmap's bits per pixel; the height is y in points converted to pixels.
 AL4_object.Object_assign_hard(ref bitmap, C_Bitmap.M_New_bitmap((X_to.Obj as C_Bitmap).F_Width,C_Canvas.M_Points_to_pixels(y),32L).Obj);
 bitmap.Ref_dec_hard();
