@@ -193,9 +193,9 @@ namespace EvviTor
               
               case "BOX_WIDTH":
                 // Rescaling needs a width recorded before this edit. While the box width text is
-                // empty no factor is applied, and the current text is then stored so the next edit
+                // empty no factor is applied and the recorded width is kept, so the next edit
                 // has a base.
-                if(((C_Satellite_param)THIS.hard_link.Obj).F_Compensate_periods & !"".Equals(((C_Satellite_param)THIS.hard_link.Obj).F_Last_box_width))
+                if(((C_Satellite_param)THIS.hard_link.Obj).F_Compensate_periods & !"".Equals(((C_Satellite_param)THIS.hard_link.Obj).F_Last_box_width) & !"".Equals(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Box_width.Obj).Do.M_Text()))
                  {F_famil_factor = Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Box_width.Obj).Do.M_Text()),C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_Last_box_width));
                   // Box width r becomes period factor r^(2/3), so period squared scales as width
                   // cubed. Example: width 10 to 80 gives r = 8 and factor 4, so a period of 3
@@ -215,7 +215,8 @@ namespace EvviTor
                     break;
                    }
                  }
-                ((C_Satellite_param)THIS.hard_link.Obj.write).F_Last_box_width = ((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Box_width.Obj).Do.M_Text();
+                if(!"".Equals(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Box_width.Obj).Do.M_Text()))
+                 ((C_Satellite_param)THIS.hard_link.Obj.write).F_Last_box_width = ((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Box_width.Obj).Do.M_Text();
                 ((C_Main_plasma_tides)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Rescale();
                 ((C_Main_plasma_tides)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Invalidate();
                 // Box width returns before the write-back below. Here every satellite was already

@@ -243,6 +243,9 @@ namespace GalaxyModel.Tests
             Menu("COMPENSATE_PERIODS");
             Type(P.F_Period_rot, "3000");
             Type(P.F_Box_width, "1000000");
+            // A cleared box on the way to a new width applies no factor.
+            Type(P.F_Box_width, "");
+            Type(P.F_Box_width, "1000000");
             Menu("COMPENSATE_PERIODS");
             Assert.Equal(3000 * Math.Pow(1000000 / 125992.0, 2.0 / 3), S(0).f_Period, 6);
             // The same maximal distance: choosing another satellite keeps the edit.
