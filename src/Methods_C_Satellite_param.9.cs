@@ -245,9 +245,26 @@ try
 long declare70_stop = w1.Count - 1;
 for (i = 1;i <= declare70_stop; i++)
     {
-    // A column heading is taken as a 1-based satellite number. A named heading from the copy side
-    // therefore does not map to an index here.
-    j = AL4_system.Int(w1.get_str((int)i)) - 1;
+    // A column heading is matched against satellite names first, as the copy side writes names when
+    // present; otherwise it is taken as a 1-based satellite number. Unmatched columns are skipped.
+    j = -1;
+    for (long k = 0; k < ((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count; k++)
+        {
+        string nm = ((C_Satellite_param.St_satellite_param)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int)k).Obj).f_Name;
+        if ("".Equals(nm) == false && nm.Equals(w1.get_str((int)i)))
+            {
+            j = k;
+            break;
+            }
+        }
+    if (j < 0)
+        {
+        j = AL4_system.Int(w1.get_str((int)i)) - 1;
+        }
+    if (j < 0 || j >= ((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count)
+        {
+        continue;
+        }
     // Each satellite is edited on a clone, and a fresh clone is stored back, so the list never
     // shares an instance with sat.
     AL4_object.Object_assign_hard(ref sat, ((AL4.Structure_any)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int)j).Obj).Clone().Obj);

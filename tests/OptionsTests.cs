@@ -289,7 +289,7 @@ namespace GalaxyModel.Tests
       }
 
       [Fact]
-      public void A_pasted_table_needs_its_header_takes_numbered_columns_only_and_reads_a_missing_cell_as_0()
+      public void A_pasted_table_needs_its_header_takes_named_or_numbered_columns_and_reads_a_missing_cell_as_0()
       {
          Keeping_current(() =>
          {
@@ -305,6 +305,11 @@ namespace GalaxyModel.Tests
             Assert.Equal(new[] { 4321, 0.0 }, new[] { Current().f_Period, Current().f_Eccentricity });
             Assert.Equal("0", ((C_Edit)P.F_Eccentricity.Obj).Do.M_Text());
             Assert.DoesNotContain(777.0, Enumerable.Range(0, (int)count).Select(i => ((C_Satellite_param.St_satellite_param)P.F_All_satellites.get_obj(i).Obj).f_Period));
+            // A named satellite's column, as F5 heads it, goes back to that satellite.
+            Current().f_Name = "Arm";
+            C_Clipboard.M_Text_to_clipboard("Parameter \\ Satellite\tArm\r\nPeriod\t777\r\n");
+            Menu("PASTE_TABLE");
+            Assert.Equal(777, Current().f_Period);
          });
       }
 
