@@ -206,7 +206,7 @@ namespace EvviTor
       try
         {
         // Only the upper bound of X_From is checked here.
-        if(X_From >= ((C_Main_plasma_tides)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj).F_All_images.Count)
+        if(X_From + 1L >= ((C_Main_plasma_tides)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj).F_All_images.Count)
           {
           return;
           }
