@@ -43,14 +43,13 @@ namespace EvviTor
             // F_Offset_Y.
             for (y_bmp = 0; y_bmp <= (((C_Bitmap_direct)X_bmp.Obj).F_Height - 1); y_bmp++)
             {
-                ((C_Bitmap_direct)X_bmp.Obj).Do.M_Lock_rows(y_bmp, 1, true);
-
                 y_src = (y_bmp + ((C_Stamp3D)THIS.hard_link.Obj).F_Offset_Y);
-                // Rows whose shifted index falls outside 0 to F_Height - 1 of the target are
+                // Rows whose shifted index falls outside 0 to F_Height - 1 of the source are
                 // skipped. Those target rows keep their pixels and report no progress. The bound
-                // tested is the target's height.
-                if ((y_src >= 0) && (y_src < ((C_Bitmap_direct)X_bmp.Obj).F_Height))
+                // tested is the source's height.
+                if ((y_src >= 0) && (y_src < ((C_Bitmap_direct)X_src.Obj).F_Height))
                 {
+                    ((C_Bitmap_direct)X_bmp.Obj).Do.M_Lock_rows(y_bmp, 1, true);
                     ((C_Bitmap_direct)X_src.Obj).Do.M_Lock_rows(y_src, 1, true);
 
                     // Progress is the percentage of target rows passed: row 50 of 200 gives 25.

@@ -46,11 +46,11 @@ namespace EvviTor {
      if (((C_Stamp_parameters) ((C_Stamp3D) THIS.hard_link.Obj).F_Stamp_parameters_.Obj).F_Cancelling) {
       break;
      }
-     ((C_Bitmap_direct) X_bmp.Obj).Do.M_Lock_rows(ls_S, 1L, true);
      // This is the file row matching image row S, shifted vertically by F_Offset_Y. Rows whose
      // shifted index falls outside 0..F_Height-1 are not read or changed.
      ls_Positions = ls_S + ((C_Stamp3D) THIS.hard_link.Obj).F_Offset_Y;
      if (ls_Positions >= 0L && ls_Positions < ((C_Bitmap_direct) X_bmp.Obj).F_Height) {
+      ((C_Bitmap_direct) X_bmp.Obj).Do.M_Lock_rows(ls_S, 1L, true);
       // Converts the row index to a byte position in the file. For example, row 10 with
       // F_Row_width 3000 starts at byte 30000.
       ls_Positions = ls_Positions * ((C_Bitmap_direct) X_bmp.Obj).F_Row_width;

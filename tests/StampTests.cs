@@ -135,6 +135,15 @@ namespace GalaxyModel.Tests
                Assert.False(Same(stamped, before));
                Assert.True(Same(backup, before));
             }
+            // With the source rows above the picture, the top rows keep their pixels and the rows below are stamped.
+            Text(s.F_Y_offset, "-3");
+            ((C_Checkbox)s.F_Recenter.Obj).Do.M_Set_check(false);
+            Click(s, s.F_Button_stamp);
+            using (Bitmap up = Current(), before = Pixels(Main.F_All_images.get_obj(0)))
+            {
+               Assert.Equal(before.GetPixel(10, 0), up.GetPixel(10, 0));
+               Assert.NotEqual(before.GetPixel(10, 3), up.GetPixel(10, 3));
+            }
          });
       }
 
