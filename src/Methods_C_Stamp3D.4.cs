@@ -134,13 +134,13 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
           // 0. The offset is the row times F_Row_width plus the column times the source byte step,
           // e.g. (13, 0) with 3-byte pixels gives 39.
           v_y_ = (long)System.Math.Truncate((double)((C_Geometry.St_point)(v_pt2.Obj)).f_Y) * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width;
-          v_x_ = v_y_ + (long)System.Math.Truncate((double)((C_Geometry.St_point)(v_pt2.Obj)).f_X) * v___bits_on_pixel_src;
+          v_x_ = M_src_offset(X_src, (long)System.Math.Truncate((double)((C_Geometry.St_point)(v_pt2.Obj)).f_Y), (long)System.Math.Truncate((double)((C_Geometry.St_point)(v_pt2.Obj)).f_X), v___bits_on_pixel_src);
           // Farther sample point, one pixel further out on the same ray: (14.5, 0) in the example
           // above, giving source offset 42.
           AL4.AL4_object.Object_assign_hard(ref v_pt4, C_Geometry.M_Pt(v_x + ((C_Geometry.St_point)(v_pt3.Obj)).f_X * (v___col_count_half + 1.0), v_y + ((C_Geometry.St_point)(v_pt3.Obj)).f_Y * (v___col_count_half + 1.0)).Obj);
           v_pt4.Ref_dec_hard();
           v_z_ = (long)System.Math.Truncate((double)((C_Geometry.St_point)(v_pt4.Obj)).f_Y) * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width;
-          v_z = v_z_ + (long)System.Math.Truncate((double)((C_Geometry.St_point)(v_pt4.Obj)).f_X) * v___bits_on_pixel_src;
+          v_z = M_src_offset(X_src, (long)System.Math.Truncate((double)((C_Geometry.St_point)(v_pt4.Obj)).f_Y), (long)System.Math.Truncate((double)((C_Geometry.St_point)(v_pt4.Obj)).f_X), v___bits_on_pixel_src);
           // Cleared for every pixel so that no value from the previous pixel reaches a branch that
           // leaves some of them unset.
           v_d0 = 0;
@@ -174,7 +174,7 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
               v_dx_max++;
               for (v_dx = v_dx_min ; v_dx < v_dx_max ; v_dx++)
               {
-                v_a_i = v_dy * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width + v_dx * v___bits_on_pixel_src;
+                v_a_i = M_src_offset(X_src, v_dy, v_dx, v___bits_on_pixel_src);
                 v_d9 = ((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 2L)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 1L)), 256.0) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)v_a_i), 65536.0);
                 // Keeps the sample that differs most from the centre value in either direction; on
                 // a tie the earlier sample stays.
@@ -429,7 +429,7 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
               v_dx_max++;
               for (v_dx = v_dx_min ; v_dx < v_dx_max ; v_dx++)
               {
-                v_a_i = v_dy * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width + v_dx * v___bits_on_pixel_src;
+                v_a_i = M_src_offset(X_src, v_dy, v_dx, v___bits_on_pixel_src);
                 v_d9 = ((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 2L)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 1L)), 256.0) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)v_a_i), 65536.0);
                 if (C_Mathematics.M_abs(v_d9 - v_d5) > C_Mathematics.M_abs(v_d6 - v_d5))
                 {
@@ -620,7 +620,7 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
                 // centre value and v_d0 equals v_d5.
                 if ((long)System.Math.Truncate((double)((v_dx - v_x) * (v_dx - v_x) + (v_dy - v_y) * (v_dy - v_y))) == (long)System.Math.Truncate((double)C_Main_plasma_tides.M_qq(v___col_count_half)))
                 {
-                  v_a_i = v_dy * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width + v_dx * v___bits_on_pixel_src;
+                  v_a_i = M_src_offset(X_src, v_dy, v_dx, v___bits_on_pixel_src);
                   v_d9 = ((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 2L)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 1L)), 256.0) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)v_a_i), 65536.0);
                   if (C_Mathematics.M_abs(v_d9 - v_d5) > C_Mathematics.M_abs(v_d6 - v_d5))
                   {
@@ -804,7 +804,7 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
             for (v_dy = v_dy_min ; v_dy < v_dy_max ; v_dy++)
             {
               v_dx = v_x;
-              v_a_i = v_dy * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width + v_dx * v___bits_on_pixel_src;
+              v_a_i = M_src_offset(X_src, v_dy, v_dx, v___bits_on_pixel_src);
               v_d9 = ((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 2L)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 1L)), 256.0) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)v_a_i), 65536.0);
               if (C_Mathematics.M_abs(v_d9 - v_d5) > C_Mathematics.M_abs(v_d6 - v_d5))
               {
@@ -818,7 +818,7 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
             {
               // Diagonal through the pixel: the column moves with the row.
               v_dx = v_x + v_dy - v_y;
-              v_a_i = v_dy * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width + v_dx * v___bits_on_pixel_src;
+              v_a_i = M_src_offset(X_src, v_dy, v_dx, v___bits_on_pixel_src);
               v_d9 = ((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 2L)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 1L)), 256.0) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)v_a_i), 65536.0);
               if (C_Mathematics.M_abs(v_d9 - v_d5) > C_Mathematics.M_abs(v_d6 - v_d5))
               {
@@ -832,7 +832,7 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
             {
               // Opposite diagonal: the column moves against the row.
               v_dx = v_x + v_y - v_dy;
-              v_a_i = v_dy * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width + v_dx * v___bits_on_pixel_src;
+              v_a_i = M_src_offset(X_src, v_dy, v_dx, v___bits_on_pixel_src);
               v_d9 = ((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 2L)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 1L)), 256.0) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)v_a_i), 65536.0);
               if (C_Mathematics.M_abs(v_d9 - v_d5) > C_Mathematics.M_abs(v_d6 - v_d5))
               {
@@ -845,7 +845,7 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
             for (v_dx = v_dx_min ; v_dx < v_dx_max ; v_dx++)
             {
               v_dy = v_y;
-              v_a_i = v_dy * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width + v_dx * v___bits_on_pixel_src;
+              v_a_i = M_src_offset(X_src, v_dy, v_dx, v___bits_on_pixel_src);
               v_d9 = ((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 2L)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 1L)), 256.0) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)v_a_i), 65536.0);
               if (C_Mathematics.M_abs(v_d9 - v_d5) > C_Mathematics.M_abs(v_d6 - v_d5))
               {
@@ -1032,7 +1032,7 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
               v_dx_max++;
               for (v_dx = v_dx_min ; v_dx < v_dx_max ; v_dx++)
               {
-                v_a_i = v_dy * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width + v_dx * v___bits_on_pixel_src;
+                v_a_i = M_src_offset(X_src, v_dy, v_dx, v___bits_on_pixel_src);
                 v_d9 = ((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 2L)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)(v_a_i + 1L)), 256.0) + AL4.AL4_system.Safe_div(((C_Bitmap_direct)(X_src.Obj)).F_Pixels.get_byte((int)v_a_i), 65536.0);
                 v_d7 = v_d7 + v_d9;
                 v_p++;
@@ -1908,5 +1908,16 @@ public partial class Methods_C_Stamp3D : AL4.Methods_AL4_object
       v_pt4.Discard_struct();
     } //End Try
   } //End of method M_radial_stamp
+
+  /// <summary>
+  /// Byte offset in X_src of the pixel at row X_y and column X_x, with both held inside the
+  /// bitmap, so a position past a border reads the nearest edge pixel.
+  /// </summary>
+  private static long M_src_offset(AL4.Ref_obj X_src, long X_y, long X_x, long X_step)
+  {
+    long v_row = System.Math.Min(System.Math.Max(X_y, 0L), ((C_Bitmap_direct)(X_src.Obj)).F_Height - 1L);
+    long v_col = System.Math.Min(System.Math.Max(X_x, 0L), ((C_Bitmap_direct)(X_src.Obj)).F_Width - 1L);
+    return v_row * ((C_Bitmap_direct)(X_src.Obj)).F_Row_width + v_col * X_step;
+  }
 } //End of class Methods_C_Stamp3D
 } //End of namespace EvviTor
