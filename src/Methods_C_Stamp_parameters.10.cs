@@ -201,14 +201,14 @@ namespace EvviTor {
 			try {
 				D_px = AL4_system.Safe_div_int(((C_Bitmap_direct)X_b.Obj).F_Bpp, 8);
 				D_row_buf_one.Delete_range(0, 2147483647);
-				D_row_buf_one.Allocate((int)(((C_Bitmap_direct)X_b.Obj).F_Width*D_px));
+				D_row_buf_one.Allocate((int)(((C_Bitmap_direct)X_b.Obj).F_Row_width));
 				D_y = 0;
 				// Row D_y takes its content from row D_y - delta, with the index wrapped modulo
 				// Height.
 				D_back_src_pos = D_y - X_delta;
 				//Preserve the first line
 				D_row_buf_two.Delete_range(0, 2147483647);
-				D_row_buf_two.Allocate((int)(((C_Bitmap_direct)X_b.Obj).F_Width*D_px));
+				D_row_buf_two.Allocate((int)(((C_Bitmap_direct)X_b.Obj).F_Row_width));
 				((C_Bitmap_direct)X_b.Obj).Do.M_Lock_rows(0, 1, true);
 				// Row 0 is copied out first because the cyclic chain of copies ends by writing
 				// into a row whose source, row 0, has already been overwritten.
