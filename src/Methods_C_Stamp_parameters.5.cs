@@ -193,10 +193,10 @@ case 2: {
  AL4_object.Object_assign_hard(ref ((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_editing, ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Value.Obj);
 ((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_fr = 1L;
 ((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_to = 1500L;
-// Only a value already at the 1500 limit widens the range to 5000; anything lower keeps the
-// 1..1500 drag span.
-if(AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing.Obj)).Do.M_Text()) == 1500L) {
-((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_to = 5000L;
+// A value at or above the 1500 limit widens the range to 5000, or to the value itself when larger;
+// anything lower keeps the 1..1500 drag span.
+if(AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing.Obj)).Do.M_Text()) >= 1500L) {
+((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_to = C_Sorting.M_Max1(AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing.Obj)).Do.M_Text()), 5000L);
 }
 break;}
 case 3: {
