@@ -107,8 +107,8 @@ public partial class Methods_C_Stamp_parameters : Methods_C_Form_common
           // example, R=200, G=100, B=50 give 59.8 + 58.7 + 5.7 = 124.2.
           v_d = ((C_Bitmap_direct)X_b.Obj).F_Pixels.get_byte((int)(v_ptom_from + 2)) * 0.299 + ((C_Bitmap_direct)X_b.Obj).F_Pixels.get_byte((int)(v_ptom_from + 1)) * 0.587 + ((C_Bitmap_direct)X_b.Obj).F_Pixels.get_byte((int)(v_ptom_from)) * 0.114;
           if (v_b24) {
-            ((C_Bitmap_direct)v_to.Obj.write).F_Pixels.set_byte((int)(v_ptom_to), (byte)(long)(System.Math.Truncate(AL4_system.Safe_div(v_d, 65536.0))));
-            ((C_Bitmap_direct)v_to.Obj.write).F_Pixels.set_byte((int)(v_ptom_to + 1), (byte)(long)(System.Math.Truncate(AL4_system.Safe_div(v_d, 256.0))));
+            ((C_Bitmap_direct)v_to.Obj.write).F_Pixels.set_byte((int)(v_ptom_to), (byte)(long)(System.Math.Truncate(v_d * 65536.0)));
+            ((C_Bitmap_direct)v_to.Obj.write).F_Pixels.set_byte((int)(v_ptom_to + 1), (byte)(long)(System.Math.Truncate(v_d * 256.0)));
             ((C_Bitmap_direct)v_to.Obj.write).F_Pixels.set_byte((int)(v_ptom_to + 2), (byte)(long)(System.Math.Truncate(v_d)));
           }
           else {
