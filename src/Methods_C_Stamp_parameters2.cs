@@ -435,9 +435,8 @@ namespace EvviTor
                      }
                      case 1:
                      {
-                        // This branch does not recompute sh_. The backup slot is whatever sh_
-                        // already holds: 0 at method start, or the value set by an earlier CREATE
-                        // in the same list. It is not the digit in the command's first field.
+                        // The backup slot sh_ is recomputed below from the rebuilt alias, so it
+                        // is the digit in the command's first field.
                         long case_19 = AL4.AL4_system.Int(s_.get_str((int)(0)));;
                         switch (case_19)
                         {
@@ -482,6 +481,7 @@ namespace EvviTor
                         // replayed "1", "2" or "3" line like a press of that post-processing
                         // button.
                         THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_s_alias= "RUN_POST_PROCESS_"+s_.get_str((int)(0));
+                        sh_ = AL4.AL4_system.Int(AL4.AL4_system.Single_symbol(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias.Length-1));
                         if (THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.Count == 0)
                         {
                            THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.Allocate(4);
