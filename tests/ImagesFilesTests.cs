@@ -191,8 +191,10 @@ namespace GalaxyModel.Tests
             Click(P.F_Op_image, "Next");
             Assert.Equal(new[] { "a.png", "b.png", "c.png" }, Names(3));
             Assert.Equal(2, M.F_Current_image);
+            M.Write.F_Protected_img = 1;
             Click(P.F_Op_image, "Dup", X_Ctrl: true);
             Assert.Equal(4, M.F_All_images.Count);
+            Assert.Equal(1, M.F_Protected_img);  // b stays protected: the copy goes after it
             Assert.Equal("Dup: c.png", M.Window.Text);
             using (Bitmap shown = Drawn(M.F_PBox))
                Assert.True(Count(shown, c => c.R == 255 && c.G == 95 && c.B == 255) > shown.Width * shown.Height / 2);
