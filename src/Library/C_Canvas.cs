@@ -5,7 +5,7 @@ namespace EvviTor
 {
    /// <summary>
    /// A surface to draw on: a bitmap's image or a paintbox control. Its methods, Methods_C_Canvas,
-   /// are in M_Canvas.al4.cs and draw through C_AL4_drawing.
+   /// are in Methods_C_Canvas.cs and draw through C_AL4_drawing.
    /// </summary>
    public partial class C_Canvas : AL4.AL4_object
    {
