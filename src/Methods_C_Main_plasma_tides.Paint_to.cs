@@ -207,7 +207,7 @@ namespace EvviTor
 					finally {
 						((C_Canvas) ((C_Bitmap) Im_temp.Obj).Do.M_Canvas().Obj.write).F_Units = sc_1;
 					}
-					// Keeps the original image so the finally block at 210 can put it back after
+					// Keeps the original image so the finally block below can put it back after
 					// the gridded copy has been painted.
 					Ref_obj /*C_Bitmap*/ tmp_im = C_Bitmap.NoneObj_C_Bitmap.hard_link;
 					AL4.AL4_object.Object_assign_hard(ref tmp_im, ((C_Main_plasma_tides) THIS.hard_link.Obj).F_Image.Obj);
