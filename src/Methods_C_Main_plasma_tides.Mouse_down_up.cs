@@ -30,7 +30,7 @@ namespace EvviTor {
 				// The flag's value is saved here and restored in the finally block. Execution only
 				// reaches this line when the flag is false, so the flag is cleared again even if
 				// the handler throws.
-				bool lock_32 = THIS.hard_link.Obj.F_processing_mouse;
+				bool processing_mouse_before = THIS.hard_link.Obj.F_processing_mouse;
 				try {
 					(THIS.hard_link.Obj.write.F_processing_mouse) = true;
 					(THIS.hard_link.Obj.write.F_lmb_down) = THIS.Do.M_mouse_button() == 1;
@@ -104,7 +104,7 @@ namespace EvviTor {
 					(THIS.hard_link.Obj.write.F_Stack_undo).Add(((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)((C_Combo)((C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current()).Obj).Clone().Obj).Clone());
 					((C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Invalidate_all();
 				}
-				finally {THIS.hard_link.Obj.write.F_processing_mouse = lock_32;}
+				finally {THIS.hard_link.Obj.write.F_processing_mouse = processing_mouse_before;}
 			}
 			catch (System.OutOfMemoryException ex) {
 				AL4.AL4_system.Any_exception(ex);
@@ -149,7 +149,7 @@ namespace EvviTor {
 				if (THIS.hard_link.Obj.F_processing_mouse) {
 					return ;
 				}
-				bool lock_33 = THIS.hard_link.Obj.F_processing_mouse;
+				bool processing_mouse_before = THIS.hard_link.Obj.F_processing_mouse;
 				try {
 					(THIS.hard_link.Obj.write.F_processing_mouse) = true;
 					(THIS.hard_link.Obj.write.F_lmb_down) = (false);
@@ -163,7 +163,7 @@ namespace EvviTor {
 					((C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).Do.M_Change_hint();
 					((C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).Do.M_Show();
 				}
-				finally {THIS.hard_link.Obj.write.F_processing_mouse = lock_33;}
+				finally {THIS.hard_link.Obj.write.F_processing_mouse = processing_mouse_before;}
 			}
 			catch (AL4.TooDeepRecursionException ex) {
 				AL4.AL4_system.Any_exception(ex);

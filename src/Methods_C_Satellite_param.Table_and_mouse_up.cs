@@ -30,7 +30,7 @@ if (((C_Satellite_param)THIS.hard_link.Obj).F_processing_mouse)
     }
 // The previous flag is saved so the finally block restores it rather than forcing false, which
 // keeps nesting intact.
-bool declare67bool = ((C_Satellite_param)THIS.hard_link.Obj).F_processing_mouse;
+bool processing_mouse_before = ((C_Satellite_param)THIS.hard_link.Obj).F_processing_mouse;
 try
 {
 ((C_Satellite_param)THIS.hard_link.Obj.write).F_processing_mouse = true;
@@ -78,7 +78,7 @@ else
 ((C_Button)((C_Satellite_param)THIS.hard_link.Obj).F_Load_under_image.Obj).Do.M_Set_foreground(((uint)255 << 24) + ((uint)0 << 16) + ((uint)128 << 8) + 0);
 ((C_Button)((C_Satellite_param)THIS.hard_link.Obj).F_Make_screenshot.Obj).Do.M_Set_background(((uint)255 << 24) + ((uint)0 << 16) + ((uint)255 << 8) + 0);
 }
-finally {((C_Satellite_param)THIS.hard_link.Obj.write).F_processing_mouse = declare67bool;}
+finally {((C_Satellite_param)THIS.hard_link.Obj.write).F_processing_mouse = processing_mouse_before;}
 }
 catch (TooDeepRecursionException e_TooDeepRecursionException)
     {
@@ -126,8 +126,8 @@ lines.Add("q");
 // strings, hence j + 1 below.
 index.Delete_range(0, 2147483647);
 ((C_Main_plasma_tides)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Get_filters(index, ((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Filter_sat.Obj).Do.M_Text());
-long declare68_stop = ((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1;
-for (j = 0;j <= declare68_stop; j++)
+long last_satellite = ((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1;
+for (j = 0;j <= last_satellite; j++)
     {
     if (((C_Satellite_param)THIS.hard_link.Obj).F_Enable_filtering ==  false || index.IndexOf(AL4_system.Str(j + 1)) >= 0)
         {
@@ -238,12 +238,12 @@ st_angle.Delete_range(0, 2147483647);
 C_String_functions.M_Split(st_angle, lines.get_str(10), "\t");
 // F_setting_spiral stays set during the bulk update and is restored afterwards, even if parsing
 // fails partway.
-bool declare69bool = ((C_Satellite_param)THIS.hard_link.Obj).F_setting_spiral;
+bool setting_spiral_before = ((C_Satellite_param)THIS.hard_link.Obj).F_setting_spiral;
 try
 {
 ((C_Satellite_param)THIS.hard_link.Obj.write).F_setting_spiral = true;
-long declare70_stop = w1.Count - 1;
-for (i = 1;i <= declare70_stop; i++)
+long last_column = w1.Count - 1;
+for (i = 1;i <= last_column; i++)
     {
     // A column heading is matched against satellite names first, as the copy side writes names when
     // present; otherwise it is taken as a 1-based satellite number. Unmatched columns are skipped.
@@ -282,7 +282,7 @@ for (i = 1;i <= declare70_stop; i++)
     ((C_Satellite_param)THIS.hard_link.Obj.write).F_All_satellites.set_obj((int)j, ((AL4.Structure_any)((AL4.Structure_any)sat.Obj).Clone().Obj).Clone());
     }
 }
-finally {((C_Satellite_param)THIS.hard_link.Obj.write).F_setting_spiral = declare69bool;}
+finally {((C_Satellite_param)THIS.hard_link.Obj.write).F_setting_spiral = setting_spiral_before;}
 // The selection and the drawing are refreshed only once, after all columns have been applied.
 THIS.Do.M_selected_satellite();
 ((C_Satellite_param)THIS.hard_link.Obj.write).F_need_invalidate = true;
