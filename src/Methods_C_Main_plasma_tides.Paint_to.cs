@@ -78,7 +78,7 @@ namespace EvviTor
 					((C_Canvas) ((C_Bitmap) Im_temp.Obj).Do.M_Canvas().Obj.write).F_Foreground = 4294967295L;
 					// Canvas units and pen width are saved here and restored in the finally
 					// blocks, even if drawing throws.
-					var sc_1 = ((C_Canvas) ((C_Bitmap) Im_temp.Obj).Do.M_Canvas().Obj).F_Units;
+					var units_before = ((C_Canvas) ((C_Bitmap) Im_temp.Obj).Do.M_Canvas().Obj).F_Units;
 					try {
 						
 						((C_Canvas) ((C_Bitmap) Im_temp.Obj).Do.M_Canvas().Obj.write).F_Units = ((byte) 1);
@@ -205,7 +205,7 @@ namespace EvviTor
 						}
 					}
 					finally {
-						((C_Canvas) ((C_Bitmap) Im_temp.Obj).Do.M_Canvas().Obj.write).F_Units = sc_1;
+						((C_Canvas) ((C_Bitmap) Im_temp.Obj).Do.M_Canvas().Obj.write).F_Units = units_before;
 					}
 					// Keeps the original image so the finally block below can put it back after
 					// the gridded copy has been painted.
@@ -222,7 +222,7 @@ namespace EvviTor
 							AL4.AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides) THIS.hard_link.Obj.write).F_Cache_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
 							// F_Paint_squares_NxN is zeroed while M_Paint_to2 runs and restored
 							// afterwards in the finally block, even if painting throws.
-							var sc_2 = ((C_Main_plasma_tides) THIS.hard_link.Obj).F_Paint_squares_NxN;
+							var squares_before = ((C_Main_plasma_tides) THIS.hard_link.Obj).F_Paint_squares_NxN;
 							try {
 								
 								((C_Main_plasma_tides) THIS.hard_link.Obj.write).F_Paint_squares_NxN = 0L;
@@ -230,7 +230,7 @@ namespace EvviTor
 							}
 							finally {
 								
-								((C_Main_plasma_tides) THIS.hard_link.Obj.write).F_Paint_squares_NxN = sc_2;
+								((C_Main_plasma_tides) THIS.hard_link.Obj.write).F_Paint_squares_NxN = squares_before;
 							}
 							
 							// Cleared again so the scaled and cache images built from the gridded
@@ -266,8 +266,8 @@ namespace EvviTor
 		
 		/// <summary>
 		/// Maps an arm index to a colour value. Indices come in pairs sharing one colour up to 9,
-		/// and 10 to 15 each have their own. Anything outside 0..15 falls through to the value at
-		/// 296.
+		/// and 10 to 15 each have their own. Anything outside 0..15 falls through to the value set
+		/// after the switch.
 		/// </summary>
 		public virtual long M_color_of_arm(long X_Arm_c)
 		{
@@ -280,11 +280,10 @@ namespace EvviTor
 			if (((C_Satellite_param) ((C_Main_plasma_tides) THIS.hard_link.Obj).F_Satellite_param.Obj).F_Which_spirals == 0L && b >= 10L) {
 				b = AL4.AL4_system.Safe_div_int(b, 2L) * 2L;
 			}
-			var sc_1 = b;
 			// Range check before the cast to int, so large or negative longs never reach the
 			// switch.
-			if (sc_1 <= 15L && sc_1 >= 0L){
-				switch ((int) sc_1) {
+			if (b <= 15L && b >= 0L){
+				switch ((int) b) {
 					
 					case 0:case 1:{
 						o = 4294967295L;
