@@ -122,8 +122,8 @@ throw new TooDeepRecursionException();
 AL4_system.Recursion_counter ++;
 Ref_obj Prog_rect = C_Geometry.St_rect.New ();
 Ref_obj Mouse = C_Geometry.St_point.New ();
-long tmp1 = 0L;
-long tmp2 = 0L;
+long old_from = 0L;
+long old_to = 0L;
 try {
 AL4_object.Object_assign_hard(ref Prog_rect, ((C_Progress)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Progress_1.Obj)).Do.M_Bounds().Obj);
 Prog_rect.Ref_dec_hard();
@@ -136,24 +136,24 @@ if(C_Geometry.M_Contains(Prog_rect, Mouse)) {
 // Only senders whose alias starts with "LABEL_" start a drag; the prefix is checked by first
 // character, then by substring.
 if("".Equals("LABEL_") || AL4_system.Single_symbol("LABEL_", 0L).Equals(AL4_system.Single_symbol(THIS.Do.M_sender_alias(), 0L)) && AL4_system.CompareSubstrWithStr(THIS.Do.M_sender_alias(), 0L, ((int)(((long)("LABEL_".Length - 1)))), "LABEL_") == 0) {
-int tmp3 = -1;
-string tmp4 = THIS.Do.M_sender_alias();
-char tmp5 = (tmp4 + '\0') [0]; if(tmp5 == 'L') {
-if(tmp4 == "LABEL_X_OFFSET") {
-tmp3 = 0;
-} else if(tmp4 == "LABEL_Y_OFFSET") {
-tmp3 = 1;
-} else if(tmp4 == "LABEL_VALUE") {
-tmp3 = 2;
-} else if(tmp4 == "LABEL_SHIFT") {
-tmp3 = 3;
-} else if(tmp4 == "LABEL_VIEW_TRANSPARENT") {
-tmp3 = 4;
-} else if(tmp4 == "LABEL_MULTIPLIER") {
-tmp3 = 5;
+int label_case = -1;
+string alias = THIS.Do.M_sender_alias();
+char first_symbol = (alias + '\0') [0]; if(first_symbol == 'L') {
+if(alias == "LABEL_X_OFFSET") {
+label_case = 0;
+} else if(alias == "LABEL_Y_OFFSET") {
+label_case = 1;
+} else if(alias == "LABEL_VALUE") {
+label_case = 2;
+} else if(alias == "LABEL_SHIFT") {
+label_case = 3;
+} else if(alias == "LABEL_VIEW_TRANSPARENT") {
+label_case = 4;
+} else if(alias == "LABEL_MULTIPLIER") {
+label_case = 5;
 }
 }
-switch(tmp3) {
+switch(label_case) {
 case 0: {
  AL4_object.Object_assign_hard(ref ((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_editing, ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_X_offset.Obj);
 ((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_fr = 0L;
@@ -166,10 +166,10 @@ if(AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing
 ((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_fr = -10L;
 ((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_to = 10L;
 } else if(AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing.Obj)).Do.M_Text()) < 0) {
-tmp1 = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr;
-tmp2 = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to;
-((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_fr = -tmp2;
-((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_to = -tmp1;
+old_from = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr;
+old_to = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to;
+((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_fr = -old_to;
+((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_to = -old_from;
 }
 break;}
 case 1: {
@@ -183,10 +183,10 @@ if(AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing
 ((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_fr = -10L;
 ((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_to = 10L;
 } else if(AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing.Obj)).Do.M_Text()) < 0) {
-tmp1 = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr;
-tmp2 = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to;
-((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_fr = -tmp2;
-((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_to = -tmp1;
+old_from = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr;
+old_to = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to;
+((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_fr = -old_to;
+((C_Stamp_parameters)(THIS.hard_link.Obj.write)).F_edit_to = -old_from;
 }
 break;}
 case 2: {
@@ -250,7 +250,7 @@ Ref_obj Parent_rect = C_Geometry.St_rect.New ();
 double Ch = 0;
 Ref_obj Act_pos = C_Geometry.St_point.New ();
 Ref_obj Bnd = C_Geometry.St_rect.New ();
-double tmp1 = 0;
+double new_value = 0;
 try {
 // Nothing is adjusted unless a label press selected a field; F_editing is none otherwise.
 if(!AL4_system.Is_none(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing)) {
@@ -267,13 +267,13 @@ Bnd.Ref_dec_hard();
 Ch = AL4_system.Safe_div(((C_Geometry.St_point)(Act_pos.Obj)).f_X - ((C_Geometry.St_point)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_mouse_down.Obj)).f_X, C_Geometry.M_Right(Bnd));
 // New value = base + Ch * span, clamped below. Example: base 20, span 0..40, drag covering half
 // the divisor gives 20 + 0.5 * 40 = 40.
-tmp1 = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_base + Ch * (((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to - ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr);
-if(tmp1 < ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr) {
-tmp1 = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr;
-} else if(tmp1 > ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to) {
-tmp1 = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to;
+new_value = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_base + Ch * (((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to - ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr);
+if(new_value < ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr) {
+new_value = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_fr;
+} else if(new_value > ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to) {
+new_value = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_edit_to;
 }
-((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing.Obj)).Do.M_Set_text(AL4_system.Str((double)(long)(Math.Truncate(tmp1))));
+((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_editing.Obj)).Do.M_Set_text(AL4_system.Str((double)(long)(Math.Truncate(new_value))));
 }
 base.M_mouse_move();
 }
@@ -321,18 +321,18 @@ throw new TooDeepRecursionException();
 AL4_system.Recursion_counter ++;
 bool result_ = false;
 try {
-int tmp1 = -1;
-string tmp2 = THIS.Do.M_sender_alias();
-switch(tmp2 + '\0') {
+int alias_case = -1;
+string alias = THIS.Do.M_sender_alias();
+switch(alias + '\0') {
 // Both controls are disabled while the satellite parameters report locked images.
 case "INC_DEC_SHIFT\0": case "COPY_BITMAP\0": {
- tmp1 = 0;
+ alias_case = 0;
 break;}
 case "USE_FILE\0": {
- tmp1 = 1;
+ alias_case = 1;
 break;}
 }
-switch(tmp1) {
+switch(alias_case) {
 case 0: 
 result_ = ((C_Satellite_param)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Satellite_param.Obj)).F_Locked_images;
 break;
@@ -371,18 +371,18 @@ throw new TooDeepRecursionException();
 }
 AL4_system.Recursion_counter ++;
 string result_ = "";
-int tmp1 = -1;
+int alias_case = -1;
 try {
 // A non-empty current hint, such as the command list, takes priority over per-control hints.
 if(!"".Equals(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_hint_cur)) {
 result_ = ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_hint_cur;
 return result_;
 }
-string tmp2 = ((C_Control)(X_c.Obj)).F_Alias;
-char tmp3 = (tmp2 + '\0') [0]; if(tmp3 == 'C' && tmp2 == "COPY_BITMAP") {
-tmp1 = 0;
+string alias = ((C_Control)(X_c.Obj)).F_Alias;
+char first_symbol = (alias + '\0') [0]; if(first_symbol == 'C' && alias == "COPY_BITMAP") {
+alias_case = 0;
 }
-switch(tmp1) {
+switch(alias_case) {
 case 0: 
 // COPY_BITMAP has its own localized hint; every other control shares the next entry.
 result_ = AL4_system.Localize_str[11 + C_Stamp_parameters.First_localize_item_C_Stamp_parameters];
@@ -411,14 +411,14 @@ throw new TooDeepRecursionException();
 }
 AL4_system.Recursion_counter ++;
 try {
-int tmp1 = -1;
-string tmp2 = THIS.Do.M_sender_alias();
+int alias_case = -1;
+string alias = THIS.Do.M_sender_alias();
 // Only transparency edits repaint the main paint box, since the preview alpha depends on that
 // field.
-char tmp3 = (tmp2 + '\0') [0]; if(tmp3 == 'T' && tmp2 == "TRANSPARENCY_PERCENTS") {
-tmp1 = 0;
+char first_symbol = (alias + '\0') [0]; if(first_symbol == 'T' && alias == "TRANSPARENCY_PERCENTS") {
+alias_case = 0;
 }
-if(tmp1 == 0) {
+if(alias_case == 0) {
 ((C_Paintbox)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_PBox.Obj)).Do.M_Invalidate_all ();
 }
 }
