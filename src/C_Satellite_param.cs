@@ -371,7 +371,7 @@ AL4_object.Object_assign_hard(ref L_strm,C_File_stream.M_Read_file_stream(X_Path
 // The hard reference from Object_assign_hard is dropped right after the assignment, following the
 // same pattern used for every assignment in this file; the finally block releases L_strm again.
 L_strm.Ref_dec_hard();
-    L_dAB.Delete_range(0,2147483647);
+    L_dAB.Delete_range(0,int.MaxValue);
     // 65536 is the block size. The loop count below and this allocation must stay equal, or the
     // last part of the file would be skipped or read twice.
     L_dAB.Allocate((int)(65536));
@@ -422,7 +422,7 @@ long L_loop_end_250 = 0;long L_i = 0;
 try{
 AL4_object.Object_assign_hard(ref L_strm,C_File_stream.M_Read_file_stream(X_Path).Obj);
 L_strm.Ref_dec_hard();
-    L_dAB.Delete_range(0,2147483647);
+    L_dAB.Delete_range(0,int.MaxValue);
     L_dAB.Allocate((int)(65536));
     Result=0;
     AL4_object.Object_assign_hard(ref L_siz,((C_File_stream)(L_strm.Obj)).Do.M_Size().Obj);
@@ -535,7 +535,7 @@ string L_upper = "";
 try{
 AL4_object.Object_assign_hard(ref L_strm,C_File_stream.M_Read_file_stream(X_Path).Obj);
 L_strm.Ref_dec_hard();
-    L_buffer.Delete_range(0,2147483647);
+    L_buffer.Delete_range(0,int.MaxValue);
     ((C_File_stream)(L_strm.Obj)).Do.M_Load_bytes(L_buffer,20);
     ((C_File_stream)(L_strm.Obj)).Do.M_Close();
     // Upper-casing lets the search match markers whatever their letter case.

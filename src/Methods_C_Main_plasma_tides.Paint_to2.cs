@@ -102,7 +102,7 @@ LV_scale = G.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main
 if (((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Enable_filtering)
 {
 // Empties the filter list so that only the satellite numbers parsed from the filter text remain.
-LV_filter.Delete_range(0, 2147483647L);
+LV_filter.Delete_range(0, int.MaxValue);
 THIS.Do.M_Get_filters(LV_filter, ((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Filter_sat.Obj).Do.M_Text());
 }
 // A non-empty filter draws only the satellite numbers it lists. Putting one entry in it therefore
@@ -381,7 +381,7 @@ LV_scale = G.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main
 ((C_Canvas)(X_C.Obj)).Do.M_Offset(G.Safe_div(-((C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_View_size.Obj).f_X, 2d), G.Safe_div(-((C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_View_size.Obj).f_Y, 2d));
 ((C_Canvas)(X_C.Obj)).Do.M_Offset(G.Safe_div(((C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_View_size.Obj).f_X * ((C_Main_plasma_tides)THIS.hard_link.Obj).F_ShiftX, 100d), G.Safe_div(((C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_View_size.Obj).f_Y * ((C_Main_plasma_tides)THIS.hard_link.Obj).F_ShiftY, 100d));
 }
-LV_num.Delete_range(0, 2147483647L);
+LV_num.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(LV_num, ((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Edit_line_w.Obj).Do.M_Text(), " ");
 // The second space-separated token of the line width field is the hue shift for the repeated arms.
 // It defaults to 30 when missing or 0.
@@ -461,7 +461,7 @@ if (LV_filter.Count > 0 && LV_filter.IndexOf(AL4.AL4_system.Str((double)(LV_m + 
 {
 continue;
 }
-LV_filter_speed.Delete_range(0, 2147483647L);
+LV_filter_speed.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(LV_filter_speed, ((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Eccentricity.Obj).Do.M_Text(), " ");
 // Tokens from the eccentricity field apply only to the current satellite. Other satellites get an
 // empty list, so their orbit is requested with a zero count.

@@ -299,7 +299,7 @@ public virtual void M_Get_filters(   AL4.ArrayStr X_Filt,   string X_From  ){
 		}//*if
 		if( "-".Length > 0 && X_Filt.get_str((int)(X_f)).IndexOf("-") >= 0 )
 		{ // range filter
-		X_spl.Delete_range( 0, 2147483647);
+		X_spl.Delete_range( 0, int.MaxValue);
 		C_String_functions.M_Split( X_spl, X_Filt.get_str((int)(X_f)), "-" );
 		// A range end that is not a number (Int gives 0) is resolved as a satellite name; an end
 		// that Int reads as 0 is looked up by name too.

@@ -1037,7 +1037,7 @@ public partial class Methods_C_Satellite_param: Methods_C_Form_common
       ((C_Dialog_file)((C_Satellite_param)THIS.hard_link.Obj).F_Dialog_file_save.Obj.write).F_Filename = ((C_Dialog_file)((C_Satellite_param)THIS.hard_link.Obj).F_Dialog_load.Obj).F_Filename;
       ((C_In_file_config)l_cfg.Obj.write).F_Section = "";
     // The subkey sections are listed and renamed so that they can be read back by number.
-    l_lst.Delete_range(0, 2147483647L);
+    l_lst.Delete_range(0, int.MaxValue);
       ((C_In_file_config)l_cfg.Obj).Do.M_List_subkeys(l_lst);
       for(l_ix_nxn = 1; l_ix_nxn <= l_lst.Count; l_ix_nxn += 1) {
          l_lst.set_str((int)(l_ix_nxn - 1), AL4_system.Str((double)l_ix_nxn));
@@ -1161,7 +1161,7 @@ public partial class Methods_C_Satellite_param: Methods_C_Form_common
     THIS.Do.M_Provide_stamp_param();
     ((C_Satellite_param)THIS.hard_link.Obj).F_Commands_s.Clear();
       // Commands are read as Command0, Command1 and so on, until the first empty one.
-      for(l_ix_nxn = 0; l_ix_nxn < 2147483647L; l_ix_nxn += 1)
+      for(l_ix_nxn = 0; l_ix_nxn < int.MaxValue; l_ix_nxn += 1)
       {
        l_command = ((C_In_file_config)l_cfg.Obj).Do.M_Str("Command" + AL4_system.Str((double)l_ix_nxn));
         if("".Equals(l_command)) { break; }

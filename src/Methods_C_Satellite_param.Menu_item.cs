@@ -1139,7 +1139,7 @@ namespace EvviTor
                 }
                 // The index is read before deletion, because the combo is rebuilt afterwards.
                 Lo_current = ((C_Combo)(((C_Satellite_param)(THIS.hard_link.Obj)).F_Satellite_num.Obj)).Do.M_Current();
-                Lo_strings.Delete_range(0, 2147483647);
+                Lo_strings.Delete_range(0, int.MaxValue);
                 ((C_Satellite_param)(THIS.hard_link.Obj)).F_All_satellites.Del_struc((int)(Lo_current));
                 Lo_strings.Clear();
                 Lo_j1 = 0;
@@ -1233,7 +1233,7 @@ namespace EvviTor
                 AL4.AL4_object.Object_assign_hard(ref Lo_St_Config, C_Config.M_New_read_config("PlasmaTides", (int)(0), "sizes").Obj);
                 Lo_St_Config.Ref_dec_hard();
                 // Clears any fields left over before splitting the chosen history entry.
-                Lo_menu_params.Delete_range(0, 2147483647);
+                Lo_menu_params.Delete_range(0, int.MaxValue);
                 // "POS_n" reads entry n. Fields are in the order written by SAVE_POS: 0 left, 1
                 // top, 2 width, 3 height, in pixels.
                 C_String_functions.M_Split(Lo_menu_params, ((C_Config)(Lo_St_Config.Obj)).Do.M_Str("POS_" + C_String_functions.M_After(((C_Satellite_param)(THIS.hard_link.Obj)).F_menu_alias, "_")), " ");

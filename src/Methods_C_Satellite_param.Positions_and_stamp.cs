@@ -32,7 +32,7 @@ for (i++ ; h != i; h++ )
 if (!(((C_Config)(b.Obj)).Do.M_Present("POS_"+AL4_system.Str((double)(d)))))
 {break;}
 // Clears the split buffer so fields from the previous entry never leak into this one.
-e.Delete_range(0, 2147483647);
+e.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(e, ((C_Config)(b.Obj)).Do.M_Str("POS_"+AL4_system.Str((double)(d))), " ");
 // Each value is split on spaces as x, y, width, height; e.g. "10 20 640 480" gives "POS_0:10,20
 // 640 x 480" followed by CR LF.

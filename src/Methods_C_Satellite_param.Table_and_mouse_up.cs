@@ -124,7 +124,7 @@ lines.Add("a");
 lines.Add("q");
 // Fills index with the satellite numbers allowed by the filter text; the numbers are 1-based
 // strings, hence j + 1 below.
-index.Delete_range(0, 2147483647);
+index.Delete_range(0, int.MaxValue);
 ((C_Main_plasma_tides)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Get_filters(index, ((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Filter_sat.Obj).Do.M_Text());
 long last_satellite = ((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1;
 for (j = 0;j <= last_satellite; j++)
@@ -208,33 +208,33 @@ Ref_obj sat = C_Satellite_param.St_satellite_param.New();
 try
 {
 clip = C_Clipboard.M_Text_from_clipboard();
-lines.Delete_range(0, 2147483647);
+lines.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(lines, clip, "\r\n");
-w1.Delete_range(0, 2147483647);
+w1.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(w1, lines.get_str(0), "\t");
 if ("Parameter \\ Satellite" .Equals( w1.get_str(0)) ==  false)
     {
     return ;
     }
-p.Delete_range(0, 2147483647);
+p.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(p, lines.get_str(1), "\t");
-e.Delete_range(0, 2147483647);
+e.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(e, lines.get_str(2), "\t");
-v1.Delete_range(0, 2147483647);
+v1.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(v1, lines.get_str(3), "\t");
-v2.Delete_range(0, 2147483647);
+v2.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(v2, lines.get_str(4), "\t");
-d1.Delete_range(0, 2147483647);
+d1.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(d1, lines.get_str(5), "\t");
-d2.Delete_range(0, 2147483647);
+d2.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(d2, lines.get_str(6), "\t");
-cone.Delete_range(0, 2147483647);
+cone.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(cone, lines.get_str(7), "\t");
-rot.Delete_range(0, 2147483647);
+rot.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(rot, lines.get_str(8), "\t");
-inc.Delete_range(0, 2147483647);
+inc.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(inc, lines.get_str(9), "\t");
-st_angle.Delete_range(0, 2147483647);
+st_angle.Delete_range(0, int.MaxValue);
 C_String_functions.M_Split(st_angle, lines.get_str(10), "\t");
 // F_setting_spiral stays set during the bulk update and is restored afterwards, even if parsing
 // fails partway.

@@ -30,7 +30,7 @@ namespace EvviTor {
     ls_Tmp2 = AL4_system.Safe_div_int(((C_Bitmap_direct) X_bmp.Obj).F_Bpp, 8L);
     // The buffer is emptied first so that Allocate sizes it to exactly one row of F_Row_width
     // bytes.
-    ls_Buffer.Delete_range(0, 2147483647L);
+    ls_Buffer.Delete_range(0, int.MaxValue);
     ls_Buffer.Allocate((int)(((C_Bitmap_direct) X_bmp.Obj).F_Row_width));
     if (!AL4_system.Is_none(((C_Stamp3D) THIS.hard_link.Obj).F_Progress)) {
      ((C_Progress) ((C_Stamp3D) THIS.hard_link.Obj).F_Progress.Obj).Do.M_Set_progress(0.0);

@@ -129,7 +129,7 @@ namespace EvviTor {
 			long D_x = 0;
 			try {
 				D_px = AL4_system.Safe_div_int(((C_Bitmap_direct)X_b.Obj).F_Bpp, 8);
-				D_row.Delete_range(0, 2147483647);
+				D_row.Delete_range(0, int.MaxValue);
 				D_row.Allocate(3);
 				for (D_y = 0; D_y <= ((C_Bitmap_direct)X_b.Obj).F_Height - 1; D_y ++) {
 					// Progress is updated every 10 rows and covers the 70 to 100 band of the bar.
@@ -200,14 +200,14 @@ namespace EvviTor {
 			long D_n = 0;
 			try {
 				D_px = AL4_system.Safe_div_int(((C_Bitmap_direct)X_b.Obj).F_Bpp, 8);
-				D_row_buf_one.Delete_range(0, 2147483647);
+				D_row_buf_one.Delete_range(0, int.MaxValue);
 				D_row_buf_one.Allocate((int)(((C_Bitmap_direct)X_b.Obj).F_Row_width));
 				D_y = 0;
 				// Row D_y takes its content from row D_y - delta, with the index wrapped modulo
 				// Height.
 				D_back_src_pos = D_y - X_delta;
 				//Preserve the first line
-				D_row_buf_two.Delete_range(0, 2147483647);
+				D_row_buf_two.Delete_range(0, int.MaxValue);
 				D_row_buf_two.Allocate((int)(((C_Bitmap_direct)X_b.Obj).F_Row_width));
 				((C_Bitmap_direct)X_b.Obj).Do.M_Lock_rows(0, 1, true);
 				// Row 0 is copied out first because the cyclic chain of copies ends by writing
@@ -287,7 +287,7 @@ namespace EvviTor {
 
 				AL4_object.Object_assign_hard(ref D_avg_b, D_B_avg.Obj);
 
-				D_av_bitmaps.Delete_range(0, 2147483647);
+				D_av_bitmaps.Delete_range(0, int.MaxValue);
 				// Pictures are collected starting from the current index, so entry 0 of
 				// D_av_bitmaps is the current picture itself. That is why the locking and summing
 				// loops start at 1.

@@ -22,7 +22,7 @@ break;
 }
 X_new_h = C_String_functions.M_Before(X_old_h, ";");
 // The full range clears the parts left from the previous command before splitting this one.
-X_parts.Delete_range(0L, 2147483647L);
+X_parts.Delete_range(0L, int.MaxValue);
 C_String_functions.M_Split(X_parts, X_old_h, ";");
 // CREATE commands show their first four fields; other commands show only the second field.
 if("CREATE".Equals(X_new_h)) {
