@@ -43,41 +43,41 @@ namespace EvviTor {
 				finally {
 					((C_Main_plasma_tides)(((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj.write)).F_No_lines = f_temp_no_lines;
 				}
-				((C_Canvas)((C_Bitmap)X_BMP.Obj).Do.M_Canvas().Obj.write).F_Units = (byte)(1);
+				((C_Canvas)((C_Bitmap)X_BMP.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
 				((C_Canvas)(((C_Bitmap)X_BMP.Obj).Do.M_Canvas().Obj)).Do.M_Reset_transform();
 				((C_Canvas)(((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj)).Do.M_Reset_transform();
 				// This is a staging strip 100 wide and as tall as X_bmp. It carries one band from
 				// the no-lines render to X_bmp.
 				AL4.AL4_object.Object_assign_hard(ref f_BMP, C_Bitmap.M_New_bitmap(100, (((C_Bitmap)X_bmp.Obj)).F_Height, 24).Obj);
 				f_BMP.Ref_dec_hard(null);
-				((C_Canvas)((C_Bitmap)f_BMP.Obj).Do.M_Canvas().Obj.write).F_Units = (byte)(1);
+				((C_Canvas)((C_Bitmap)f_BMP.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
 				// The caller's canvas units are saved here and restored in the finally, so this
 				// method only changes the units of X_bmp for the length of the copy.
 				byte X_old_units = ((C_Canvas)(((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj)).F_Units;
 				try {
-					((C_Canvas)((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj.write).F_Units = (byte)(1);
+					((C_Canvas)((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
 					// If the width is 0 the loop does not run and X_bmp is unchanged.
-					for(f_x = (long)(0);f_x <= (long)((((C_Bitmap)X_bmp.Obj).F_Width - 1));f_x++) {
+					for(f_x = 0;f_x <= ((C_Bitmap)X_bmp.Obj).F_Width - 1;f_x++) {
 						// Drawing the full render at -x puts its columns x..x+99 into the 100-wide
 						// strip at 0.
 						f_dst = -f_x;
 						AL4.AL4_object.Object_assign_hard(ref f_point_source, C_Geometry.St_point.New().Obj);
-						((C_Geometry.St_point)f_point_source.Obj.write).f_X = (double)(f_dst);
-						((C_Geometry.St_point)f_point_source.Obj.write).f_Y = (double)(0);
+						((C_Geometry.St_point)f_point_source.Obj.write).f_X = f_dst;
+						((C_Geometry.St_point)f_point_source.Obj.write).f_Y = 0;
 						((C_Bitmap)X_BMP.Obj).Do.M_Draw(((C_Bitmap)f_BMP.Obj).Do.M_Canvas(), f_point_source);
 						// Drawing the strip back at +x places it over the same columns of X_bmp.
 						f_src = f_x;
 						AL4.AL4_object.Object_assign_hard(ref f_point_dest, C_Geometry.St_point.New().Obj);
-						((C_Geometry.St_point)f_point_dest.Obj.write).f_X = (double)(f_src);
-						((C_Geometry.St_point)f_point_dest.Obj.write).f_Y = (double)(0);
+						((C_Geometry.St_point)f_point_dest.Obj.write).f_X = f_src;
+						((C_Geometry.St_point)f_point_dest.Obj.write).f_Y = 0;
 						((C_Bitmap)f_BMP.Obj).Do.M_Draw(((C_Bitmap)X_bmp.Obj).Do.M_Canvas(), f_point_dest);
 						// Together with the loop's own increment, this makes a step of 200 per
 						// pass. For example, with width 450, strips start at x = 0, 200 and 400.
-						f_x += Math.Max((int)(0),(int)(200 - 1))/*AL4ide_bug_translating_step_for*/;
+						f_x += 200 - 1;
 					}
 				}
 				finally {
-					((C_Canvas)((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj.write).F_Units = (byte)(X_old_units);
+					((C_Canvas)((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj.write).F_Units = X_old_units;
 				}
 			}
 			finally {
@@ -113,9 +113,9 @@ namespace EvviTor {
 				AL4.AL4_object.Object_assign_hard(ref X_bmp_dst, C_Bitmap.M_New_bitmap((((C_Bitmap)X_bmp.Obj)).F_Width, AL4.AL4_system.Safe_div_int((((C_Bitmap)X_bmp.Obj)).F_Height * 2 * 101, 100), 24).Obj);
 				// X_bmp_dst is returned to the caller, so the finally does not release it.
 				X_bmp_dst.Ref_dec_hard(null);
-				((C_Canvas)((C_Bitmap)X_bmp_dst.Obj).Do.M_Canvas().Obj.write).F_Background = (long)(4294967295);
+				((C_Canvas)((C_Bitmap)X_bmp_dst.Obj).Do.M_Canvas().Obj.write).F_Background = 4294967295L;
 				((C_Canvas)(((C_Bitmap)X_bmp_dst.Obj).Do.M_Canvas().Obj)).Do.M_Erase();
-				((C_Canvas)((C_Bitmap)X_bmp_dst.Obj).Do.M_Canvas().Obj.write).F_Units = (byte)(1);
+				((C_Canvas)((C_Bitmap)X_bmp_dst.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
 				// The no-lines render is H*201/200 tall, for example 502 for H = 500. Only its
 				// first H rows are copied out.
 				AL4.AL4_object.Object_assign_hard(ref X_bmp_tmp, C_Bitmap.M_New_bitmap((((C_Bitmap)X_bmp.Obj)).F_Width, AL4.AL4_system.Safe_div_int((((C_Bitmap)X_bmp.Obj)).F_Height * 201, 200), 24).Obj);
@@ -128,57 +128,57 @@ namespace EvviTor {
 				finally {
 					((C_Main_plasma_tides)(((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj.write)).F_No_lines = f_temp_no_lines;
 				}
-				((C_Canvas)((C_Bitmap)X_bmp_tmp.Obj).Do.M_Canvas().Obj.write).F_Units = (byte)(1);
+				((C_Canvas)((C_Bitmap)X_bmp_tmp.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
 				((C_Canvas)(((C_Bitmap)X_bmp_tmp.Obj).Do.M_Canvas().Obj)).Do.M_Reset_transform();
 				((C_Canvas)(((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj)).Do.M_Reset_transform();
 				// This is a staging band as wide as X_bmp and 100 rows tall. It is reused for both
 				// copies in each pass.
 				AL4.AL4_object.Object_assign_hard(ref f_bmp_row, C_Bitmap.M_New_bitmap((((C_Bitmap)X_bmp.Obj)).F_Width, 100, 24).Obj);
 				f_bmp_row.Ref_dec_hard(null);
-				((C_Canvas)((C_Bitmap)f_bmp_row.Obj).Do.M_Canvas().Obj.write).F_Units = (byte)(1);
+				((C_Canvas)((C_Bitmap)f_bmp_row.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
 				// The units of X_bmp are saved here and restored in the finally. The other
 				// canvases are local to this method.
 				byte X_old_units = ((C_Canvas)(((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj)).F_Units;
 				try {
-					((C_Canvas)((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj.write).F_Units = (byte)(1);
+					((C_Canvas)((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
 					// If the height is 0 nothing is copied, and a blank destination of height 0 is
 					// returned.
-					for(f_y = (long)(0);f_y <= (long)((((C_Bitmap)X_bmp.Obj).F_Height - 1));f_y++) {
+					for(f_y = 0;f_y <= ((C_Bitmap)X_bmp.Obj).F_Height - 1;f_y++) {
 						// Drawing at -y moves original rows y..y+99 to the top of the band.
 						f_src2 = -f_y;
 						AL4.AL4_object.Object_assign_hard(ref f_point_source, C_Geometry.St_point.New().Obj);
-						((C_Geometry.St_point)f_point_source.Obj.write).f_X = (double)(0);
-						((C_Geometry.St_point)f_point_source.Obj.write).f_Y = (double)(f_src2);
+						((C_Geometry.St_point)f_point_source.Obj.write).f_X = 0;
+						((C_Geometry.St_point)f_point_source.Obj.write).f_Y = f_src2;
 						((C_Bitmap)X_bmp.Obj).Do.M_Draw(((C_Bitmap)f_bmp_row.Obj).Do.M_Canvas(), f_point_source);
 						// The band with lines goes to y*201/100. For y = 0, 100 and 200 that is 0,
 						// 201 and 402, so each pair of bands takes 201 rows.
 						f_dst2 = AL4.AL4_system.Safe_div_int(f_y * 201, 100);
 						AL4.AL4_object.Object_assign_hard(ref f_point_dest, C_Geometry.St_point.New().Obj);
-						((C_Geometry.St_point)f_point_dest.Obj.write).f_X = (double)(0);
-						((C_Geometry.St_point)f_point_dest.Obj.write).f_Y = (double)(f_dst2);
+						((C_Geometry.St_point)f_point_dest.Obj.write).f_X = 0;
+						((C_Geometry.St_point)f_point_dest.Obj.write).f_Y = f_dst2;
 						((C_Bitmap)f_bmp_row.Obj).Do.M_Draw(((C_Bitmap)X_bmp_dst.Obj).Do.M_Canvas(), f_point_dest);
 						// The matching rows of the no-lines render fill the same band for the
 						// second copy.
 						f_dst = -f_y;
 						AL4.AL4_object.Object_assign_hard(ref f_point_source2, C_Geometry.St_point.New().Obj);
-						((C_Geometry.St_point)f_point_source2.Obj.write).f_X = (double)(0);
-						((C_Geometry.St_point)f_point_source2.Obj.write).f_Y = (double)(f_dst);
+						((C_Geometry.St_point)f_point_source2.Obj.write).f_X = 0;
+						((C_Geometry.St_point)f_point_source2.Obj.write).f_Y = f_dst;
 						((C_Bitmap)X_bmp_tmp.Obj).Do.M_Draw(((C_Bitmap)f_bmp_row.Obj).Do.M_Canvas(), f_point_source2);
 						// The no-lines band sits 100 rows below its band with lines. For y = 100
 						// it goes to 301. For H = 500 the last one ends at row 904+99 = 1003,
 						// inside 1010.
 						f_src = AL4.AL4_system.Safe_div_int(f_y * 201, 100) + 100;
 						AL4.AL4_object.Object_assign_hard(ref f_point_dest2, C_Geometry.St_point.New().Obj);
-						((C_Geometry.St_point)f_point_dest2.Obj.write).f_X = (double)(0);
-						((C_Geometry.St_point)f_point_dest2.Obj.write).f_Y = (double)(f_src);
+						((C_Geometry.St_point)f_point_dest2.Obj.write).f_X = 0;
+						((C_Geometry.St_point)f_point_dest2.Obj.write).f_Y = f_src;
 						((C_Bitmap)f_bmp_row.Obj).Do.M_Draw(((C_Bitmap)X_bmp_dst.Obj).Do.M_Canvas(), f_point_dest2);
 						// Together with the loop's own increment, this makes a step of 100. The
 						// passes for H = 500 are y = 0, 100, 200, 300 and 400.
-						f_y += Math.Max((int)(0),(int)(100 - 1))/*AL4ide_bug_translating_step_for*/;
+						f_y += 100 - 1;
 					}
 				}
 				finally {
-					((C_Canvas)((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj.write).F_Units = (byte)(X_old_units);
+					((C_Canvas)((C_Bitmap)X_bmp.Obj).Do.M_Canvas().Obj.write).F_Units = X_old_units;
 				}
 				// The temporary render, the band and the points are released by the finally. Only
 				// the destination bitmap leaves the method.
@@ -220,7 +220,7 @@ namespace EvviTor {
 			try {
 				// An empty satellite list gives no trail, because all renders then differ only in
 				// what the shifts leave unchanged.
-				for(f_i = (long)(0);f_i <= (long)((((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1));f_i++) {
+				for(f_i = 0;f_i <= ((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1;f_i++) {
 					f_all_satellites_original.Add(((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int32)(f_i)).Obj).Clone().Obj).Clone());
 				}
 				f_draw_nodes = true;
@@ -241,17 +241,17 @@ namespace EvviTor {
 				// transparent.
 				AL4.AL4_object.Object_assign_hard(ref f_bmp_direct_line_blank, C_Bitmap_direct.M_New_bitmap_direct((((C_Bitmap)X_bmp.Obj)).F_Width, (((C_Bitmap)X_bmp.Obj)).F_Height, 32).Obj);
 				f_bmp_direct_line_blank.Ref_dec_hard(null);
-				((C_Canvas)((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Canvas().Obj.write).F_Background = (long)(4278190080);
+				((C_Canvas)((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Canvas().Obj.write).F_Background = 4278190080L;
 				((C_Canvas)(((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Canvas().Obj)).Do.M_Erase();
 				// The caller's F_Transp is restored in the finally, so the per-frame changes to it
 				// never outlive this call.
 				long f_old_transparency = ((C_Satellite_param)THIS.hard_link.Obj).F_Transp;
 				try {
 					((C_Satellite_param)THIS.hard_link.Obj.write).F_Transp = X_transparency;
-					for(f_IY = (long)(0);f_IY <= (long)((((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).F_Height - 1));f_IY++) {
-						((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-						f_I4 = (long)(0);
-						for(f_Ix4 = (long)(0);f_Ix4 <= (long)((((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).F_Width - 1));f_Ix4++) {
+					for(f_IY = 0;f_IY <= ((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).F_Height - 1;f_IY++) {
+						((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Lock_rows(f_IY, 1, true);
+						f_I4 = 0;
+						for(f_Ix4 = 0;f_Ix4 <= ((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).F_Width - 1;f_Ix4++) {
 							// Only pixels whose first three bytes are equal and zero qualify.
 							// Other pixels keep byte 3.
 							if(((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).F_Pixels.get_byte((int32)(f_I4)) == (byte)(((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).F_Pixels.get_byte((int32)(f_I4 + 1)))) {
@@ -269,32 +269,32 @@ namespace EvviTor {
 					}
 					AL4.AL4_object.Object_assign_hard(ref f_bmp_direct_during_move, C_Bitmap_direct.M_New_bitmap_direct((((C_Bitmap)X_bmp.Obj)).F_Width, (((C_Bitmap)X_bmp.Obj)).F_Height, 32).Obj);
 					f_bmp_direct_during_move.Ref_dec_hard(null);
-					((C_Canvas)((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Canvas().Obj.write).F_Background = (long)(4278190080);
+					((C_Canvas)((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Canvas().Obj.write).F_Background = 4278190080L;
 					// This is the reference render of the starting state, made once with the
 					// current F_No_lines setting. Every frame is compared against it.
 					AL4.AL4_object.Object_assign_hard(ref f_bmp_direct_estimated_move, C_Bitmap_direct.M_New_bitmap_direct((((C_Bitmap)X_bmp.Obj)).F_Width, (((C_Bitmap)X_bmp.Obj)).F_Height, 32).Obj);
 					f_bmp_direct_estimated_move.Ref_dec_hard(null);
-					((C_Canvas)((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).Do.M_Canvas().Obj.write).F_Background = (long)(4278190080);
+					((C_Canvas)((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).Do.M_Canvas().Obj.write).F_Background = 4278190080L;
 					((C_Main_plasma_tides)(((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj)).Do.M_Paint_to(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).Do.M_Canvas(), f_draw_nodes);
 					// The position is incremented before it is used, so frames 1..10 use 2.7, 3.7
 					// … 11.7.
 					f_position = 1.7;
-					for(f_frame = (long)(1);f_frame <= (long)(10);f_frame++) {
-						((C_Progress)(((C_Satellite_param)THIS.hard_link.Obj).F_Progress_long.Obj)).Do.M_Set_progress((double)(f_frame * 10));
-						((C_Long_operation)THIS.Do.M_Long_operation().Obj).Do.M_Indicate((bool)(true));
+					for(f_frame = 1;f_frame <= 10;f_frame++) {
+						((C_Progress)(((C_Satellite_param)THIS.hard_link.Obj).F_Progress_long.Obj)).Do.M_Set_progress(f_frame * 10);
+						((C_Long_operation)THIS.Do.M_Long_operation().Obj).Do.M_Indicate(true);
 						// The progress bar runs from 10 to 100 across the frames.
 						f_position += 1;
-						if(X_direction != (int)(0)) {
+						if(X_direction != 0) {
 							((C_Canvas)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Canvas().Obj)).Do.M_Erase();
 							((C_Main_plasma_tides)(((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj)).Do.M_Paint_to(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Canvas(), f_draw_nodes);
 							// Only the trail layer is unlocked with true. The two compared renders
 							// are only read.
-							for(f_IY = (long)(0);f_IY <= (long)((((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Height - 1));f_IY++) {
-								((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-								((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-								((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-								f_I4 = (long)(0);
-								for(f_Ix4 = (long)(0);f_Ix4 <= (long)((((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Width - 1));f_Ix4++) {
+							for(f_IY = 0;f_IY <= ((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Height - 1;f_IY++) {
+								((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).Do.M_Lock_rows(f_IY, 1, true);
+								((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Lock_rows(f_IY, 1, true);
+								((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Lock_rows(f_IY, 1, true);
+								f_I4 = 0;
+								for(f_Ix4 = 0;f_Ix4 <= ((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Width - 1;f_Ix4++) {
 									// A pixel counts as moved if any of its first three bytes
 									// differs from the reference.
 									if((unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4)))) != (byte)(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).F_Pixels.get_byte((int32)(f_I4)))) || (unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 1)))) != (byte)(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 1)))) || (unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 2)))) != (byte)(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 2))))) {
@@ -316,10 +316,10 @@ namespace EvviTor {
 								((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Unlock(true);
 							}
 						}
-						if(X_direction != (int)(0)) {
+						if(X_direction != 0) {
 							// The shift adds up across frames, because each frame adds
 							// 2000*X_direction to the value already shifted.
-							for(f_i = (long)(0);f_i <= (long)((((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1));f_i++) {
+							for(f_i = 0;f_i <= ((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1;f_i++) {
 								((C_Satellite_param.St_satellite_param)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int32)(f_i)).Obj.write).f_Activity = (double)(((C_Satellite_param.St_satellite_param)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int32)(f_i)).Obj).f_Activity + 2000 * X_direction);
 								((C_Satellite_param)THIS.hard_link.Obj.write).F_All_satellites.set_obj((int32)(f_i), ((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int32)(f_i)).Obj).Clone().Obj).Clone());
 							}
@@ -328,18 +328,18 @@ namespace EvviTor {
 							// With direction 0 each frame is set from the saved originals. Frame 1
 							// uses original - 2000*2.7 = original - 5400, and the second pass
 							// below uses original + 5400.
-							for(f_i = (long)(0);f_i <= (long)((((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1));f_i++) {
+							for(f_i = 0;f_i <= ((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1;f_i++) {
 								((C_Satellite_param.St_satellite_param)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int32)(f_i)).Obj.write).f_Activity = (double)(((C_Satellite_param.St_satellite_param)f_all_satellites_original.get_obj((int32)(f_i)).Obj).f_Activity - 2000 * f_position);
 								((C_Satellite_param)THIS.hard_link.Obj.write).F_All_satellites.set_obj((int32)(f_i), ((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int32)(f_i)).Obj).Clone().Obj).Clone());
 							}
 							((C_Canvas)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Canvas().Obj)).Do.M_Erase();
 							((C_Main_plasma_tides)(((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj)).Do.M_Paint_to(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Canvas(), f_draw_nodes);
-							for(f_IY = (long)(0);f_IY <= (long)((((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Height - 1));f_IY++) {
-								((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-								((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-								((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-								f_I4 = (long)(0);
-								for(f_Ix4 = (long)(0);f_Ix4 <= (long)((((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Width - 1));f_Ix4++) {
+							for(f_IY = 0;f_IY <= ((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Height - 1;f_IY++) {
+								((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).Do.M_Lock_rows(f_IY, 1, true);
+								((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Lock_rows(f_IY, 1, true);
+								((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Lock_rows(f_IY, 1, true);
+								f_I4 = 0;
+								for(f_Ix4 = 0;f_Ix4 <= ((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Width - 1;f_Ix4++) {
 									if((unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4)))) != (byte)(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).F_Pixels.get_byte((int32)(f_I4)))) || (unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 1)))) != (byte)(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 1)))) || (unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 2)))) != (byte)(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 2))))) {
 										if(unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4)))) >= (byte)(10) || unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 1)))) >= (byte)(10) || unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 2)))) >= (byte)(10)) {
 											((C_Bitmap_direct)f_bmp_direct_line_blank.Obj.write).F_Pixels.set_byte((int32)(f_I4), (byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4))));
@@ -356,18 +356,18 @@ namespace EvviTor {
 							}
 							// The mirror pass at +2000*position, compared against the same
 							// reference as the minus pass.
-							for(f_i = (long)(0);f_i <= (long)((((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1));f_i++) {
+							for(f_i = 0;f_i <= ((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.Count - 1;f_i++) {
 								((C_Satellite_param.St_satellite_param)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int32)(f_i)).Obj.write).f_Activity = (double)(((C_Satellite_param.St_satellite_param)f_all_satellites_original.get_obj((int32)(f_i)).Obj).f_Activity + 2000 * f_position);
 								((C_Satellite_param)THIS.hard_link.Obj.write).F_All_satellites.set_obj((int32)(f_i), ((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int32)(f_i)).Obj).Clone().Obj).Clone());
 							}
 							((C_Canvas)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Canvas().Obj)).Do.M_Erase();
 							((C_Main_plasma_tides)(((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj)).Do.M_Paint_to(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Canvas(), f_draw_nodes);
-							for(f_IY = (long)(0);f_IY <= (long)((((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Height - 1));f_IY++) {
-								((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-								((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-								((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Lock_rows((long)(f_IY), (long)(1), (bool)(true));
-								f_I4 = (long)(0);
-								for(f_Ix4 = (long)(0);f_Ix4 <= (long)((((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Width - 1));f_Ix4++) {
+							for(f_IY = 0;f_IY <= ((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Height - 1;f_IY++) {
+								((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).Do.M_Lock_rows(f_IY, 1, true);
+								((C_Bitmap_direct)f_bmp_direct_during_move.Obj).Do.M_Lock_rows(f_IY, 1, true);
+								((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Lock_rows(f_IY, 1, true);
+								f_I4 = 0;
+								for(f_Ix4 = 0;f_Ix4 <= ((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Width - 1;f_Ix4++) {
 									if((unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4)))) != (byte)(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).F_Pixels.get_byte((int32)(f_I4)))) || (unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 1)))) != (byte)(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 1)))) || (unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 2)))) != (byte)(((C_Bitmap_direct)f_bmp_direct_estimated_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 2))))) {
 										if(unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4)))) >= (byte)(10) || unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 1)))) >= (byte)(10) || unchecked((byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4 + 2)))) >= (byte)(10)) {
 											((C_Bitmap_direct)f_bmp_direct_line_blank.Obj.write).F_Pixels.set_byte((int32)(f_I4), (byte)(((C_Bitmap_direct)f_bmp_direct_during_move.Obj).F_Pixels.get_byte((int32)(f_I4))));
@@ -386,7 +386,7 @@ namespace EvviTor {
 						((C_Satellite_param)THIS.hard_link.Obj.write).F_Transp = (long)(((C_Satellite_param)THIS.hard_link.Obj).F_Transp + X_delta_tr);
 						// This stops early once F_Transp reaches 60 when rising or drops below 10
 						// when falling. With X_delta_tr equal to 0 all 10 frames run.
-						if((((X_delta_tr > (int)(0)) && (((C_Satellite_param)THIS.hard_link.Obj).F_Transp >= 60)) || ((X_delta_tr < (int)(0)) && (((C_Satellite_param)THIS.hard_link.Obj).F_Transp < 10)))) {
+						if((((X_delta_tr > 0) && (((C_Satellite_param)THIS.hard_link.Obj).F_Transp >= 60)) || ((X_delta_tr < 0) && (((C_Satellite_param)THIS.hard_link.Obj).F_Transp < 10)))) {
 							break;
 						}
 					}
@@ -394,18 +394,18 @@ namespace EvviTor {
 					// The trail layer is drawn over the base image at 0,0 after the base canvas
 					// transform is reset.
 					AL4.AL4_object.Object_assign_hard(ref f_point_source, C_Geometry.St_point.New().Obj);
-					((C_Geometry.St_point)f_point_source.Obj.write).f_X = (double)(0);
-					((C_Geometry.St_point)f_point_source.Obj.write).f_Y = (double)(0);
+					((C_Geometry.St_point)f_point_source.Obj.write).f_X = 0;
+					((C_Geometry.St_point)f_point_source.Obj.write).f_Y = 0;
 					((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Draw(((C_Bitmap_direct)f_bmp_direct_no_bld.Obj).Do.M_Canvas(), f_point_source);
 					// Writes back copies of the saved satellites, so the later renders see the
 					// activity values from before the shifts.
-					for(f_i = (long)(0);f_i <= (long)((f_all_satellites_original.Count - 1));f_i++) {
+					for(f_i = 0;f_i <= f_all_satellites_original.Count - 1;f_i++) {
 						((C_Satellite_param)THIS.hard_link.Obj.write).F_All_satellites.set_obj((int32)(f_i), ((AL4.Structure_any)((AL4.Structure_any)f_all_satellites_original.get_obj((int32)(f_i)).Obj).Clone().Obj).Clone());
 					}
-					((C_Progress)(((C_Satellite_param)THIS.hard_link.Obj).F_Progress_long.Obj)).Do.M_Set_progress((double)(0));
+					((C_Progress)(((C_Satellite_param)THIS.hard_link.Obj).F_Progress_long.Obj)).Do.M_Set_progress(0);
 				}
 				finally {
-					((C_Satellite_param)THIS.hard_link.Obj.write).F_Transp = (long)(f_old_transparency);
+					((C_Satellite_param)THIS.hard_link.Obj.write).F_Transp = f_old_transparency;
 				}
 				return f_bmp_direct_no_bld;
 			}
