@@ -16,17 +16,17 @@ namespace EvviTor
 		{
 			Ref_obj /* O[std bitmap] */ a_result = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
 			long /* N[1, +inf, 1] */ r_kernel = 0;
-			bool /* B */ ia_write_to_new = false;
-			Ref_obj /* O[std bm_24 3* n*] */ ia_out = C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link;
-			Ref_obj /* O[std bitmap] */ ua_out = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
-			long /* N[0, +inf, 1] */ wa_in_bpp = 0;
-			long /* N[0, +inf, 1] */ za_out_bpp = 0;
-			long /* N[0, +inf, 1] */ nb_y = 0;
-			long /* N[0, +inf, 1] */ fb_offset_in = 0;
-			long /* N[0, +inf, 1] */ pb_x = 0;
-			long /* N[0, +inf, 1] */ hb_average_count = 0;
-			long /* N[0, +inf, 1] */ jb_in_y = 0;
-			long /* N[0, +inf, 1] */ kb_in_x = 0;
+			bool /* B */ in_is_bitmap_24 = false;
+			Ref_obj /* O[std bm_24 3* n*] */ out_24 = C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link;
+			Ref_obj /* O[std bitmap] */ out_bitmap = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
+			long /* N[0, +inf, 1] */ in_bpp = 0;
+			long /* N[0, +inf, 1] */ out_bpp = 0;
+			long /* N[0, +inf, 1] */ y = 0;
+			long /* N[0, +inf, 1] */ in_offset = 0;
+			long /* N[0, +inf, 1] */ x = 0;
+			long /* N[0, +inf, 1] */ average_count = 0;
+			long /* N[0, +inf, 1] */ in_y = 0;
+			long /* N[0, +inf, 1] */ in_x = 0;
 			try
 			{
 				// The radius comes from the multiplier field: its absolute integer value clamped
@@ -36,47 +36,47 @@ namespace EvviTor
 				// Input that is already a C_Bitmap_24 gets a C_Bitmap_24 result and the packed
 				// three-byte path. Any other bitmap gets a plain 24 bpp direct bitmap and the
 				// per-channel path.
-				ia_write_to_new = ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(X_b, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link));
-				if (ia_write_to_new)
+				in_is_bitmap_24 = ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(X_b, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link));
+				if (in_is_bitmap_24)
 				{
 					// The result has the same width and height as the input.
-					AL4.AL4_object.Object_assign_hard(ref ia_out, C_Bitmap_24.M_New_bitmap_24(((C_Bitmap_direct) X_b.Obj).F_Width, ((C_Bitmap_direct) X_b.Obj).F_Height, ((C_Stamp_parameters) THIS.hard_link.Obj).F_Holder).Obj);
-					// Releases the reference from creation once ia_out holds the new bitmap.
+					AL4.AL4_object.Object_assign_hard(ref out_24, C_Bitmap_24.M_New_bitmap_24(((C_Bitmap_direct) X_b.Obj).F_Width, ((C_Bitmap_direct) X_b.Obj).F_Height, ((C_Stamp_parameters) THIS.hard_link.Obj).F_Holder).Obj);
+					// Releases the reference from creation once out_24 holds the new bitmap.
 					// a_result is then assigned from it.
-					ia_out.Ref_dec_hard();
-					AL4.AL4_object.Object_assign_hard(ref a_result, ia_out.Obj);
+					out_24.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref a_result, out_24.Obj);
 				}
 				else
 				{
 					AL4.AL4_object.Object_assign_hard(ref a_result, C_Bitmap_direct.M_New_bitmap_direct(((C_Bitmap_direct) X_b.Obj).F_Width, ((C_Bitmap_direct) X_b.Obj).F_Height, 24L).Obj);
 					a_result.Ref_dec_hard();
 				}
-				AL4.AL4_object.Object_assign_hard(ref ua_out, a_result.Obj);
+				AL4.AL4_object.Object_assign_hard(ref out_bitmap, a_result.Obj);
 				// Bytes per pixel are derived from bits per pixel. For example, 32 bpp gives 4 and
 				// 24 bpp gives 3, so input and output may step by different amounts.
-				wa_in_bpp = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct) X_b.Obj).F_Bpp, 8L);
-				za_out_bpp = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct) ua_out.Obj).F_Bpp, 8L);
+				in_bpp = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct) X_b.Obj).F_Bpp, 8L);
+				out_bpp = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct) out_bitmap.Obj).F_Bpp, 8L);
 				((C_Bitmap_direct) X_b.Obj).Do.M_Lock(true);
 				long y_from = 0;
-				long y_to = ((C_Bitmap_direct) ua_out.Obj).F_Height - 1 + 1;
-				nb_y = y_from;
-				for (; nb_y < y_to; nb_y++)
+				long y_to = ((C_Bitmap_direct) out_bitmap.Obj).F_Height - 1 + 1;
+				y = y_from;
+				for (; y < y_to; y++)
 				{
-					((C_Stamp_parameters) THIS.hard_link.Obj.write).F_hint_cur = "calculating averages y:" + AL4.AL4_system.Str(((double) (nb_y))) + " from " + AL4.AL4_system.Str(((double) ((C_Bitmap_direct) ua_out.Obj).F_Height));
-					((C_Form_common) THIS.hard_link.Obj.write).F_Hint = "calculating averages y:" + AL4.AL4_system.Str(((double) (nb_y))) + " from " + AL4.AL4_system.Str(((double) ((C_Bitmap_direct) ua_out.Obj).F_Height));
+					((C_Stamp_parameters) THIS.hard_link.Obj.write).F_hint_cur = "calculating averages y:" + AL4.AL4_system.Str(((double) (y))) + " from " + AL4.AL4_system.Str(((double) ((C_Bitmap_direct) out_bitmap.Obj).F_Height));
+					((C_Form_common) THIS.hard_link.Obj.write).F_Hint = "calculating averages y:" + AL4.AL4_system.Str(((double) (y))) + " from " + AL4.AL4_system.Str(((double) ((C_Bitmap_direct) out_bitmap.Obj).F_Height));
 					((C_Paintbox) ((C_Stamp_parameters) THIS.hard_link.Obj).F_P_Hints.Obj).Do.M_Invalidate_all();
 					((C_Paintbox) ((C_Stamp_parameters) THIS.hard_link.Obj).F_P_Hints.Obj).Do.M_Update();
-					((C_Progress) ((C_Stamp_parameters) THIS.hard_link.Obj).F_Progress_1.Obj).Do.M_Set_progress((AL4.AL4_system.Safe_div(nb_y * 100d, ((C_Bitmap_direct) ua_out.Obj).F_Height)));
+					((C_Progress) ((C_Stamp_parameters) THIS.hard_link.Obj).F_Progress_1.Obj).Do.M_Set_progress((AL4.AL4_system.Safe_div(y * 100d, ((C_Bitmap_direct) out_bitmap.Obj).F_Height)));
 					((C_Long_operation) THIS.Do.M_Long_operation().Obj).Do.M_Indicate(true);
-					((C_Bitmap_direct) ua_out.Obj).Do.M_Lock_rows(nb_y, 1L, false);
+					((C_Bitmap_direct) out_bitmap.Obj).Do.M_Lock_rows(y, 1L, false);
 					long x_from = 0;
-					long x_to = ((C_Bitmap_direct) ua_out.Obj).F_Width - 1 + 1;
-					pb_x = x_from;
-					for (; pb_x < x_to; pb_x++)
+					long x_to = ((C_Bitmap_direct) out_bitmap.Obj).F_Width - 1 + 1;
+					x = x_from;
+					for (; x < x_to; x++)
 					{
 						// The count restarts for every output pixel.
-						hb_average_count = 0;
-						if (ia_write_to_new)
+						average_count = 0;
+						if (in_is_bitmap_24)
 						{
 							double diff_sum_d_temp = default;
 							double diff_compare_d = default;
@@ -84,33 +84,33 @@ namespace EvviTor
 							diff_sum_d_temp = 0;
 							if (X_dark_n)
 							{
-								fb_offset_in = nb_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + pb_x * wa_in_bpp;
+								in_offset = y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + x * in_bpp;
 								// The three bytes at +2, +1 and +0 are packed into one ordered
 								// key: the byte at +2 is the integer part, +1 is added in 1/256
 								// steps and +0 in 1/65536 steps. For example, bytes 100, 128 and
 								// 64 give 100 + 0.5 + 0.0009765625 = 100.5009765625. Comparing
 								// keys is therefore decided by the byte at +2 first.
-								diff_compare_d = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (fb_offset_in + 2)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (fb_offset_in + 1)), 256d) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) fb_offset_in), 65536d);
+								diff_compare_d = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (in_offset + 2)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (in_offset + 1)), 256d) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset), 65536d);
 							}
 							// The window is clipped to the image. For example, y = 1, r = 3 and
 							// height 10 give rows 0..4, so border pixels average fewer samples.
-							long in_y_from = C_Sorting.M_Max1(nb_y - r_kernel, 0L);
+							long in_y_from = C_Sorting.M_Max1(y - r_kernel, 0L);
 							// The clipped end is made exclusive by adding 1 for the loop bound.
-							long in_y_to = C_Sorting.M_Min1(nb_y + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
-							jb_in_y = in_y_from;
-							for (; jb_in_y < in_y_to; jb_in_y++)
+							long in_y_to = C_Sorting.M_Min1(y + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
+							in_y = in_y_from;
+							for (; in_y < in_y_to; in_y++)
 							{
-								long in_x_from = C_Sorting.M_Max1(pb_x - r_kernel, 0L);
-								long in_x_to = C_Sorting.M_Min1(pb_x + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
-								kb_in_x = in_x_from;
-								for (; kb_in_x < in_x_to; kb_in_x++)
+								long in_x_from = C_Sorting.M_Max1(x - r_kernel, 0L);
+								long in_x_to = C_Sorting.M_Min1(x + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
+								in_x = in_x_from;
+								for (; in_x < in_x_to; in_x++)
 								{
-									fb_offset_in = jb_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + kb_in_x * wa_in_bpp;
+									in_offset = in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + in_x * in_bpp;
 									// Each neighbour is packed the same way as the centre so the
 									// two keys can be compared and averaged as one number. The
 									// three channels move together here, unlike the per-channel
 									// averages of the other path.
-									diff_in_d = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (fb_offset_in + 2)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (fb_offset_in + 1)), 256d) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) fb_offset_in), 65536d);
+									diff_in_d = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (in_offset + 2)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (in_offset + 1)), 256d) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset), 65536d);
 									// In dark mode only neighbours whose key is not above the
 									// centre's key are averaged, so the blur can only pull a pixel
 									// darker. The centre is always inside its own window and never
@@ -119,26 +119,26 @@ namespace EvviTor
 									if ((! X_dark_n || ! (diff_in_d > diff_compare_d)))
 									{
 										diff_sum_d_temp += diff_in_d;
-										hb_average_count++;
+										average_count++;
 									}
 								}
 							}
 							// The output offset has no row term. Only the current output row is
 							// locked just above, and the offset is counted from x alone.
-							long cb_out_offset = pb_x * za_out_bpp;
-							if (hb_average_count > 0)
+							long out_offset = x * out_bpp;
+							if (average_count > 0)
 							{
 								// The mean of the counted keys. A count of 0 falls back to the
 								// centre key below.
-								diff_sum_d_temp = AL4.AL4_system.Safe_div(diff_sum_d_temp, hb_average_count);
+								diff_sum_d_temp = AL4.AL4_system.Safe_div(diff_sum_d_temp, average_count);
 							}
 							else
 							{
 								diff_sum_d_temp = diff_compare_d;
 							}
-							((C_Bitmap_direct) ua_out.Obj.write).F_Pixels.set_byte((int) (cb_out_offset + 2), (byte) (long) Math.Truncate(diff_sum_d_temp));
-							((C_Bitmap_direct) ua_out.Obj.write).F_Pixels.set_byte((int) (cb_out_offset + 1), (byte) (long) Math.Truncate(diff_sum_d_temp * 256d));
-							((C_Bitmap_direct) ua_out.Obj.write).F_Pixels.set_byte((int) cb_out_offset, (byte) (long) Math.Truncate(diff_sum_d_temp * 65536d));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) (out_offset + 2), (byte) (long) Math.Truncate(diff_sum_d_temp));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) (out_offset + 1), (byte) (long) Math.Truncate(diff_sum_d_temp * 256d));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) out_offset, (byte) (long) Math.Truncate(diff_sum_d_temp * 65536d));
 						}
 						else
 						{
@@ -150,44 +150,44 @@ namespace EvviTor
 							long diff_out_b = default;
 							long diff_index_b_temp = default;
 							long diff_channel_b = default;
-							diff_index_b_temp = pb_x * za_out_bpp;
+							diff_index_b_temp = x * out_bpp;
 							diff_channel_b = 0;
 							diff_sum_b_temp = 0;
 							if (X_dark_n)
 							{
 								// The dark-mode reference is the centre pixel's byte in the
 								// current channel.
-								fb_offset_in = nb_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + pb_x * wa_in_bpp + diff_channel_b;
-								diff_compare_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) fb_offset_in);
+								in_offset = y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + x * in_bpp + diff_channel_b;
+								diff_compare_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
 							}
-							hb_average_count = 0;
-							long in_y_from_0 = C_Sorting.M_Max1(nb_y - r_kernel, 0L);
-							long in_y_to_0 = C_Sorting.M_Min1(nb_y + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
-							jb_in_y = in_y_from_0;
-							for (; jb_in_y < in_y_to_0; jb_in_y++)
+							average_count = 0;
+							long in_y_from_0 = C_Sorting.M_Max1(y - r_kernel, 0L);
+							long in_y_to_0 = C_Sorting.M_Min1(y + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
+							in_y = in_y_from_0;
+							for (; in_y < in_y_to_0; in_y++)
 							{
-								long in_x_from = C_Sorting.M_Max1(pb_x - r_kernel, 0L);
-								long in_x_to = C_Sorting.M_Min1(pb_x + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
-								kb_in_x = in_x_from;
-								for (; kb_in_x < in_x_to; kb_in_x++)
+								long in_x_from = C_Sorting.M_Max1(x - r_kernel, 0L);
+								long in_x_to = C_Sorting.M_Min1(x + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
+								in_x = in_x_from;
+								for (; in_x < in_x_to; in_x++)
 								{
-									fb_offset_in = jb_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + kb_in_x * wa_in_bpp + diff_channel_b;
-									diff_out_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) fb_offset_in);
+									in_offset = in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + in_x * in_bpp + diff_channel_b;
+									diff_out_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
 									// In dark mode a neighbour byte is counted only if it is not
 									// above the centre's byte in the same channel. The centre
 									// itself always qualifies.
 									if ((! X_dark_n || diff_out_b <= diff_compare_b))
 									{
 										diff_sum_b_temp += diff_out_b;
-										hb_average_count++;
+										average_count++;
 									}
 								}
 							}
-							if (hb_average_count > 0)
+							if (average_count > 0)
 							{
 								// Integer division truncates the mean. For example, samples 10, 11
 								// and 13 sum to 34 and give 11.
-								diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, hb_average_count);
+								diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, average_count);
 							}
 							else
 							{
@@ -195,7 +195,7 @@ namespace EvviTor
 								// unchanged.
 								diff_sum_b_temp = diff_compare_b;
 							}
-							((C_Bitmap_direct) ua_out.Obj.write).F_Pixels.set_byte((int) diff_index_b_temp, (byte) diff_sum_b_temp);
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_index_b_temp, (byte) diff_sum_b_temp);
 							// Moves the output index and the input channel on by one byte for the
 							// next unrolled channel. The order +0, +1, +2 must match the sampling
 							// offsets.
@@ -206,80 +206,80 @@ namespace EvviTor
 							diff_sum_b_temp = 0;
 							if (X_dark_n)
 							{
-								fb_offset_in = nb_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + pb_x * wa_in_bpp + diff_channel_b;
-								diff_compare_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) fb_offset_in);
+								in_offset = y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + x * in_bpp + diff_channel_b;
+								diff_compare_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
 							}
-							hb_average_count = 0;
-							long in_y_from_1 = C_Sorting.M_Max1(nb_y - r_kernel, 0L);
-							long in_y_to_1 = C_Sorting.M_Min1(nb_y + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
-							jb_in_y = in_y_from_1;
-							for (; jb_in_y < in_y_to_1; jb_in_y++)
+							average_count = 0;
+							long in_y_from_1 = C_Sorting.M_Max1(y - r_kernel, 0L);
+							long in_y_to_1 = C_Sorting.M_Min1(y + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
+							in_y = in_y_from_1;
+							for (; in_y < in_y_to_1; in_y++)
 							{
-								long in_x_from = C_Sorting.M_Max1(pb_x - r_kernel, 0L);
-								long in_x_to = C_Sorting.M_Min1(pb_x + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
-								kb_in_x = in_x_from;
-								for (; kb_in_x < in_x_to; kb_in_x++)
+								long in_x_from = C_Sorting.M_Max1(x - r_kernel, 0L);
+								long in_x_to = C_Sorting.M_Min1(x + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
+								in_x = in_x_from;
+								for (; in_x < in_x_to; in_x++)
 								{
-									fb_offset_in = jb_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + kb_in_x * wa_in_bpp + diff_channel_b;
-									diff_out_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) fb_offset_in);
+									in_offset = in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + in_x * in_bpp + diff_channel_b;
+									diff_out_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
 									if ((! X_dark_n || diff_out_b <= diff_compare_b))
 									{
 										diff_sum_b_temp += diff_out_b;
-										hb_average_count++;
+										average_count++;
 									}
 								}
 							}
-							if (hb_average_count > 0)
+							if (average_count > 0)
 							{
-								diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, hb_average_count);
+								diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, average_count);
 							}
 							else
 							{
 								diff_sum_b_temp = diff_compare_b;
 							}
-							((C_Bitmap_direct) ua_out.Obj.write).F_Pixels.set_byte((int) diff_index_b_temp, (byte) diff_sum_b_temp);
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_index_b_temp, (byte) diff_sum_b_temp);
 							diff_index_b_temp++;
 							diff_channel_b++;
 							diff_sum_b_temp = 0;
 							if (X_dark_n)
 							{
-								fb_offset_in = nb_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + pb_x * wa_in_bpp + diff_channel_b;
-								diff_compare_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) fb_offset_in);
+								in_offset = y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + x * in_bpp + diff_channel_b;
+								diff_compare_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
 							}
-							hb_average_count = 0;
-							long in_y_from_2 = C_Sorting.M_Max1(nb_y - r_kernel, 0L);
-							long in_y_to_2 = C_Sorting.M_Min1(nb_y + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
-							jb_in_y = in_y_from_2;
-							for (; jb_in_y < in_y_to_2; jb_in_y++)
+							average_count = 0;
+							long in_y_from_2 = C_Sorting.M_Max1(y - r_kernel, 0L);
+							long in_y_to_2 = C_Sorting.M_Min1(y + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
+							in_y = in_y_from_2;
+							for (; in_y < in_y_to_2; in_y++)
 							{
-								long in_x_from = C_Sorting.M_Max1(pb_x - r_kernel, 0L);
-								long in_x_to = C_Sorting.M_Min1(pb_x + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
-								kb_in_x = in_x_from;
-								for (; kb_in_x < in_x_to; kb_in_x++)
+								long in_x_from = C_Sorting.M_Max1(x - r_kernel, 0L);
+								long in_x_to = C_Sorting.M_Min1(x + r_kernel, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
+								in_x = in_x_from;
+								for (; in_x < in_x_to; in_x++)
 								{
-									fb_offset_in = jb_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + kb_in_x * wa_in_bpp + diff_channel_b;
-									diff_out_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) fb_offset_in);
+									in_offset = in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + in_x * in_bpp + diff_channel_b;
+									diff_out_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
 									if ((! X_dark_n || diff_out_b <= diff_compare_b))
 									{
 										diff_sum_b_temp += diff_out_b;
-										hb_average_count++;
+										average_count++;
 									}
 								}
 							}
-							if (hb_average_count > 0)
+							if (average_count > 0)
 							{
-								diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, hb_average_count);
+								diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, average_count);
 							}
 							else
 							{
 								diff_sum_b_temp = diff_compare_b;
 							}
-							((C_Bitmap_direct) ua_out.Obj.write).F_Pixels.set_byte((int) diff_index_b_temp, (byte) diff_sum_b_temp);
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_index_b_temp, (byte) diff_sum_b_temp);
 							diff_index_b_temp++;
 							diff_channel_b++;
 						}
 					}
-					((C_Bitmap_direct) ua_out.Obj).Do.M_Unlock(true);
+					((C_Bitmap_direct) out_bitmap.Obj).Do.M_Unlock(true);
 				}
 				((C_Bitmap_direct) X_b.Obj).Do.M_Unlock(false);
 				// Restores the hint text after the per-row progress messages.
@@ -290,8 +290,8 @@ namespace EvviTor
 			{
 				// The result is returned through a_result, so only the working references are
 				// released here, on both normal and exceptional exit.
-				ia_out.Ref_dec_hard();
-				ua_out.Ref_dec_hard();
+				out_24.Ref_dec_hard();
+				out_bitmap.Ref_dec_hard();
 			}
 		}
 
