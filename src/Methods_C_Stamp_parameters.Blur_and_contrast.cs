@@ -303,70 +303,70 @@ namespace EvviTor
 		public virtual /* Context: L/Do/Cs (O[std bitmap] n#; X_b: O[std bitmap]) */ Ref_obj /* O[std bitmap] */ M_dynamic_contrast(Ref_obj /* O[std bitmap] */ X_b)
 		{
 			Ref_obj /* O[std bitmap] */ a_result = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
-			bool /* B */ ca_write_to_new = false;
-			Ref_obj /* O[std bm_24 3* n*] */ da_out = C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link;
-			Ref_obj /* O[std bitmap] */ ea_out = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
-			long /* N[0, +inf, 1] */ ha_in_bpp = 0;
-			long /* N[0, +inf, 1] */ ia_out_bpp = 0;
-			double /* R */ ja_d_max_prev = 0;
-			double /* R */ ma_d_min_prev = 0;
-			long /* N[0, 255, 1] */ na_max_prev = 0;
-			long /* N[0, 255, 1] */ pa_min_prev = 0;
-			long /* N[1, +inf, 1] */ ra_temp = 0;
-			long /* N[0, +inf, 1] */ cb_y = 0;
-			long /* N[0, +inf, 1] */ wa_offset_in = 0;
-			long /* N[0, +inf, 1] */ fb_x = 0;
-			long /* N[0, +inf, 1] */ ua_average_count = 0;
-			long /* N[0, +inf, 1] */ xa_in_y = 0;
-			long /* N[0, +inf, 1] */ ya_in_x = 0;
-			long /* N[0, +inf, 1] */ ai_in_y = 0;
-			long /* N[0, +inf, 1] */ aj_in_x = 0;
+			bool /* B */ in_is_bitmap_24 = false;
+			Ref_obj /* O[std bm_24 3* n*] */ out_24 = C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link;
+			Ref_obj /* O[std bitmap] */ out_bitmap = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
+			long /* N[0, +inf, 1] */ in_bpp = 0;
+			long /* N[0, +inf, 1] */ out_bpp = 0;
+			double /* R */ d_max_prev = 0;
+			double /* R */ d_min_prev = 0;
+			long /* N[0, 255, 1] */ max_prev = 0;
+			long /* N[0, 255, 1] */ min_prev = 0;
+			long /* N[1, +inf, 1] */ radius = 0;
+			long /* N[0, +inf, 1] */ y = 0;
+			long /* N[0, +inf, 1] */ offset = 0;
+			long /* N[0, +inf, 1] */ x = 0;
+			long /* N[0, +inf, 1] */ average_count = 0;
+			long /* N[0, +inf, 1] */ packed_in_y = 0;
+			long /* N[0, +inf, 1] */ packed_in_x = 0;
+			long /* N[0, +inf, 1] */ channel_in_y = 0;
+			long /* N[0, +inf, 1] */ channel_in_x = 0;
 			try
 			{
 				// The path is chosen the same way as in M_blur: a C_Bitmap_24 input uses the
 				// packed key, any other input works per channel.
-				ca_write_to_new = ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(X_b, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link));
-				if (ca_write_to_new)
+				in_is_bitmap_24 = ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(X_b, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link));
+				if (in_is_bitmap_24)
 				{
-					AL4.AL4_object.Object_assign_hard(ref da_out, C_Bitmap_24.M_New_bitmap_24(((C_Bitmap_direct) X_b.Obj).F_Width, ((C_Bitmap_direct) X_b.Obj).F_Height, ((C_Stamp_parameters) THIS.hard_link.Obj).F_Holder).Obj);
-					da_out.Ref_dec_hard();
-					AL4.AL4_object.Object_assign_hard(ref a_result, da_out.Obj);
+					AL4.AL4_object.Object_assign_hard(ref out_24, C_Bitmap_24.M_New_bitmap_24(((C_Bitmap_direct) X_b.Obj).F_Width, ((C_Bitmap_direct) X_b.Obj).F_Height, ((C_Stamp_parameters) THIS.hard_link.Obj).F_Holder).Obj);
+					out_24.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref a_result, out_24.Obj);
 				}
 				else
 				{
 					AL4.AL4_object.Object_assign_hard(ref a_result, C_Bitmap_direct.M_New_bitmap_direct(((C_Bitmap_direct) X_b.Obj).F_Width, ((C_Bitmap_direct) X_b.Obj).F_Height, 24L).Obj);
 					a_result.Ref_dec_hard();
 				}
-				AL4.AL4_object.Object_assign_hard(ref ea_out, a_result.Obj);
-				ha_in_bpp = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct) X_b.Obj).F_Bpp, 8L);
-				ia_out_bpp = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct) ea_out.Obj).F_Bpp, 8L);
-				ja_d_max_prev = 0.0;
+				AL4.AL4_object.Object_assign_hard(ref out_bitmap, a_result.Obj);
+				in_bpp = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct) X_b.Obj).F_Bpp, 8L);
+				out_bpp = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct) out_bitmap.Obj).F_Bpp, 8L);
+				d_max_prev = 0.0;
 				// The minimum starts above any key and the maximum at 0, so the first sample
 				// replaces both.
-				ma_d_min_prev = 256.0;
-				na_max_prev = 0;
-				pa_min_prev = 255;
-				ra_temp = C_Sorting.M_Max1(C_Sorting.M_Min1(C_Mathematics.M_Absolute_number(AL4.AL4_system.Int(((C_Edit) ((C_Stamp_parameters) THIS.hard_link.Obj).F_Edit_multiplier.Obj).Do.M_Text())), 5L), 1L);
+				d_min_prev = 256.0;
+				max_prev = 0;
+				min_prev = 255;
+				radius = C_Sorting.M_Max1(C_Sorting.M_Min1(C_Mathematics.M_Absolute_number(AL4.AL4_system.Int(((C_Edit) ((C_Stamp_parameters) THIS.hard_link.Obj).F_Edit_multiplier.Obj).Do.M_Text())), 5L), 1L);
 				((C_Bitmap_direct) X_b.Obj).Do.M_Lock(true);
 				long y_from = 0;
-				long y_to = ((C_Bitmap_direct) ea_out.Obj).F_Height - 1 + 1;
-				cb_y = y_from;
-				for (; cb_y < y_to; cb_y++)
+				long y_to = ((C_Bitmap_direct) out_bitmap.Obj).F_Height - 1 + 1;
+				y = y_from;
+				for (; y < y_to; y++)
 				{
-					((C_Stamp_parameters) THIS.hard_link.Obj.write).F_hint_cur = "calculating averages y:" + AL4.AL4_system.Str(((double) (cb_y))) + " from " + AL4.AL4_system.Str(((double) ((C_Bitmap_direct) ea_out.Obj).F_Height));
-					((C_Form_common) THIS.hard_link.Obj.write).F_Hint = "calculating averages y:" + AL4.AL4_system.Str(((double) (cb_y))) + " from " + AL4.AL4_system.Str(((double) ((C_Bitmap_direct) ea_out.Obj).F_Height));
+					((C_Stamp_parameters) THIS.hard_link.Obj.write).F_hint_cur = "calculating averages y:" + AL4.AL4_system.Str(((double) (y))) + " from " + AL4.AL4_system.Str(((double) ((C_Bitmap_direct) out_bitmap.Obj).F_Height));
+					((C_Form_common) THIS.hard_link.Obj.write).F_Hint = "calculating averages y:" + AL4.AL4_system.Str(((double) (y))) + " from " + AL4.AL4_system.Str(((double) ((C_Bitmap_direct) out_bitmap.Obj).F_Height));
 					((C_Paintbox) ((C_Stamp_parameters) THIS.hard_link.Obj).F_P_Hints.Obj).Do.M_Invalidate_all();
 					((C_Paintbox) ((C_Stamp_parameters) THIS.hard_link.Obj).F_P_Hints.Obj).Do.M_Update();
-					((C_Progress) ((C_Stamp_parameters) THIS.hard_link.Obj).F_Progress_1.Obj).Do.M_Set_progress((AL4.AL4_system.Safe_div(cb_y * 100d, ((C_Bitmap_direct) ea_out.Obj).F_Height)));
+					((C_Progress) ((C_Stamp_parameters) THIS.hard_link.Obj).F_Progress_1.Obj).Do.M_Set_progress((AL4.AL4_system.Safe_div(y * 100d, ((C_Bitmap_direct) out_bitmap.Obj).F_Height)));
 					((C_Long_operation) THIS.Do.M_Long_operation().Obj).Do.M_Indicate(true);
-					((C_Bitmap_direct) ea_out.Obj).Do.M_Lock_rows(cb_y, 1L, false);
+					((C_Bitmap_direct) out_bitmap.Obj).Do.M_Lock_rows(y, 1L, false);
 					long x_from = 0;
-					long x_to = ((C_Bitmap_direct) ea_out.Obj).F_Width - 1 + 1;
-					fb_x = x_from;
-					for (; fb_x < x_to; fb_x++)
+					long x_to = ((C_Bitmap_direct) out_bitmap.Obj).F_Width - 1 + 1;
+					x = x_from;
+					for (; x < x_to; x++)
 					{
-						ua_average_count = 0;
-						if (ca_write_to_new)
+						average_count = 0;
+						if (in_is_bitmap_24)
 						{
 							double diff_sum_d_temp = default;
 							double diff_in_0_d = default;
@@ -375,35 +375,35 @@ namespace EvviTor
 							double imit_a_diff_d_temp = default;
 							double a_0_or_half_0_diff_d_temp = default;
 							diff_sum_d_temp = 0;
-							long in_y_from = C_Sorting.M_Max1(cb_y - ra_temp, 0L);
-							long in_y_to = C_Sorting.M_Min1(cb_y + ra_temp, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
-							xa_in_y = in_y_from;
-							for (; xa_in_y < in_y_to; xa_in_y++)
+							long in_y_from = C_Sorting.M_Max1(y - radius, 0L);
+							long in_y_to = C_Sorting.M_Min1(y + radius, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
+							packed_in_y = in_y_from;
+							for (; packed_in_y < in_y_to; packed_in_y++)
 							{
-								long in_x_from = C_Sorting.M_Max1(fb_x - ra_temp, 0L);
-								long in_x_to = C_Sorting.M_Min1(fb_x + ra_temp, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
-								ya_in_x = in_x_from;
-								for (; ya_in_x < in_x_to; ya_in_x++)
+								long in_x_from = C_Sorting.M_Max1(x - radius, 0L);
+								long in_x_to = C_Sorting.M_Min1(x + radius, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
+								packed_in_x = in_x_from;
+								for (; packed_in_x < in_x_to; packed_in_x++)
 								{
-									wa_offset_in = xa_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + ya_in_x * ha_in_bpp;
-									diff_in_0_d = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (wa_offset_in + 2)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (wa_offset_in + 1)), 256d) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) wa_offset_in), 65536d);
+									offset = packed_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + packed_in_x * in_bpp;
+									diff_in_0_d = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (offset + 2)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (offset + 1)), 256d) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) offset), 65536d);
 									diff_sum_d_temp += diff_in_0_d;
-									if (diff_in_0_d < ma_d_min_prev)
+									if (diff_in_0_d < d_min_prev)
 									{
-										ma_d_min_prev = diff_in_0_d;
+										d_min_prev = diff_in_0_d;
 									}
-									if (diff_in_0_d > ja_d_max_prev)
+									if (diff_in_0_d > d_max_prev)
 									{
-										ja_d_max_prev = diff_in_0_d;
+										d_max_prev = diff_in_0_d;
 									}
-									ua_average_count++;
+									average_count++;
 								}
 							}
 							// Window mean of the packed keys. The window always holds at least the
 							// centre pixel when the image is not empty.
-							diff_sum_d_temp = AL4.AL4_system.Safe_div(diff_sum_d_temp, ua_average_count);
-							wa_offset_in = cb_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + fb_x * ia_out_bpp;
-							diff_center_d = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (wa_offset_in + 2)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (wa_offset_in + 1)), 256d) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) wa_offset_in), 65536d);
+							diff_sum_d_temp = AL4.AL4_system.Safe_div(diff_sum_d_temp, average_count);
+							offset = y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + x * out_bpp;
+							diff_center_d = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (offset + 2)) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) (offset + 1)), 256d) + AL4.AL4_system.Safe_div(((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) offset), 65536d);
 							// The contrast boost is piecewise around the window mean. If the
 							// centre is slightly above the mean and below (256 - mean) / 2, its
 							// distance from the mean is tripled. For example, mean 20 and centre
@@ -442,10 +442,10 @@ namespace EvviTor
 							{
 								diff_k_d_temp = 0d;
 							}
-							wa_offset_in = fb_x * ia_out_bpp;
-							((C_Bitmap_direct) ea_out.Obj.write).F_Pixels.set_byte((int) (wa_offset_in + 2), (byte) (long) Math.Truncate(diff_k_d_temp));
-							((C_Bitmap_direct) ea_out.Obj.write).F_Pixels.set_byte((int) (wa_offset_in + 1), (byte) (long) Math.Truncate(diff_k_d_temp * 256d));
-							((C_Bitmap_direct) ea_out.Obj.write).F_Pixels.set_byte((int) wa_offset_in, (byte) (long) Math.Truncate(diff_k_d_temp * 65536d));
+							offset = x * out_bpp;
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) (offset + 2), (byte) (long) Math.Truncate(diff_k_d_temp));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) (offset + 1), (byte) (long) Math.Truncate(diff_k_d_temp * 256d));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) offset, (byte) (long) Math.Truncate(diff_k_d_temp * 65536d));
 						}
 						else
 						{
@@ -458,35 +458,35 @@ namespace EvviTor
 							long diff_out_index_b = default;
 							long diff_in_offset_b = default;
 							long diff_channel_b = default;
-							diff_out_index_b = fb_x * ia_out_bpp;
-							diff_in_offset_b = cb_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + fb_x * ha_in_bpp;
+							diff_out_index_b = x * out_bpp;
+							diff_in_offset_b = y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + x * in_bpp;
 							diff_sum_b_temp = 0;
-							long in_y_from_0 = C_Sorting.M_Max1(cb_y - ra_temp, 0L);
-							long in_y_to_0 = C_Sorting.M_Min1(cb_y + ra_temp, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
-							ai_in_y = in_y_from_0;
-							for (; ai_in_y < in_y_to_0; ai_in_y++)
+							long in_y_from_0 = C_Sorting.M_Max1(y - radius, 0L);
+							long in_y_to_0 = C_Sorting.M_Min1(y + radius, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
+							channel_in_y = in_y_from_0;
+							for (; channel_in_y < in_y_to_0; channel_in_y++)
 							{
-								long in_x_from = C_Sorting.M_Max1(fb_x - ra_temp, 0L);
-								long in_x_to = C_Sorting.M_Min1(fb_x + ra_temp, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
-								aj_in_x = in_x_from;
-								for (; aj_in_x < in_x_to; aj_in_x++)
+								long in_x_from = C_Sorting.M_Max1(x - radius, 0L);
+								long in_x_to = C_Sorting.M_Min1(x + radius, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
+								channel_in_x = in_x_from;
+								for (; channel_in_x < in_x_to; channel_in_x++)
 								{
-									wa_offset_in = ai_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + aj_in_x * ha_in_bpp + diff_channel_b;
-									diff_in_0_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) wa_offset_in);
+									offset = channel_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + channel_in_x * in_bpp + diff_channel_b;
+									diff_in_0_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) offset);
 									diff_sum_b_temp += diff_in_0_b;
-									if (diff_in_0_b < pa_min_prev)
+									if (diff_in_0_b < min_prev)
 									{
-										pa_min_prev = diff_in_0_b;
+										min_prev = diff_in_0_b;
 									}
-									if (diff_in_0_b > na_max_prev)
+									if (diff_in_0_b > max_prev)
 									{
-										na_max_prev = diff_in_0_b;
+										max_prev = diff_in_0_b;
 									}
-									ua_average_count++;
+									average_count++;
 								}
 							}
 							// Integer mean of this channel over the window.
-							diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, ua_average_count);
+							diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, average_count);
 							diff_center_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) diff_in_offset_b);
 							// Per channel this repeats the branches of the packed path with
 							// integer division, so each intermediate quotient truncates. For
@@ -518,7 +518,7 @@ namespace EvviTor
 							{
 								diff_k_b_temp = diff_center_b;
 							}
-							((C_Bitmap_direct) ea_out.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Sorting.M_Max1(C_Sorting.M_Min1(diff_k_b_temp, 255L), 0L));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Sorting.M_Max1(C_Sorting.M_Min1(diff_k_b_temp, 255L), 0L));
 							// All three indices advance together so output, centre and window
 							// sampling stay on the same channel.
 							diff_out_index_b++;
@@ -527,32 +527,32 @@ namespace EvviTor
 							// The sum and the count are reset so the next channel's mean starts
 							// from zero.
 							diff_sum_b_temp = 0;
-							ua_average_count = 0;
-							long in_y_from_1 = C_Sorting.M_Max1(cb_y - ra_temp, 0L);
-							long in_y_to_1 = C_Sorting.M_Min1(cb_y + ra_temp, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
-							ai_in_y = in_y_from_1;
-							for (; ai_in_y < in_y_to_1; ai_in_y++)
+							average_count = 0;
+							long in_y_from_1 = C_Sorting.M_Max1(y - radius, 0L);
+							long in_y_to_1 = C_Sorting.M_Min1(y + radius, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
+							channel_in_y = in_y_from_1;
+							for (; channel_in_y < in_y_to_1; channel_in_y++)
 							{
-								long in_x_from = C_Sorting.M_Max1(fb_x - ra_temp, 0L);
-								long in_x_to = C_Sorting.M_Min1(fb_x + ra_temp, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
-								aj_in_x = in_x_from;
-								for (; aj_in_x < in_x_to; aj_in_x++)
+								long in_x_from = C_Sorting.M_Max1(x - radius, 0L);
+								long in_x_to = C_Sorting.M_Min1(x + radius, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
+								channel_in_x = in_x_from;
+								for (; channel_in_x < in_x_to; channel_in_x++)
 								{
-									wa_offset_in = ai_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + aj_in_x * ha_in_bpp + diff_channel_b;
-									diff_in_0_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) wa_offset_in);
+									offset = channel_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + channel_in_x * in_bpp + diff_channel_b;
+									diff_in_0_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) offset);
 									diff_sum_b_temp += diff_in_0_b;
-									if (diff_in_0_b < pa_min_prev)
+									if (diff_in_0_b < min_prev)
 									{
-										pa_min_prev = diff_in_0_b;
+										min_prev = diff_in_0_b;
 									}
-									if (diff_in_0_b > na_max_prev)
+									if (diff_in_0_b > max_prev)
 									{
-										na_max_prev = diff_in_0_b;
+										max_prev = diff_in_0_b;
 									}
-									ua_average_count++;
+									average_count++;
 								}
 							}
-							diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, ua_average_count);
+							diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, average_count);
 							diff_center_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) diff_in_offset_b);
 							if ((diff_sum_b_temp < diff_center_b && diff_center_b < AL4.AL4_system.Safe_div_int(256L - diff_sum_b_temp, 2L)))
 							{
@@ -578,37 +578,37 @@ namespace EvviTor
 							{
 								diff_k_b_temp = diff_center_b;
 							}
-							((C_Bitmap_direct) ea_out.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Sorting.M_Max1(C_Sorting.M_Min1(diff_k_b_temp, 255L), 0L));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Sorting.M_Max1(C_Sorting.M_Min1(diff_k_b_temp, 255L), 0L));
 							diff_out_index_b++;
 							diff_in_offset_b++;
 							diff_channel_b++;
 							diff_sum_b_temp = 0;
-							ua_average_count = 0;
-							long in_y_from_2 = C_Sorting.M_Max1(cb_y - ra_temp, 0L);
-							long in_y_to_2 = C_Sorting.M_Min1(cb_y + ra_temp, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
-							ai_in_y = in_y_from_2;
-							for (; ai_in_y < in_y_to_2; ai_in_y++)
+							average_count = 0;
+							long in_y_from_2 = C_Sorting.M_Max1(y - radius, 0L);
+							long in_y_to_2 = C_Sorting.M_Min1(y + radius, ((C_Bitmap_direct) X_b.Obj).F_Height - 1) + 1;
+							channel_in_y = in_y_from_2;
+							for (; channel_in_y < in_y_to_2; channel_in_y++)
 							{
-								long in_x_from = C_Sorting.M_Max1(fb_x - ra_temp, 0L);
-								long in_x_to = C_Sorting.M_Min1(fb_x + ra_temp, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
-								aj_in_x = in_x_from;
-								for (; aj_in_x < in_x_to; aj_in_x++)
+								long in_x_from = C_Sorting.M_Max1(x - radius, 0L);
+								long in_x_to = C_Sorting.M_Min1(x + radius, ((C_Bitmap_direct) X_b.Obj).F_Width - 1) + 1;
+								channel_in_x = in_x_from;
+								for (; channel_in_x < in_x_to; channel_in_x++)
 								{
-									wa_offset_in = ai_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + aj_in_x * ha_in_bpp + diff_channel_b;
-									diff_in_0_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) wa_offset_in);
+									offset = channel_in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + channel_in_x * in_bpp + diff_channel_b;
+									diff_in_0_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) offset);
 									diff_sum_b_temp += diff_in_0_b;
-									if (diff_in_0_b < pa_min_prev)
+									if (diff_in_0_b < min_prev)
 									{
-										pa_min_prev = diff_in_0_b;
+										min_prev = diff_in_0_b;
 									}
-									if (diff_in_0_b > na_max_prev)
+									if (diff_in_0_b > max_prev)
 									{
-										na_max_prev = diff_in_0_b;
+										max_prev = diff_in_0_b;
 									}
-									ua_average_count++;
+									average_count++;
 								}
 							}
-							diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, ua_average_count);
+							diff_sum_b_temp = AL4.AL4_system.Safe_div_int(diff_sum_b_temp, average_count);
 							diff_center_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) diff_in_offset_b);
 							if ((diff_sum_b_temp < diff_center_b && diff_center_b < AL4.AL4_system.Safe_div_int(256L - diff_sum_b_temp, 2L)))
 							{
@@ -634,21 +634,21 @@ namespace EvviTor
 							{
 								diff_k_b_temp = diff_center_b;
 							}
-							((C_Bitmap_direct) ea_out.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Sorting.M_Max1(C_Sorting.M_Min1(diff_k_b_temp, 255L), 0L));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Sorting.M_Max1(C_Sorting.M_Min1(diff_k_b_temp, 255L), 0L));
 							diff_out_index_b++;
 							diff_in_offset_b++;
 							diff_channel_b++;
 						}
 					}
-					((C_Bitmap_direct) ea_out.Obj).Do.M_Unlock(true);
+					((C_Bitmap_direct) out_bitmap.Obj).Do.M_Unlock(true);
 				}
 				((C_Bitmap_direct) X_b.Obj).Do.M_Unlock(false);
 				return a_result;
 			}
 			finally
 			{
-				da_out.Ref_dec_hard();
-				ea_out.Ref_dec_hard();
+				out_24.Ref_dec_hard();
+				out_bitmap.Ref_dec_hard();
 			}
 		}
 
