@@ -660,10 +660,10 @@ namespace EvviTor
 		public virtual /* Context: Do/Cs (O[std bm_24 3* n*]; X_in_b: O[std bitmap]) */ Ref_obj /* O[std bm_24 3* n*] */ M_need_bitmap_24(Ref_obj /* O[std bitmap] */ X_in_b)
 		{
 			Ref_obj /* O[std bm_24 3* n*] */ a_result = C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link;
-			Ref_obj /* C_New__Geometry____Geometry__struct----st_point */ aa_point_0 = C_Geometry.St_point.New();
-			long /* N[0, +inf, 1] */ ca_y = 0;
-			long /* N[0, +inf, 1] */ da_out_offset = 0;
-			long /* N[0, +inf, 1] */ ha_x = 0;
+			Ref_obj /* C_New__Geometry____Geometry__struct----st_point */ origin = C_Geometry.St_point.New();
+			long /* N[0, +inf, 1] */ y = 0;
+			long /* N[0, +inf, 1] */ out_offset = 0;
+			long /* N[0, +inf, 1] */ x = 0;
 			try
 			{
 				AL4.AL4_object.Object_assign_hard(ref a_result, AL4.AL4_system.As_obj(X_in_b, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link).Obj);
@@ -677,29 +677,29 @@ namespace EvviTor
 				a_result.Ref_dec_hard();
 				// Drawing at (0, 0) places the source in the new bitmap's top-left corner, which
 				// has the same size as the source.
-				AL4.AL4_object.Object_assign_hard(ref aa_point_0, C_Geometry.St_point.New().Obj);
-				((C_Geometry.St_point) aa_point_0.Obj.write).f_X = 0d;
-				((C_Geometry.St_point) aa_point_0.Obj.write).f_Y = 0d;
-				((C_Bitmap) X_in_b.Obj).Do.M_Draw(((C_Bitmap_24) a_result.Obj).Do.M_Canvas(), aa_point_0);
-				da_out_offset = 0;
+				AL4.AL4_object.Object_assign_hard(ref origin, C_Geometry.St_point.New().Obj);
+				((C_Geometry.St_point) origin.Obj.write).f_X = 0d;
+				((C_Geometry.St_point) origin.Obj.write).f_Y = 0d;
+				((C_Bitmap) X_in_b.Obj).Do.M_Draw(((C_Bitmap_24) a_result.Obj).Do.M_Canvas(), origin);
+				out_offset = 0;
 				long y_from = 0;
 				long y_to = ((C_Bitmap_24) a_result.Obj).F_Height - 1 + 1;
-				ca_y = y_from;
-				for (; ca_y < y_to; ca_y++)
+				y = y_from;
+				for (; y < y_to; y++)
 				{
-					((C_Bitmap_24) a_result.Obj).Do.M_Lock_rows(ca_y, 1L, true);
+					((C_Bitmap_24) a_result.Obj).Do.M_Lock_rows(y, 1L, true);
 					// The offset restarts for each row because only that row is locked, and
 					// offsets count from its first pixel.
-					da_out_offset = 0;
+					out_offset = 0;
 					long x_from = 0;
 					long x_to = ((C_Bitmap_24) a_result.Obj).F_Width - 1 + 1;
-					ha_x = x_from;
-					for (; ha_x < x_to; ha_x++)
+					x = x_from;
+					for (; x < x_to; x++)
 					{
-						((C_Bitmap_24) a_result.Obj.write).F_Pixels.set_byte((int) da_out_offset, 0);
-						((C_Bitmap_24) a_result.Obj.write).F_Pixels.set_byte((int) (da_out_offset + 1), 0);
+						((C_Bitmap_24) a_result.Obj.write).F_Pixels.set_byte((int) out_offset, 0);
+						((C_Bitmap_24) a_result.Obj.write).F_Pixels.set_byte((int) (out_offset + 1), 0);
 						// Three bytes per pixel. The byte at +2 is left as drawn.
-						da_out_offset += 3;
+						out_offset += 3;
 					}
 					((C_Bitmap_24) a_result.Obj).Do.M_Unlock(true);
 				}
@@ -708,7 +708,7 @@ namespace EvviTor
 			finally
 			{
 				// The point struct is discarded on every exit, including the early return.
-				aa_point_0.Discard_struct();
+				origin.Discard_struct();
 			}
 		}
 	}
