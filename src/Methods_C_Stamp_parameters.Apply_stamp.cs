@@ -13,7 +13,7 @@ namespace EvviTor
         /// </summary>
         public virtual void M_apply_single(long X_x_off, long X_y_off, long X_shift, bool X_create_new)
         {
-            AL4.Ref_obj v_P = C_Stamp3D.NoneObj_C_Stamp3D.hard_link;
+            AL4.Ref_obj v_Stamp = C_Stamp3D.NoneObj_C_Stamp3D.hard_link;
             AL4.Ref_obj v_Bitmap24 = C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link;
             AL4.Ref_obj v_Bmp = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
             AL4.Ref_obj v_P0 = C_Geometry.St_point.New();
@@ -24,24 +24,24 @@ namespace EvviTor
             double v_y = 0;
 
             try { 
-            AL4.AL4_object.Object_assign_hard(ref v_P, C_Stamp3D.New().Obj);
-            AL4.AL4_object.Object_assign_weak(ref ((C_Stamp3D)(v_P.Obj.write)).F_Main_, ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj);
-            AL4.AL4_object.Object_assign_weak(ref ((C_Stamp3D)(v_P.Obj.write)).F_Stamp_parameters_, THIS.hard_link.Obj);
-            ((C_Stamp3D)(v_P.Obj.write)).F_Bitmaps_24 = ((C_Satellite_param)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Satellite_param.Obj)).F_Use_bitmaps_24;
+            AL4.AL4_object.Object_assign_hard(ref v_Stamp, C_Stamp3D.New().Obj);
+            AL4.AL4_object.Object_assign_weak(ref ((C_Stamp3D)(v_Stamp.Obj.write)).F_Main_, ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj);
+            AL4.AL4_object.Object_assign_weak(ref ((C_Stamp3D)(v_Stamp.Obj.write)).F_Stamp_parameters_, THIS.hard_link.Obj);
+            ((C_Stamp3D)(v_Stamp.Obj.write)).F_Bitmaps_24 = ((C_Satellite_param)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Satellite_param.Obj)).F_Use_bitmaps_24;
             // In 24-bit mode or for a 24-bit image, the source is a 24-bit copy. Other images are
             // converted to grayscale, or copied unchanged when bitmaps_24 is off and the image is
             // not 24-bit.
-            if (((C_Stamp3D)(v_P.Obj)).F_Bitmaps_24 || !AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)))
+            if (((C_Stamp3D)(v_Stamp.Obj)).F_Bitmaps_24 || !AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)))
             { 
               AL4.AL4_object.Object_assign_hard(ref v_Bitmap24, C_Bitmap_24.M_New_bitmap_24(((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).F_Width, ((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).F_Height, ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Holder).Obj);
               // The extra reference count from the factory is released here, so after this the
               // source field and v_Bitmap24 own the bitmap, and the finally block releases the
               // local.
               v_Bitmap24.Ref_dec_hard();
-              AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_P.Obj.write)).F_Source, v_Bitmap24.Obj);
+              AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_Stamp.Obj.write)).F_Source, v_Bitmap24.Obj);
               if (!AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)))
               { 
-                ((C_Bitmap_24)(AL4.AL4_system.As_obj(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link).Obj)).Do.M_Copy_to(((C_Bitmap_direct)(((C_Stamp3D)(v_P.Obj)).F_Source.Obj)).Do.M_Canvas());
+                ((C_Bitmap_24)(AL4.AL4_system.As_obj(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image, C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link).Obj)).Do.M_Copy_to(((C_Bitmap_direct)(((C_Stamp3D)(v_Stamp.Obj)).F_Source.Obj)).Do.M_Canvas());
               }
               else
               { 
@@ -57,52 +57,52 @@ namespace EvviTor
                   ((C_Geometry.St_point)(v_P0.Obj.write)).f_Y = 0;
                   ((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).Do.M_Draw(((C_Bitmap_direct)(v_Bmp.Obj)).Do.M_Canvas(), v_P0);
                 }
-                AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_P.Obj.write)).F_Source, THIS.Do.M_grayscale(v_Bmp).Obj);
-                ((C_Stamp3D)(v_P.Obj)).F_Source.Ref_dec_hard();
+                AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_Stamp.Obj.write)).F_Source, THIS.Do.M_grayscale(v_Bmp).Obj);
+                ((C_Stamp3D)(v_Stamp.Obj)).F_Source.Ref_dec_hard();
               }
             }
             else
             { 
-              AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_P.Obj.write)).F_Source, C_Bitmap_direct.M_New_bitmap_direct(((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).F_Width, ((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).F_Height, 24).Obj);
-              ((C_Stamp3D)(v_P.Obj)).F_Source.Ref_dec_hard();
+              AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_Stamp.Obj.write)).F_Source, C_Bitmap_direct.M_New_bitmap_direct(((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).F_Width, ((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).F_Height, 24).Obj);
+              ((C_Stamp3D)(v_Stamp.Obj)).F_Source.Ref_dec_hard();
               AL4.AL4_object.Object_assign_hard(ref v_P1, C_Geometry.St_point.New().Obj);
               ((C_Geometry.St_point)(v_P1.Obj.write)).f_X = 0;
               ((C_Geometry.St_point)(v_P1.Obj.write)).f_Y = 0;
-              ((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).Do.M_Draw(((C_Bitmap_direct)(((C_Stamp3D)(v_P.Obj)).F_Source.Obj)).Do.M_Canvas(), v_P1);
+              ((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).Do.M_Draw(((C_Bitmap_direct)(((C_Stamp3D)(v_Stamp.Obj)).F_Source.Obj)).Do.M_Canvas(), v_P1);
             }
-            ((C_Stamp3D)(v_P.Obj.write)).F_Offset_X = X_x_off;
-            ((C_Stamp3D)(v_P.Obj.write)).F_Offset_Y = X_y_off;
-            ((C_Stamp3D)(v_P.Obj.write)).F_Shift = X_shift;
+            ((C_Stamp3D)(v_Stamp.Obj.write)).F_Offset_X = X_x_off;
+            ((C_Stamp3D)(v_Stamp.Obj.write)).F_Offset_Y = X_y_off;
+            ((C_Stamp3D)(v_Stamp.Obj.write)).F_Shift = X_shift;
             ((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).Do.M_Save_current_image(X_create_new);
             // The name is read after the save, so the new name below derives from the name stored
             // at the current index at that point.
             v_Img_name = ((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_All_img_names.get_str((int)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Current_image));
-            ((C_Stamp3D)(v_P.Obj.write)).F_Value = AL4.AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Value.Obj)).Do.M_Text());
-            ((C_Stamp3D)(v_P.Obj.write)).F_Convert_dist = ((C_Combo)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Convert_colors.Obj)).Do.M_Current();
-            ((C_Stamp3D)(v_P.Obj.write)).F_Use_file = ((C_Checkbox)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Use_file.Obj)).Do.M_Checked();
-            ((C_Stamp3D)(v_P.Obj.write)).F_Radial = AL4.AL4_system.ArrayContains(new long[]{1, 3}, ((C_Combo)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Stamp_type.Obj)).Do.M_Current());
-            ((C_Stamp3D)(v_P.Obj.write)).F_Experimental = ((C_Combo)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Stamp_type.Obj)).Do.M_Current();
+            ((C_Stamp3D)(v_Stamp.Obj.write)).F_Value = AL4.AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Value.Obj)).Do.M_Text());
+            ((C_Stamp3D)(v_Stamp.Obj.write)).F_Convert_dist = ((C_Combo)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Convert_colors.Obj)).Do.M_Current();
+            ((C_Stamp3D)(v_Stamp.Obj.write)).F_Use_file = ((C_Checkbox)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Use_file.Obj)).Do.M_Checked();
+            ((C_Stamp3D)(v_Stamp.Obj.write)).F_Radial = AL4.AL4_system.ArrayContains(new long[]{1, 3}, ((C_Combo)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Stamp_type.Obj)).Do.M_Current());
+            ((C_Stamp3D)(v_Stamp.Obj.write)).F_Experimental = ((C_Combo)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Stamp_type.Obj)).Do.M_Current();
             // Stamp types below 4 are selected through F_Radial; only types 4 and above are passed
             // on as the experimental mode.
-            if (((C_Stamp3D)(v_P.Obj)).F_Experimental < 4)
+            if (((C_Stamp3D)(v_Stamp.Obj)).F_Experimental < 4)
             { 
-              ((C_Stamp3D)(v_P.Obj.write)).F_Experimental = 0;
+              ((C_Stamp3D)(v_Stamp.Obj.write)).F_Experimental = 0;
             }
             // F_Offset_x and F_Offset_y are fractions of the image size. For a width of 800 and an
             // offset of 0.5 the centre X is 400.
             v_x = ((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).F_Width * ((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Offset_x;
             v_y = ((C_Bitmap)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image.Obj)).F_Height * ((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Offset_y;
-            AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_P.Obj.write)).F_Center, C_Geometry.St_point.New().Obj);
-            ((C_Geometry.St_point)(((C_Stamp3D)(v_P.Obj)).F_Center.Obj.write)).f_X = v_x;
-            ((C_Geometry.St_point)(((C_Stamp3D)(v_P.Obj)).F_Center.Obj.write)).f_Y = v_y;
-            AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_P.Obj.write)).F_Progress, ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Progress_1.Obj);
-            AL4.AL4_object.Object_assign_hard(ref v_Bmp1, ((C_Stamp3D)(v_P.Obj)).Do.M_Create().Obj);
+            AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_Stamp.Obj.write)).F_Center, C_Geometry.St_point.New().Obj);
+            ((C_Geometry.St_point)(((C_Stamp3D)(v_Stamp.Obj)).F_Center.Obj.write)).f_X = v_x;
+            ((C_Geometry.St_point)(((C_Stamp3D)(v_Stamp.Obj)).F_Center.Obj.write)).f_Y = v_y;
+            AL4.AL4_object.Object_assign_hard(ref ((C_Stamp3D)(v_Stamp.Obj.write)).F_Progress, ((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Progress_1.Obj);
+            AL4.AL4_object.Object_assign_hard(ref v_Bmp1, ((C_Stamp3D)(v_Stamp.Obj)).Do.M_Create().Obj);
             v_Bmp1.Ref_dec_hard();
             AL4.AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj.write)).F_Image, v_Bmp1.Obj);
             // Recentring is used only for non-radial stamps. It shifts back by half of each
             // offset; an X offset of 30 gives a shift of -15. The integer division rounds toward
             // zero.
-            if (!((C_Stamp3D)(v_P.Obj)).F_Radial && ((C_Checkbox)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Recenter.Obj)).Do.M_Checked())
+            if (!((C_Stamp3D)(v_Stamp.Obj)).F_Radial && ((C_Checkbox)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Recenter.Obj)).Do.M_Checked())
             { 
               THIS.Do.M_shift_horizontal(AL4.AL4_system.As_obj(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image, C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link), AL4.AL4_system.Safe_div_int(-AL4.AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_X_offset.Obj)).Do.M_Text()), 2));
               THIS.Do.M_shift_vertical(AL4.AL4_system.As_obj(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image, C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link), AL4.AL4_system.Safe_div_int(-AL4.AL4_system.Int(((C_Edit)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Y_offset.Obj)).Do.M_Text()), 2));
@@ -120,7 +120,7 @@ namespace EvviTor
             { 
               // Every hard reference taken above is released here, including on an exception, so
               // that a failed stamp leaks no bitmap.
-              v_P.Ref_dec_hard();
+              v_Stamp.Ref_dec_hard();
               v_Bitmap24.Ref_dec_hard();
               v_Bmp.Ref_dec_hard();
               v_P0.Discard_struct();
