@@ -135,25 +135,25 @@ namespace EvviTor
         /// </summary>
         public virtual void M_union_2_images(double X_v)
         {
-            long v_n = 0;
+            long v_current = 0;
             AL4.Ref_obj v_Bmp2 = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
             AL4.Ref_obj v_P0 = C_Geometry.St_point.New();
-            long v_bytes_per_pixel = 0;
+            long v_bytes_per_pixel2 = 0;
             AL4.Ref_obj v_Bmp1 = C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link;
             AL4.Ref_obj v_P1 = C_Geometry.St_point.New();
             long v_bytes_per_pixel1 = 0;
-            long v_y1 = 0;
-            long v_y1_end = 0;
-            long v_x = 0;
-            long v_x1 = 0;
+            long v_last_y = 0;
+            long v_last_x = 0;
+            long v_offset1 = 0;
+            long v_offset2 = 0;
             long v_index = 0;
             long v_Minx = 0;
             long v_Maxx = 0;
-            long v_y2 = 0;
+            long v_y = 0;
 
             try { 
-            v_n = ((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Current_image;
-            if (v_n < 1)
+            v_current = ((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Current_image;
+            if (v_current < 1)
             { 
               return ;
             }
@@ -175,7 +175,7 @@ namespace EvviTor
             }
             // Bytes per pixel are taken from each bitmap separately; the two images may differ in
             // depth.
-            v_bytes_per_pixel = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct)(v_Bmp2.Obj)).F_Bpp, 8);
+            v_bytes_per_pixel2 = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct)(v_Bmp2.Obj)).F_Bpp, 8);
             ((C_Satellite_param)(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Satellite_param.Obj)).Do.M_Go_to_next_image();
             if (!AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(((C_Main_plasma_tides)(((C_Stamp_parameters)(THIS.hard_link.Obj)).F_Main_.Obj)).F_Image, C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link)))
             { 
@@ -193,34 +193,34 @@ namespace EvviTor
             v_bytes_per_pixel1 = AL4.AL4_system.Safe_div_int(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Bpp, 8);
             // Only the overlap of the two images is processed. Rows and columns beyond the smaller
             // height or width keep their current-image values.
-            v_y1 = C_Sorting.M_Min1(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Height, ((C_Bitmap_direct)(v_Bmp2.Obj)).F_Height) - 1;
-            v_y1_end = C_Sorting.M_Min1(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Width, ((C_Bitmap_direct)(v_Bmp2.Obj)).F_Width) - 1;
-            for (v_y2 = 0; v_y2 <= v_y1; v_y2++)
+            v_last_y = C_Sorting.M_Min1(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Height, ((C_Bitmap_direct)(v_Bmp2.Obj)).F_Height) - 1;
+            v_last_x = C_Sorting.M_Min1(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Width, ((C_Bitmap_direct)(v_Bmp2.Obj)).F_Width) - 1;
+            for (v_y = 0; v_y <= v_last_y; v_y++)
             { 
-              ((C_Bitmap_direct)(v_Bmp1.Obj)).Do.M_Lock_rows(v_y2, 1, true);
-              ((C_Bitmap_direct)(v_Bmp2.Obj)).Do.M_Lock_rows(v_y2, 1, true);
-              v_x = 0;
-              v_x1 = 0;
+              ((C_Bitmap_direct)(v_Bmp1.Obj)).Do.M_Lock_rows(v_y, 1, true);
+              ((C_Bitmap_direct)(v_Bmp2.Obj)).Do.M_Lock_rows(v_y, 1, true);
+              v_offset1 = 0;
+              v_offset2 = 0;
               v_Minx = 0;
-              v_Maxx = v_y1_end;
-              // One pass per pixel column, from 0 to the last overlapping column; v_x and v_x1 are
+              v_Maxx = v_last_x;
+              // One pass per pixel column, from 0 to the last overlapping column; v_offset1 and v_offset2 are
               // byte offsets within the locked row, not pixel indices.
               for (v_index = v_Minx; v_index <= v_Maxx; v_index++)
               { 
-                ((C_Bitmap_direct)(v_Bmp1.Obj.write)).F_Pixels.set_byte((int)(v_x), (byte)(long)System.Math.Truncate(AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Pixels.get_byte((int)(v_x)) * 0.5 * X_v, 100) + (255 - AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp2.Obj)).F_Pixels.get_byte((int)(v_x1)) * X_v, 100)) * 0.5));
-                v_x = v_x + 1;
-                v_x1 = v_x1 + 1;
-                ((C_Bitmap_direct)(v_Bmp1.Obj.write)).F_Pixels.set_byte((int)(v_x), (byte)(long)System.Math.Truncate(AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Pixels.get_byte((int)(v_x)) * 0.5 * X_v, 100) + (255 - AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp2.Obj)).F_Pixels.get_byte((int)(v_x1)) * X_v, 100)) * 0.5));
-                v_x = v_x + 1;
-                v_x1 = v_x1 + 1;
-                ((C_Bitmap_direct)(v_Bmp1.Obj.write)).F_Pixels.set_byte((int)(v_x), (byte)(long)System.Math.Truncate(AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Pixels.get_byte((int)(v_x)) * 0.5 * X_v, 100) + (255 - AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp2.Obj)).F_Pixels.get_byte((int)(v_x1)) * X_v, 100)) * 0.5));
-                v_x = v_x + 1;
-                v_x1 = v_x1 + 1;
+                ((C_Bitmap_direct)(v_Bmp1.Obj.write)).F_Pixels.set_byte((int)(v_offset1), (byte)(long)System.Math.Truncate(AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Pixels.get_byte((int)(v_offset1)) * 0.5 * X_v, 100) + (255 - AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp2.Obj)).F_Pixels.get_byte((int)(v_offset2)) * X_v, 100)) * 0.5));
+                v_offset1 = v_offset1 + 1;
+                v_offset2 = v_offset2 + 1;
+                ((C_Bitmap_direct)(v_Bmp1.Obj.write)).F_Pixels.set_byte((int)(v_offset1), (byte)(long)System.Math.Truncate(AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Pixels.get_byte((int)(v_offset1)) * 0.5 * X_v, 100) + (255 - AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp2.Obj)).F_Pixels.get_byte((int)(v_offset2)) * X_v, 100)) * 0.5));
+                v_offset1 = v_offset1 + 1;
+                v_offset2 = v_offset2 + 1;
+                ((C_Bitmap_direct)(v_Bmp1.Obj.write)).F_Pixels.set_byte((int)(v_offset1), (byte)(long)System.Math.Truncate(AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp1.Obj)).F_Pixels.get_byte((int)(v_offset1)) * 0.5 * X_v, 100) + (255 - AL4.AL4_system.Safe_div(((C_Bitmap_direct)(v_Bmp2.Obj)).F_Pixels.get_byte((int)(v_offset2)) * X_v, 100)) * 0.5));
+                v_offset1 = v_offset1 + 1;
+                v_offset2 = v_offset2 + 1;
                 // Only the first three bytes of each pixel are blended; these steps skip any extra
                 // bytes, such as alpha, separately for each bitmap, so a 24-bit and a 32-bit image
                 // can be mixed.
-                v_x = v_x + v_bytes_per_pixel1 - 3;
-                v_x1 = v_x1 + v_bytes_per_pixel - 3;
+                v_offset1 = v_offset1 + v_bytes_per_pixel1 - 3;
+                v_offset2 = v_offset2 + v_bytes_per_pixel2 - 3;
               }
               ((C_Bitmap_direct)(v_Bmp1.Obj)).Do.M_Unlock(true);
               ((C_Bitmap_direct)(v_Bmp2.Obj)).Do.M_Unlock(false);
