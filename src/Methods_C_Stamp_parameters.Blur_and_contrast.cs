@@ -147,7 +147,7 @@ namespace EvviTor
 							// dark-mode reference taken from the same channel of the centre pixel.
 							long diff_compare_b = default;
 							long diff_sum_b_temp = default;
-							long diff_out_b = default;
+							long diff_neighbour_b = default;
 							long diff_index_b_temp = default;
 							long diff_channel_b = default;
 							diff_index_b_temp = x * out_bpp;
@@ -172,13 +172,13 @@ namespace EvviTor
 								for (; in_x < in_x_to; in_x++)
 								{
 									in_offset = in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + in_x * in_bpp + diff_channel_b;
-									diff_out_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
+									diff_neighbour_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
 									// In dark mode a neighbour byte is counted only if it is not
 									// above the centre's byte in the same channel. The centre
 									// itself always qualifies.
-									if ((! X_dark_n || diff_out_b <= diff_compare_b))
+									if ((! X_dark_n || diff_neighbour_b <= diff_compare_b))
 									{
-										diff_sum_b_temp += diff_out_b;
+										diff_sum_b_temp += diff_neighbour_b;
 										average_count++;
 									}
 								}
@@ -221,10 +221,10 @@ namespace EvviTor
 								for (; in_x < in_x_to; in_x++)
 								{
 									in_offset = in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + in_x * in_bpp + diff_channel_b;
-									diff_out_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
-									if ((! X_dark_n || diff_out_b <= diff_compare_b))
+									diff_neighbour_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
+									if ((! X_dark_n || diff_neighbour_b <= diff_compare_b))
 									{
-										diff_sum_b_temp += diff_out_b;
+										diff_sum_b_temp += diff_neighbour_b;
 										average_count++;
 									}
 								}
@@ -258,10 +258,10 @@ namespace EvviTor
 								for (; in_x < in_x_to; in_x++)
 								{
 									in_offset = in_y * ((C_Bitmap_direct) X_b.Obj).F_Row_width + in_x * in_bpp + diff_channel_b;
-									diff_out_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
-									if ((! X_dark_n || diff_out_b <= diff_compare_b))
+									diff_neighbour_b = ((C_Bitmap_direct) X_b.Obj).F_Pixels.get_byte((int) in_offset);
+									if ((! X_dark_n || diff_neighbour_b <= diff_compare_b))
 									{
-										diff_sum_b_temp += diff_out_b;
+										diff_sum_b_temp += diff_neighbour_b;
 										average_count++;
 									}
 								}
