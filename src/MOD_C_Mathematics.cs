@@ -284,25 +284,25 @@ namespace EvviTor
             // 1000.0000005 gives a tolerance of 1e-6 and a difference of 5e-7, so the result is
             // true. Any NaN argument always gives false.
             bool Result = false;
-            double m_E = 0;
-            double l_E = 0;
+            double tolerance = 0;
+            double tolerance_c = 0;
             if ((M_Is_NAN(X_X) || M_Is_NAN(X_C)))
             {
                 return Result;
             }
-            m_E = M_abs(X_X)*1e-9;
-            l_E = M_abs(X_C)*1e-9;
-            if (m_E > l_E)
+            tolerance = M_abs(X_X)*1e-9;
+            tolerance_c = M_abs(X_C)*1e-9;
+            if (tolerance > tolerance_c)
             {
-                m_E = l_E;
+                tolerance = tolerance_c;
             }
             // When the relative tolerance is 1e-15 or less, an absolute floor of 1e-11 is used.
             // Near zero this keeps the test from becoming exact equality: Near(0, 5e-12) is true.
-            if (m_E*1e+6 <= 1e-9)
+            if (tolerance*1e+6 <= 1e-9)
             {
-                m_E = 1e-11;
+                tolerance = 1e-11;
             }
-            Result = M_abs(X_X - X_C) < m_E;
+            Result = M_abs(X_X - X_C) < tolerance;
             return Result;
         }
 
