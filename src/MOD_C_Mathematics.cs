@@ -395,126 +395,126 @@ namespace EvviTor
             // gives 12, then 12.5, then times 10^2, then negated, so -1250. On an unexpected
             // character the value read so far is returned with its sign applied.
             double Result = 0;
-            long m_Negative = 0;
-            long l_I = 0;
-            long m_Stop = 0;
-            long p_Dot_pos = 0;
-            double q_Step = 0;
-            double r_Expon = 0;
-            m_Negative = 1;
-            long p_I = 0;
-            long q_ForLimit = X_S.Length - 1;
-            q_ForLimit++;
-            l_I = p_I;
-            int s_Case;
-            string t_P;
-            long r_ForLimit2, s_ForLimit3;
-            int t_Case;
-            string u_P;
-            int v_Case;
-            string w_P;
+            long sign_factor = 0;
+            long i = 0;
+            long stopped = 0;
+            long stop_char_pos = 0;
+            double place_value = 0;
+            double exponent = 0;
+            sign_factor = 1;
+            long int_part_start = 0;
+            long int_part_limit = X_S.Length - 1;
+            int_part_limit++;
+            i = int_part_start;
+            int int_part_case;
+            string int_part_symbol;
+            long fraction_start, fraction_limit;
+            int rest_case;
+            string fraction_symbol;
+            int exp_sign_case;
+            string exp_sign_symbol;
             // Integer part. It stops at the first '.', 'e' or 'E' and records that position in
-            // p_Dot_pos. If no such character occurs, p_Dot_pos stays 0.
-            for (; l_I < q_ForLimit; l_I++)
+            // stop_char_pos. If no such character occurs, stop_char_pos stays 0.
+            for (; i < int_part_limit; i++)
             {
-                s_Case = -1;
-                t_P = AL4_system.Single_symbol(X_S, (int) l_I);
-                switch ((t_P + "\0")[0])
+                int_part_case = -1;
+                int_part_symbol = AL4_system.Single_symbol(X_S, (int) i);
+                switch ((int_part_symbol + "\0")[0])
                 {
                     case '-':
-                        if (t_P == "-")
+                        if (int_part_symbol == "-")
                         {
-                            s_Case = 0;
+                            int_part_case = 0;
                         }
                         break;
                     case '+':
-                        if (t_P == "+")
+                        if (int_part_symbol == "+")
                         {
-                            s_Case = 1;
+                            int_part_case = 1;
                         }
                         break;
                     case '_':
-                        if (t_P == "_")
+                        if (int_part_symbol == "_")
                         {
-                            s_Case = 2;
+                            int_part_case = 2;
                         }
                         break;
                     case '0':
-                        if (t_P == "0")
+                        if (int_part_symbol == "0")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '1':
-                        if (t_P == "1")
+                        if (int_part_symbol == "1")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '2':
-                        if (t_P == "2")
+                        if (int_part_symbol == "2")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '3':
-                        if (t_P == "3")
+                        if (int_part_symbol == "3")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '4':
-                        if (t_P == "4")
+                        if (int_part_symbol == "4")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '5':
-                        if (t_P == "5")
+                        if (int_part_symbol == "5")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '6':
-                        if (t_P == "6")
+                        if (int_part_symbol == "6")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '7':
-                        if (t_P == "7")
+                        if (int_part_symbol == "7")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '8':
-                        if (t_P == "8")
+                        if (int_part_symbol == "8")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '9':
-                        if (t_P == "9")
+                        if (int_part_symbol == "9")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '.':
-                        if (t_P == ".")
+                        if (int_part_symbol == ".")
                         {
-                            s_Case = 4;
+                            int_part_case = 4;
                         }
                         break;
                     case 'e':
-                        if (t_P == "e")
+                        if (int_part_symbol == "e")
                         {
-                            s_Case = 4;
+                            int_part_case = 4;
                         }
                         break;
                     case 'E':
-                        if (t_P == "E")
+                        if (int_part_symbol == "E")
                         {
-                            s_Case = 4;
+                            int_part_case = 4;
                         }
                         break;
                     case ',':
@@ -544,21 +544,21 @@ namespace EvviTor
                     case 'D':
                         break;
                 }
-                switch (s_Case)
+                switch (int_part_case)
                 {
                     case 2:
                         break;
                     case 0:
                         // A sign is accepted only as the very first character. A later '-' or '+'
                         // ends the parse with the digits read so far.
-                        if (l_I > 0)
+                        if (i > 0)
                         {
                             return Result;
                         }
-                        m_Negative = -1;
+                        sign_factor = -1;
                         break;
                     case 1:
-                        if (l_I > 0)
+                        if (i > 0)
                         {
                             return Result;
                         }
@@ -566,136 +566,136 @@ namespace EvviTor
                     case 3:
                         // Shifts the accumulated value left one decimal place and adds the new
                         // digit: "12" becomes 1*10 + 2.
-                        Result = Result*10 + C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) l_I)) -
+                        Result = Result*10 + C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) i)) -
                                  C_String_functions.M_Ord("0");
                         break;
                     case 4:
-                        p_Dot_pos = l_I;
-                        m_Stop = 1;
+                        stop_char_pos = i;
+                        stopped = 1;
                         break;
                     default:
-                        Result *= m_Negative;
+                        Result *= sign_factor;
                         return Result;
                 }
-                if (m_Stop != 0)
+                if (stopped != 0)
                 {
                     break;
                 }
             }
-            // q_Step holds the place value of the next fraction digit: 0.1, then 0.01, and so on.
-            q_Step = 1;
-            m_Stop = 0;
+            // place_value holds the place value of the next fraction digit: 0.1, then 0.01, and so on.
+            place_value = 1;
+            stopped = 0;
             // The fraction loop runs only when the stop character was '.'. An 'e' found directly
             // after the integer digits skips to the exponent step.
-            if (".".Equals(AL4_system.Single_symbol(X_S, (int) p_Dot_pos)))
+            if (".".Equals(AL4_system.Single_symbol(X_S, (int) stop_char_pos)))
             {
-                r_ForLimit2 = p_Dot_pos + 1;
-                s_ForLimit3 = X_S.Length - 1;
-                s_ForLimit3++;
-                l_I = r_ForLimit2;
-                for (; l_I < s_ForLimit3; l_I++)
+                fraction_start = stop_char_pos + 1;
+                fraction_limit = X_S.Length - 1;
+                fraction_limit++;
+                i = fraction_start;
+                for (; i < fraction_limit; i++)
                 {
-                    t_Case = -1;
-                    u_P = AL4_system.Single_symbol(X_S, (int) l_I);
-                    switch ((u_P + "\0")[0])
+                    rest_case = -1;
+                    fraction_symbol = AL4_system.Single_symbol(X_S, (int) i);
+                    switch ((fraction_symbol + "\0")[0])
                     {
                         case '_':
-                            if (u_P == "_")
+                            if (fraction_symbol == "_")
                             {
-                                t_Case = 0;
+                                rest_case = 0;
                             }
                             break;
                         case '0':
-                            if (u_P == "0")
+                            if (fraction_symbol == "0")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '1':
-                            if (u_P == "1")
+                            if (fraction_symbol == "1")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '2':
-                            if (u_P == "2")
+                            if (fraction_symbol == "2")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '3':
-                            if (u_P == "3")
+                            if (fraction_symbol == "3")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '4':
-                            if (u_P == "4")
+                            if (fraction_symbol == "4")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '5':
-                            if (u_P == "5")
+                            if (fraction_symbol == "5")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '6':
-                            if (u_P == "6")
+                            if (fraction_symbol == "6")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '7':
-                            if (u_P == "7")
+                            if (fraction_symbol == "7")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '8':
-                            if (u_P == "8")
+                            if (fraction_symbol == "8")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '9':
-                            if (u_P == "9")
+                            if (fraction_symbol == "9")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case 'e':
-                            if (u_P == "e")
+                            if (fraction_symbol == "e")
                             {
-                                t_Case = 2;
+                                rest_case = 2;
                             }
                             break;
                         case 'E':
-                            if (u_P == "E")
+                            if (fraction_symbol == "E")
                             {
-                                t_Case = 2;
+                                rest_case = 2;
                             }
                             break;
                     }
-                    switch (t_Case)
+                    switch (rest_case)
                     {
                         case 0:
                             break;
                         case 1:
-                            q_Step *= 0.1;
-                            Result += q_Step*(C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) l_I)) -
+                            place_value *= 0.1;
+                            Result += place_value*(C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) i)) -
                                               C_String_functions.M_Ord("0"));
                             break;
                         case 2:
-                            p_Dot_pos = l_I;
-                            m_Stop = 1;
+                            stop_char_pos = i;
+                            stopped = 1;
                             break;
                         default:
-                            Result *= m_Negative;
+                            Result *= sign_factor;
                             return Result;
                     }
-                    if (m_Stop != 0)
+                    if (stopped != 0)
                     {
                         break;
                     }
@@ -704,46 +704,46 @@ namespace EvviTor
             // The exponent part is read only if the recorded stop character is 'e' or 'E'. It is
             // taken as an integer from the rest of the string, with an optional sign just after
             // the letter.
-            if (AL4_system.Single_symbol(X_S, (int) p_Dot_pos).Length > 0 &&
-                "eE".IndexOf(AL4_system.Single_symbol(X_S, (int) p_Dot_pos)) >= 0)
+            if (AL4_system.Single_symbol(X_S, (int) stop_char_pos).Length > 0 &&
+                "eE".IndexOf(AL4_system.Single_symbol(X_S, (int) stop_char_pos)) >= 0)
             {
-                t_Case = -1;
-                v_Case = -1;
-                w_P = AL4_system.Single_symbol(X_S, (int) (p_Dot_pos + 1));
-                switch ((w_P + "\0")[0])
+                rest_case = -1;
+                exp_sign_case = -1;
+                exp_sign_symbol = AL4_system.Single_symbol(X_S, (int) (stop_char_pos + 1));
+                switch ((exp_sign_symbol + "\0")[0])
                 {
                     case '-':
-                        if (w_P == "-")
+                        if (exp_sign_symbol == "-")
                         {
-                            t_Case = 0;
+                            rest_case = 0;
                         }
                         break;
                     case '+':
-                        if (w_P == "+")
+                        if (exp_sign_symbol == "+")
                         {
-                            t_Case = 1;
+                            rest_case = 1;
                         }
                         break;
                 }
-                if (t_Case == 0 || t_Case == 1)
+                if (rest_case == 0 || rest_case == 1)
                 {
-                    v_Case = t_Case;
+                    exp_sign_case = rest_case;
                 }
-                switch (v_Case)
+                switch (exp_sign_case)
                 {
                     case 0:
-                        r_Expon = -AL4_system.Int(AL4_system.Substring(X_S, (int) (p_Dot_pos + 2), X_S.Length - 1));
+                        exponent = -AL4_system.Int(AL4_system.Substring(X_S, (int) (stop_char_pos + 2), X_S.Length - 1));
                         break;
                     case 1:
-                        r_Expon = AL4_system.Int(AL4_system.Substring(X_S, (int) (p_Dot_pos + 2), X_S.Length - 1));
+                        exponent = AL4_system.Int(AL4_system.Substring(X_S, (int) (stop_char_pos + 2), X_S.Length - 1));
                         break;
                     default:
-                        r_Expon = AL4_system.Int(AL4_system.Substring(X_S, (int) (p_Dot_pos + 1), X_S.Length - 1));
+                        exponent = AL4_system.Int(AL4_system.Substring(X_S, (int) (stop_char_pos + 1), X_S.Length - 1));
                         break;
                 }
-                Result *= M_Pow(10, r_Expon);
+                Result *= M_Pow(10, exponent);
             }
-            Result *= m_Negative;
+            Result *= sign_factor;
             return Result;
         }
 
