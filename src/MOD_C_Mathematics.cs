@@ -760,51 +760,51 @@ namespace EvviTor
             // magnitude and switches how a cut exactly at digit 5 is rounded. AL4_system.Substring
             // takes inclusive start and end indices here.
             string Result = "";
-            long l_M = 0;
-            string m_Sgn = "";
-            long n_P = 0;
-            long o_Exp_val = 0;
-            long p_Tail_za = 0;
-            long q_J = 0;
+            long digit_count = 0;
+            string sign_prefix = "";
+            long pos = 0;
+            long exponent = 0;
+            long fraction_digits = 0;
+            long j = 0;
             // The default text form may use a comma or a lower-case 'e'. Both are normalised so
             // the rest of the method looks only for '.' and 'E'.
             Result = C_String_functions.M_Replace(C_String_functions.M_Upper(AL4_system.Str(X_R)), ",", ".");
-            l_M = X_Decimal_digits;
-            if (l_M < 0)
+            digit_count = X_Decimal_digits;
+            if (digit_count < 0)
             {
-                l_M = -l_M;
+                digit_count = -digit_count;
             }
-            int q_Case;
-            string r_P;
-            long t_ForStart, u_ForLimit, v_ForStart;
-            long u_ForLimit2, y_ForStart;
-            q_Case = -1;
-            r_P = AL4_system.Single_symbol(Result, 0);
-            // The sign is removed and kept in m_Sgn so the digit work below sees only the unsigned
+            int sign_case;
+            string first_symbol;
+            long exp_zeros_start, exp_zeros_limit, lead_zeros_start;
+            long zeros_limit, tail_zeros_start;
+            sign_case = -1;
+            first_symbol = AL4_system.Single_symbol(Result, 0);
+            // The sign is removed and kept in sign_prefix so the digit work below sees only the unsigned
             // text. It is put back in front of the final result.
-            switch ((r_P + "\0")[0])
+            switch ((first_symbol + "\0")[0])
             {
                 case '+':
-                    if (r_P == "+")
+                    if (first_symbol == "+")
                     {
-                        q_Case = 0;
+                        sign_case = 0;
                     }
                     break;
                 case '-':
-                    if (r_P == "-")
+                    if (first_symbol == "-")
                     {
-                        q_Case = 1;
+                        sign_case = 1;
                     }
                     break;
             }
-            switch (q_Case)
+            switch (sign_case)
             {
                 case 0:
                     Result = AL4_system.Substring(Result, 1, Result.Length - 1);
                     break;
                 case 1:
                     Result = AL4_system.Substring(Result, 1, Result.Length - 1);
-                    m_Sgn = "-";
+                    sign_prefix = "-";
                     break;
             }
             // Expands exponent notation into plain digits. Example: "1.5E-05" becomes "15" with
@@ -812,98 +812,98 @@ namespace EvviTor
             // "0.000015".
             if ("E".Length > 0 && Result.IndexOf("E") >= 0)
             {
-                n_P = Result.IndexOf("E");
-                o_Exp_val = AL4_system.Int(AL4_system.Substring(Result, (int) (n_P + 1), Result.Length - 1));
-                Result = AL4_system.Substring(Result, 0, (int) (n_P - 1));
-                if (o_Exp_val != 0 && ".".Length > 0 && Result.IndexOf(".") >= 0)
+                pos = Result.IndexOf("E");
+                exponent = AL4_system.Int(AL4_system.Substring(Result, (int) (pos + 1), Result.Length - 1));
+                Result = AL4_system.Substring(Result, 0, (int) (pos - 1));
+                if (exponent != 0 && ".".Length > 0 && Result.IndexOf(".") >= 0)
                 {
-                    n_P = Result.IndexOf(".");
-                    p_Tail_za = Result.Length - n_P - 1;
+                    pos = Result.IndexOf(".");
+                    fraction_digits = Result.Length - pos - 1;
                     Result = C_String_functions.M_Replace(Result, ".", "");
-                    o_Exp_val -= p_Tail_za;
+                    exponent -= fraction_digits;
                 }
-                // A positive exponent is turned into trailing zeros, with l_M extra zeros so the
-                // rounding stage has digits to cut. o_Exp_val then places the point l_M digits
+                // A positive exponent is turned into trailing zeros, with digit_count extra zeros so the
+                // rounding stage has digits to cut. exponent then places the point digit_count digits
                 // from the end.
-                if (o_Exp_val > 0)
+                if (exponent > 0)
                 {
-                    t_ForStart = 1;
-                    u_ForLimit = o_Exp_val + l_M;
-                    u_ForLimit++;
-                    q_J = t_ForStart;
-                    for (; q_J < u_ForLimit; q_J++)
+                    exp_zeros_start = 1;
+                    exp_zeros_limit = exponent + digit_count;
+                    exp_zeros_limit++;
+                    j = exp_zeros_start;
+                    for (; j < exp_zeros_limit; j++)
                     {
                         Result += "0";
                     }
-                    o_Exp_val = -l_M;
+                    exponent = -digit_count;
                 }
                 // Leading zeros are added so the number has at least one digit before the inserted
                 // point.
-                if (o_Exp_val < 0 && -o_Exp_val > Result.Length)
+                if (exponent < 0 && -exponent > Result.Length)
                 {
-                    v_ForStart = Result.Length;
-                    u_ForLimit2 = -o_Exp_val;
-                    u_ForLimit2++;
-                    q_J = v_ForStart;
-                    for (; q_J < u_ForLimit2; q_J++)
+                    lead_zeros_start = Result.Length;
+                    zeros_limit = -exponent;
+                    zeros_limit++;
+                    j = lead_zeros_start;
+                    for (; j < zeros_limit; j++)
                     {
                         Result = "0" + Result;
                     }
                 }
-                p_Tail_za = -o_Exp_val;
-                n_P = Result.Length - p_Tail_za;
-                Result = AL4_system.Substring(Result, 0, (int) (n_P - 1)) + "." +
-                         AL4_system.Substring(Result, (int) n_P, Result.Length - 1);
+                fraction_digits = -exponent;
+                pos = Result.Length - fraction_digits;
+                Result = AL4_system.Substring(Result, 0, (int) (pos - 1)) + "." +
+                         AL4_system.Substring(Result, (int) pos, Result.Length - 1);
             }
             if (".".Equals(AL4_system.Single_symbol(Result, 0)))
             {
                 Result = "0" + Result;
             }
-            n_P = Result.IndexOf(".");
-            if (n_P < 0)
+            pos = Result.IndexOf(".");
+            if (pos < 0)
             {
-                n_P = Result.Length;
+                pos = Result.Length;
                 Result = Result + ".";
             }
             // When the number has no more fraction digits than requested, it is padded with zeros
             // instead of rounded. With zero digits the trailing '.' is removed, so 3 formats as
             // "3".
-            p_Tail_za = Result.Length - n_P - 1;
-            if (l_M >= p_Tail_za)
+            fraction_digits = Result.Length - pos - 1;
+            if (digit_count >= fraction_digits)
             {
-                y_ForStart = p_Tail_za + 1;
-                u_ForLimit2 = l_M;
-                u_ForLimit2++;
-                q_J = y_ForStart;
-                for (; q_J < u_ForLimit2; q_J++)
+                tail_zeros_start = fraction_digits + 1;
+                zeros_limit = digit_count;
+                zeros_limit++;
+                j = tail_zeros_start;
+                for (; j < zeros_limit; j++)
                 {
                     Result += "0";
                 }
-                Result = m_Sgn + Result;
+                Result = sign_prefix + Result;
                 if (".".Equals(AL4_system.Single_symbol(Result, Result.Length - 1)))
                 {
                     Result = AL4_system.Substring(Result, 0, Result.Length - 1 - 1);
                 }
                 return Result;
             }
-            // n_P is the index of the last kept digit. For "3.14159" with 2 digits: n_P = 7-5+2-1
+            // pos is the index of the last kept digit. For "3.14159" with 2 digits: pos = 7-5+2-1
             // = 3, the next digit is '1', and the result is cut to "3.14".
-            if (l_M == 0)
+            if (digit_count == 0)
             {
-                Result = AL4_system.Substring(Result, 0, (int) (n_P - 1)) +
-                         AL4_system.Substring(Result, (int) (n_P + 1), Result.Length - 1);
+                Result = AL4_system.Substring(Result, 0, (int) (pos - 1)) +
+                         AL4_system.Substring(Result, (int) (pos + 1), Result.Length - 1);
             }
-            n_P = Result.Length - p_Tail_za + l_M - 1;
-            if (AL4_system.Single_symbol(Result, (int) (n_P + 1)).Length > 0 &&
-                "01234".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 1))) >= 0)
+            pos = Result.Length - fraction_digits + digit_count - 1;
+            if (AL4_system.Single_symbol(Result, (int) (pos + 1)).Length > 0 &&
+                "01234".IndexOf(AL4_system.Single_symbol(Result, (int) (pos + 1))) >= 0)
             {
-                Result = m_Sgn + AL4_system.Substring(Result, 0, (int) n_P);
+                Result = sign_prefix + AL4_system.Substring(Result, 0, (int) pos);
                 return Result;
             }
-            if (AL4_system.Single_symbol(Result, (int) (n_P + 1)).Length > 0 &&
-                "6789".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 1))) >= 0)
+            if (AL4_system.Single_symbol(Result, (int) (pos + 1)).Length > 0 &&
+                "6789".IndexOf(AL4_system.Single_symbol(Result, (int) (pos + 1))) >= 0)
             {
-                Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
+                Result = sign_prefix + M_increment(AL4_system.Substring(Result, 0, (int) pos));
                 return Result;
             }
             // The cut digit is exactly 5. With a non-negative digit count, rounding goes up if any
@@ -912,25 +912,25 @@ namespace EvviTor
             // after it, the value is truncated.
             if (X_Decimal_digits >= 0)
             {
-                if (Result.IndexOfAny("123456789".ToCharArray(), (int) (n_P + 2)) >= 0 ||
-                    (AL4_system.Single_symbol(Result, (int) n_P).Length > 0 &&
-                     "13579".IndexOf(AL4_system.Single_symbol(Result, (int) n_P)) >= 0))
+                if (Result.IndexOfAny("123456789".ToCharArray(), (int) (pos + 2)) >= 0 ||
+                    (AL4_system.Single_symbol(Result, (int) pos).Length > 0 &&
+                     "13579".IndexOf(AL4_system.Single_symbol(Result, (int) pos)) >= 0))
                 {
-                    Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
+                    Result = sign_prefix + M_increment(AL4_system.Substring(Result, 0, (int) pos));
                 }
                 else
                 {
-                    Result = m_Sgn + AL4_system.Substring(Result, 0, (int) n_P);
+                    Result = sign_prefix + AL4_system.Substring(Result, 0, (int) pos);
                 }
             }
-            else if (AL4_system.Single_symbol(Result, (int) (n_P + 2)).Length > 0 &&
-                     "56789".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 2))) >= 0)
+            else if (AL4_system.Single_symbol(Result, (int) (pos + 2)).Length > 0 &&
+                     "56789".IndexOf(AL4_system.Single_symbol(Result, (int) (pos + 2))) >= 0)
             {
-                Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
+                Result = sign_prefix + M_increment(AL4_system.Substring(Result, 0, (int) pos));
             }
             else
             {
-                Result = m_Sgn + AL4_system.Substring(Result, 0, (int) n_P);
+                Result = sign_prefix + AL4_system.Substring(Result, 0, (int) pos);
             }
             return Result;
         }
