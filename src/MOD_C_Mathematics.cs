@@ -942,107 +942,107 @@ namespace EvviTor
             // Adds one to the last digit of a decimal string, carrying leftwards and skipping '.'.
             // Example: "9.99" gives "10.00" and "1.24" gives "1.25".
             string Result = "";
-            long l_I = 0;
+            long i = 0;
             Result = X_S;
-            long n_ForStop = Result.Length - 1;
-            long o_ForStep = 0;
-            o_ForStep--;
-            l_I = n_ForStop;
-            int q_Case;
-            string r_P;
-            int s_Case;
-            string t_P;
-            for (; l_I > o_ForStep; l_I--)
+            long last_index = Result.Length - 1;
+            long before_first = 0;
+            before_first--;
+            i = last_index;
+            int point_case;
+            string symbol;
+            int digit_case;
+            string digit_symbol;
+            for (; i > before_first; i--)
             {
-                q_Case = -1;
-                r_P = AL4_system.Single_symbol(Result, (int) l_I);
-                switch ((r_P + "\0")[0])
+                point_case = -1;
+                symbol = AL4_system.Single_symbol(Result, (int) i);
+                switch ((symbol + "\0")[0])
                 {
                     case '.':
-                        if (r_P == ".")
+                        if (symbol == ".")
                         {
-                            q_Case = 0;
+                            point_case = 0;
                         }
                         break;
                 }
-                switch (q_Case)
+                switch (point_case)
                 {
                     case 0:
                         break;
                     default:
-                        s_Case = -1;
-                        t_P = AL4_system.Single_symbol(Result, (int) l_I);
-                        switch ((t_P + "\0")[0])
+                        digit_case = -1;
+                        digit_symbol = AL4_system.Single_symbol(Result, (int) i);
+                        switch ((digit_symbol + "\0")[0])
                         {
                             case '0':
-                                if (t_P == "0")
+                                if (digit_symbol == "0")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '1':
-                                if (t_P == "1")
+                                if (digit_symbol == "1")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '2':
-                                if (t_P == "2")
+                                if (digit_symbol == "2")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '3':
-                                if (t_P == "3")
+                                if (digit_symbol == "3")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '4':
-                                if (t_P == "4")
+                                if (digit_symbol == "4")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '5':
-                                if (t_P == "5")
+                                if (digit_symbol == "5")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '6':
-                                if (t_P == "6")
+                                if (digit_symbol == "6")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '7':
-                                if (t_P == "7")
+                                if (digit_symbol == "7")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '8':
-                                if (t_P == "8")
+                                if (digit_symbol == "8")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                         }
-                        switch (s_Case)
+                        switch (digit_case)
                         {
                             case 0:
                                 // A digit 0–8 is bumped in place, which ends the carry.
-                                Result = AL4_system.Substring(Result, 0, (int) (l_I - 1)) +
+                                Result = AL4_system.Substring(Result, 0, (int) (i - 1)) +
                                          C_String_functions.M_Char(C_String_functions.M_Ord(AL4_system.Single_symbol(
-                                             Result, (int) l_I)) + 1) + AL4_system.Substring(Result, (int) (l_I + 1),
+                                             Result, (int) i)) + 1) + AL4_system.Substring(Result, (int) (i + 1),
                                              Result.Length - 1);
                                 return Result;
                             default:
                                 // A '9', or any other non-point character, becomes '0' and the
                                 // carry moves one place left.
-                                Result = AL4_system.Substring(Result, 0, (int) (l_I - 1)) + "0" +
-                                         AL4_system.Substring(Result, (int) (l_I + 1), Result.Length - 1);
+                                Result = AL4_system.Substring(Result, 0, (int) (i - 1)) + "0" +
+                                         AL4_system.Substring(Result, (int) (i + 1), Result.Length - 1);
                                 break;
                         }
                         break;
