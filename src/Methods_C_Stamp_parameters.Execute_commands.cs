@@ -7,25 +7,25 @@ namespace EvviTor
    {
       public virtual  void M_Execute_commands (ArrayStr X_Commands_s)
       {
-         long i_ = 0;
-         DynAStr s_ = new DynAStr();;
-         long i = 0;
+         long command_index = 0;
+         DynAStr fields = new DynAStr();;
+         long field_index = 0;
          string parameter = "";
          string value = "";
          Ref_obj Image_ = C_Bitmap.NoneObj_C_Bitmap.hard_link;
          Ref_obj Back_bitmap = C_Bitmap.NoneObj_C_Bitmap.hard_link;
          Ref_obj Back_24 = C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link;
          bool post1 = false;
-         long sh_ = 0;
+         long backup_slot = 0;
          Ref_obj post = C_Combo.NoneObj_C_Combo.hard_link;
-         long sh_ex_ = 0;
+         long backup_number = 0;
          Ref_obj pos = C_Geometry.St_point.New();
          Ref_obj pos2 = C_Geometry.St_point.New();
          long yy = 0;
          long xx = 0;
          long bb = 0;
-         string dl_ = "";
-         long ofst_ = 0;
+         string multiplier_field = "";
+         long eq_pos = 0;
          long Y = 0;
          long X = 0;
          long Y2 = 0;
@@ -46,20 +46,20 @@ namespace EvviTor
                step_4++;
                while ((step_4 > 0 && i_3_ <= X_Commands_s.Count - 1) || (step_4 < 0 && i_3_ >= X_Commands_s.Count - 1))
                {
-                  i_ = i_3_;
+                  command_index = i_3_;
                   // The flag holds the 1-based index of the command being replayed. It stays
                   // nonzero even for the first command (index 0 gives 1).
-                  THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = i_+1;
+                  THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = command_index+1;
                   // The split buffer is reused across commands and must be emptied. Otherwise
                   // fields from the previous line would remain after the new ones.
-                  s_.Delete_range(0,2147483647);;
-                  C_String_functions.M_Split(s_,X_Commands_s.get_str((int)(i_)),";");
+                  fields.Delete_range(0,2147483647);;
+                  C_String_functions.M_Split(fields,X_Commands_s.get_str((int)(command_index)),";");
                   THIS.Do.M_hint_from_commands();
                   int case_5 = -1;
                   // The first field picks the command: "CREATE" sets stamp parameters, and "1" to
                   // "3" run a post-processing slot. Any other text matches no case but still gets
                   // the refresh and processing below.
-                  string switch_6 = s_.get_str((int)(0));
+                  string switch_6 = fields.get_str((int)(0));
                   if (switch_6 == "CREATE")
                   {
                      case_5 = 0;
@@ -81,16 +81,16 @@ namespace EvviTor
                      case 0:
                      {
                         long i_7 = 1;
-                        long step_8 = s_.Count-1;
+                        long step_8 = fields.Count-1;
                         step_8++;
-                        while ((step_8 > 0 && i_7 <= s_.Count - 1) || (step_8 < 0 && i_7 >= s_.Count - 1))
+                        while ((step_8 > 0 && i_7 <= fields.Count - 1) || (step_8 < 0 && i_7 >= fields.Count - 1))
                         {
-                           i = i_7;
+                           field_index = i_7;
                            // Only the first character of each field selects the setting, so the
                            // field "24=TRUE" is matched by "2". A field with no "=" gives whatever
                            // M_After returns. Unknown keys are ignored.
-                           parameter = AL4.AL4_system.Single_symbol(s_.get_str((int)(i)),0);
-                           value = C_String_functions.M_After(s_.get_str((int)(i)),"=");
+                           parameter = AL4.AL4_system.Single_symbol(fields.get_str((int)(field_index)),0);
+                           value = C_String_functions.M_After(fields.get_str((int)(field_index)),"=");
                            int case_9 = -1;
                            string switch_10 = parameter;
                            if (switch_10 == "X")
@@ -231,8 +231,8 @@ namespace EvviTor
                         // The slot number is the last character of F_s_alias read as an integer.
                         // For "RUN_POST_PROCESS_3" it is 3. F_Back_file and F_Back_24 are indexed
                         // by it, so it must stay within the 4 entries allocated below.
-                        sh_ = AL4.AL4_system.Int(AL4.AL4_system.Single_symbol(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias.Length-1));
-                        long switch_12 = sh_;
+                        backup_slot = AL4.AL4_system.Int(AL4.AL4_system.Single_symbol(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias.Length-1));
+                        long switch_12 = backup_slot;
                         if (switch_12 == 0)
                         {
                            if (THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Executing == 0)
@@ -287,7 +287,7 @@ namespace EvviTor
                         }
                         // An empty path means this slot has no backup file yet. Once a path is set
                         // it is reused, and later backups overwrite the same file.
-                        if ("".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_))))
+                        if ("".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))))
                         {
                            if (post1)
                            {
@@ -300,18 +300,18 @@ namespace EvviTor
                               end_14++;
                               while (i_13 < end_14)
                               {
-                                 sh_ex_ = i_13;
-                                 THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(sh_),C_String_functions.M_Trailing_slash(C_System_functions.M_Get_special_dir(26))+
+                                 backup_number = i_13;
+                                 THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(backup_slot),C_String_functions.M_Trailing_slash(C_System_functions.M_Get_special_dir(26))+
                                     C_String_functions.M_Trailing_slash(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_App_name));
-                                 if ( ! C_File_path.M_Directory_exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_))) )
+                                 if ( ! C_File_path.M_Directory_exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))) )
                                  {
-                                    C_File_path.M_Create_dir(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)));
+                                    C_File_path.M_Create_dir(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)));
                                  }
-                                 THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(sh_),THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_))+"Backstamp-"+
-                                    AL4.AL4_system.Str(sh_ex_)+".png");
+                                 THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(backup_slot),THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))+"Backstamp-"+
+                                    AL4.AL4_system.Str(backup_number)+".png");
                                  // The result of this existence check is not used, so it does not
                                  // change the chosen name.
-                                 C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)));
+                                 C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)));
                                  i_13++;
                               }
                            }
@@ -323,11 +323,11 @@ namespace EvviTor
                         {
                            if (post1)
                            {
-                              C_Png.M_To_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)),100);
+                              C_Png.M_To_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)),100);
                               // F_Back_24 remembers whether the image saved for this slot was
                               // 24-bit. The Undo path uses it to rebuild the right bitmap type
                               // from the PNG.
-                              THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_24.set_bool((int)(sh_), ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)));
+                              THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_24.set_bool((int)(backup_slot), ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)));
                            }
                         }
                         // Grayscale is a special action that bypasses the combo. Ctrl held runs
@@ -348,14 +348,14 @@ namespace EvviTor
                         }
                         else if (C_String_functions.M_Starting(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,"RUN_POST_PROCESS") && "Undo".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_r_current) )
                         {
-                           if ( C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_))) )
+                           if ( C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))) )
                            {
                               AL4.AL4_object.Object_assign_hard(ref Image_,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image.Obj);
                               // Undo swaps images. The backup file replaces the current slot, and
                               // the image it replaced is kept in Image_ so it can be written back
                               // to the same file further down. A second Undo then restores the
                               // image as it was before the first.
-                              THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.write.As<C_Main_plasma_tides>().F_All_images.set_obj((int)(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Current_image),C_Png.M_From_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)),0));
+                              THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.write.As<C_Main_plasma_tides>().F_All_images.set_obj((int)(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Current_image),C_Png.M_From_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)),0));
                               // set_obj takes its own hard reference, so the extra reference
                               // returned by M_From_file is released here. Without this the loaded
                               // bitmap would never be freed.
@@ -363,7 +363,7 @@ namespace EvviTor
                               // The saved PNG always loads as an ordinary bitmap. When the
                               // backed-up image was 24-bit, it is redrawn into a new 24-bit bitmap
                               // so the slot gets back the type it had.
-                              if (THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_24.get_bool((int)(sh_)) )
+                              if (THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_24.get_bool((int)(backup_slot)) )
                               {
                                  AL4.AL4_object.Object_assign_hard(ref Back_bitmap,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_All_images.get_obj((int)(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Current_image)).Obj);
                                  AL4.AL4_object.Object_assign_hard(ref Back_24,C_Bitmap_24.M_New_bitmap_24(Back_bitmap.Obj.As<C_Bitmap>().F_Width,Back_bitmap.Obj.As<C_Bitmap>().F_Height,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Holder).Obj);
@@ -410,13 +410,13 @@ namespace EvviTor
                               // F_Back_24 records which kind it was for the next Undo.
                               if ( ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)) )
                               {
-                                 AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link).Obj.As<C_Bitmap_24>().Do.M_To_png(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)));
+                                 AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link).Obj.As<C_Bitmap_24>().Do.M_To_png(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)));
                               }
                               else
                               {
-                                 C_Png.M_To_file(Image_,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)),100);
+                                 C_Png.M_To_file(Image_,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)),100);
                               }
-                              THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_24.set_bool((int)(sh_), ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)));
+                              THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_24.set_bool((int)(backup_slot), ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)));
                               // Image_ is no longer in the image list after the swap, so the
                               // holder drops it here. The finally block still releases the local
                               // reference.
@@ -435,9 +435,9 @@ namespace EvviTor
                      }
                      case 1:
                      {
-                        // The backup slot sh_ is recomputed below from the rebuilt alias, so it
+                        // The backup slot backup_slot is recomputed below from the rebuilt alias, so it
                         // is the digit in the command's first field.
-                        long case_19 = AL4.AL4_system.Int(s_.get_str((int)(0)));;
+                        long case_19 = AL4.AL4_system.Int(fields.get_str((int)(0)));;
                         switch (case_19)
                         {
                            case 1:
@@ -459,35 +459,35 @@ namespace EvviTor
                         // The last field of a "1", "2" or "3" line is the action name, for example
                         // Grayscale or Undo. Field 1 is the 1-based combo item, so "3" selects
                         // index 2.
-                        THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_r_current= s_.get_str((int)(s_.Count-1));
-                        post.Obj.As<C_Combo>().Do.M_Select(AL4.AL4_system.Int(s_.get_str((int)(1)))-1);
+                        THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_r_current= fields.get_str((int)(fields.Count-1));
+                        post.Obj.As<C_Combo>().Do.M_Select(AL4.AL4_system.Int(fields.get_str((int)(1)))-1);
                         // Field 2 is optional. Only when it starts with "M=" does it set the
                         // multiplier edit, so a line without it leaves the multiplier unchanged.
-                        if (C_String_functions.M_Starting(s_.get_str((int)(2)),"M="))
+                        if (C_String_functions.M_Starting(fields.get_str((int)(2)),"M="))
                         {
-                           dl_ = s_.get_str((int)(2));
-                           ofst_ = 0;
+                           multiplier_field = fields.get_str((int)(2));
+                           eq_pos = 0;
                            value = "";
                            // The value is taken after the first "=", so a multiplier text may
                            // itself contain "=".
-                           ofst_ = dl_.IndexOf("=");
-                           if (ofst_ >= 0)
+                           eq_pos = multiplier_field.IndexOf("=");
+                           if (eq_pos >= 0)
                            {
-                              value = AL4.AL4_system.Substring(dl_,(int)(ofst_+"=".Length),dl_.Length-1);
+                              value = AL4.AL4_system.Substring(multiplier_field,(int)(eq_pos+"=".Length),multiplier_field.Length-1);
                            }
                            THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Edit_multiplier.Obj.As<C_Edit>().Do.M_Set_text(value);
                         }
                         // The alias is rebuilt so the RUN_POST_PROCESS tests below treat a
                         // replayed "1", "2" or "3" line like a press of that post-processing
                         // button.
-                        THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_s_alias= "RUN_POST_PROCESS_"+s_.get_str((int)(0));
-                        sh_ = AL4.AL4_system.Int(AL4.AL4_system.Single_symbol(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias.Length-1));
+                        THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_s_alias= "RUN_POST_PROCESS_"+fields.get_str((int)(0));
+                        backup_slot = AL4.AL4_system.Int(AL4.AL4_system.Single_symbol(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias.Length-1));
                         if (THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.Count == 0)
                         {
                            THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.Allocate(4);
                            THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_24.Allocate(4);
                         }
-                        if ("".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_))))
+                        if ("".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))))
                         {
                            if (post1)
                            {
@@ -496,16 +496,16 @@ namespace EvviTor
                               end_21++;
                               while (i_20 < end_21)
                               {
-                                 sh_ex_ = i_20;
-                                 THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(sh_),C_String_functions.M_Trailing_slash(C_System_functions.M_Get_special_dir(26))+
+                                 backup_number = i_20;
+                                 THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(backup_slot),C_String_functions.M_Trailing_slash(C_System_functions.M_Get_special_dir(26))+
                                     C_String_functions.M_Trailing_slash(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_App_name));
-                                 if ( ! C_File_path.M_Directory_exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_))) )
+                                 if ( ! C_File_path.M_Directory_exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))) )
                                  {
-                                    C_File_path.M_Create_dir(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)));
+                                    C_File_path.M_Create_dir(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)));
                                  }
-                                 THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(sh_),THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_))+"Backstamp-"+
-                                    AL4.AL4_system.Str(sh_ex_)+".png");
-                                 C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)));
+                                 THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(backup_slot),THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))+"Backstamp-"+
+                                    AL4.AL4_system.Str(backup_number)+".png");
+                                 C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)));
                                  i_20++;
                               }
                            }
@@ -514,8 +514,8 @@ namespace EvviTor
                         {
                            if (post1)
                            {
-                              C_Png.M_To_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)),100);
-                              THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_24.set_bool((int)(sh_), ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)));
+                              C_Png.M_To_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)),100);
+                              THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_24.set_bool((int)(backup_slot), ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)));
                            }
                         }
                         if (C_String_functions.M_Starting(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,"RUN_POST_PROCESS") && "Grayscale".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_r_current) )
@@ -533,12 +533,12 @@ namespace EvviTor
                         }
                         else if (C_String_functions.M_Starting(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,"RUN_POST_PROCESS") && "Undo".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_r_current) )
                         {
-                           if ( C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_))) )
+                           if ( C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))) )
                            {
                               AL4.AL4_object.Object_assign_hard(ref Image_,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image.Obj);
-                              THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.write.As<C_Main_plasma_tides>().F_All_images.set_obj((int)(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Current_image),C_Png.M_From_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)),0));
+                              THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.write.As<C_Main_plasma_tides>().F_All_images.set_obj((int)(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Current_image),C_Png.M_From_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)),0));
                               THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_All_images.get_obj((int)(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Current_image)).Ref_dec_hard();
-                              if (THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_24.get_bool((int)(sh_)) )
+                              if (THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_24.get_bool((int)(backup_slot)) )
                               {
                                  AL4.AL4_object.Object_assign_hard(ref Back_bitmap,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_All_images.get_obj((int)(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Current_image)).Obj);
                                  AL4.AL4_object.Object_assign_hard(ref Back_24,C_Bitmap_24.M_New_bitmap_24(Back_bitmap.Obj.As<C_Bitmap>().F_Width,Back_bitmap.Obj.As<C_Bitmap>().F_Height,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Holder).Obj);
@@ -574,13 +574,13 @@ namespace EvviTor
                               }
                               if ( ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)) )
                               {
-                                 AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link).Obj.As<C_Bitmap_24>().Do.M_To_png(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)));
+                                 AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link).Obj.As<C_Bitmap_24>().Do.M_To_png(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)));
                               }
                               else
                               {
-                                 C_Png.M_To_file(Image_,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(sh_)),100);
+                                 C_Png.M_To_file(Image_,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)),100);
                               }
-                              THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_24.set_bool((int)(sh_), ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)));
+                              THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_24.set_bool((int)(backup_slot), ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(Image_,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)));
                               THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Holder.Obj.As<C_Holder_bitmaps>().Do.M_Delete(Image_);
                               THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Satellite_param.Obj.As<C_Satellite_param>().Do.M_Go_to_another_image();
                            }
@@ -620,7 +620,7 @@ namespace EvviTor
          {
             // Runs on every exit path. Each hard reference taken by the locals is released, and
             // the point structures are discarded.
-            s_.Clear();
+            fields.Clear();
             Image_.Ref_dec_hard();
             Back_bitmap.Ref_dec_hard();
             Back_24.Ref_dec_hard();
