@@ -15,9 +15,9 @@ namespace EvviTor
          Ref_obj Image_ = C_Bitmap.NoneObj_C_Bitmap.hard_link;
          Ref_obj Back_bitmap = C_Bitmap.NoneObj_C_Bitmap.hard_link;
          Ref_obj Back_24 = C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link;
-         bool post1 = false;
+         bool make_backup = false;
          long backup_slot = 0;
-         Ref_obj post = C_Combo.NoneObj_C_Combo.hard_link;
+         Ref_obj post_combo = C_Combo.NoneObj_C_Combo.hard_link;
          long backup_number = 0;
          Ref_obj pos = C_Geometry.St_point.New();
          Ref_obj pos2 = C_Geometry.St_point.New();
@@ -32,7 +32,7 @@ namespace EvviTor
          long X2 = 0;
          try
          {
-            long x_0000d_ = THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Executing;;
+            long saved_executing = THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Executing;;
             try
             {
                // A nonzero F_Executing marks a replay in progress. The backup and recording steps
@@ -223,11 +223,11 @@ namespace EvviTor
                         // The action name comes from F_Current of the sender when it is a paint
                         // turtle. Otherwise the none object's value is used.
                         THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_r_current= AL4.AL4_system.As_obj(THIS.Do.M_sender(),C_Paint_turtle.NoneObj_C_Paint_turtle.hard_link).Obj.As<C_Paint_turtle>().F_Current;
-                        // post1 can only be true when F_Executing is 0. This loop sets F_Executing
+                        // make_backup can only be true when F_Executing is 0. This loop sets F_Executing
                         // to 1 or more before any command runs, so replayed commands never write a
                         // backup file and never record a new CREATE line. Only a run with
                         // F_Executing at 0 takes backups and records.
-                        post1 = ( ! THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Key.Obj.As<C_Form.St_key_info>().f_Ctrl || ! C_String_functions.M_Starting(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,"RUN_POST_PROCESS") || ! "Grayscale".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_r_current) ) && THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Executing == 0 ;
+                        make_backup = ( ! THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Key.Obj.As<C_Form.St_key_info>().f_Ctrl || ! C_String_functions.M_Starting(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,"RUN_POST_PROCESS") || ! "Grayscale".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_r_current) ) && THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Executing == 0 ;
                         // The slot number is the last character of F_s_alias read as an integer.
                         // For "RUN_POST_PROCESS_3" it is 3. F_Back_file and F_Back_24 are indexed
                         // by it, so it must stay within the 4 entries allocated below.
@@ -268,15 +268,15 @@ namespace EvviTor
                         }
                         else if (switch_12 == 1)
                         {
-                           AL4.AL4_object.Object_assign_hard(ref post,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_1.Obj);
+                           AL4.AL4_object.Object_assign_hard(ref post_combo,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_1.Obj);
                         }
                         else if (switch_12 == 2)
                         {
-                           AL4.AL4_object.Object_assign_hard(ref post,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_2.Obj);
+                           AL4.AL4_object.Object_assign_hard(ref post_combo,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_2.Obj);
                         }
                         else if (switch_12 == 3)
                         {
-                           AL4.AL4_object.Object_assign_hard(ref post,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_3.Obj);
+                           AL4.AL4_object.Object_assign_hard(ref post_combo,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_3.Obj);
                         }
                         // Backup paths and flags are created lazily as 4 entries, one per slot: 0
                         // for the stamp and 1 to 3 for the post-processing combos.
@@ -289,7 +289,7 @@ namespace EvviTor
                         // it is reused, and later backups overwrite the same file.
                         if ("".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))))
                         {
-                           if (post1)
+                           if (make_backup)
                            {
                               // The loop runs for i from 0 to 100 inclusive. Each pass rebuilds
                               // the folder path (special folder 26 plus the application name),
@@ -321,7 +321,7 @@ namespace EvviTor
                         // never overwrites the backup it is about to restore.
                         if ( ! "Undo".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_r_current) )
                         {
-                           if (post1)
+                           if (make_backup)
                            {
                               C_Png.M_To_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)),100);
                               // F_Back_24 remembers whether the image saved for this slot was
@@ -428,7 +428,7 @@ namespace EvviTor
                         {
                            // Combo items are 0-based and the run buttons for them start at 1, so
                            // item 0 runs button 1.
-                           THIS.Do.M_Run_button(post.Obj.As<C_Combo>().Do.M_Current()+1);
+                           THIS.Do.M_Run_button(post_combo.Obj.As<C_Combo>().Do.M_Current()+1);
                         }
                         THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Satellite_param.Obj.As<C_Satellite_param>().F_Thumbnails.Obj.As<C_Paintbox>().Do.M_Invalidate_all();
                         break;
@@ -442,17 +442,17 @@ namespace EvviTor
                         {
                            case 1:
                            {
-                              AL4.AL4_object.Object_assign_hard(ref post,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_1.Obj);
+                              AL4.AL4_object.Object_assign_hard(ref post_combo,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_1.Obj);
                               break;
                            }
                            case 2:
                            {
-                              AL4.AL4_object.Object_assign_hard(ref post,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_2.Obj);
+                              AL4.AL4_object.Object_assign_hard(ref post_combo,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_2.Obj);
                               break;
                            }
                            case 3:
                            {
-                              AL4.AL4_object.Object_assign_hard(ref post,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_3.Obj);
+                              AL4.AL4_object.Object_assign_hard(ref post_combo,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_3.Obj);
                               break;
                            }
                         }
@@ -460,7 +460,7 @@ namespace EvviTor
                         // Grayscale or Undo. Field 1 is the 1-based combo item, so "3" selects
                         // index 2.
                         THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_r_current= fields.get_str((int)(fields.Count-1));
-                        post.Obj.As<C_Combo>().Do.M_Select(AL4.AL4_system.Int(fields.get_str((int)(1)))-1);
+                        post_combo.Obj.As<C_Combo>().Do.M_Select(AL4.AL4_system.Int(fields.get_str((int)(1)))-1);
                         // Field 2 is optional. Only when it starts with "M=" does it set the
                         // multiplier edit, so a line without it leaves the multiplier unchanged.
                         if (C_String_functions.M_Starting(fields.get_str((int)(2)),"M="))
@@ -489,7 +489,7 @@ namespace EvviTor
                         }
                         if ("".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))))
                         {
-                           if (post1)
+                           if (make_backup)
                            {
                               long i_20 = 0;
                               long end_21 = 100;
@@ -512,7 +512,7 @@ namespace EvviTor
                         }
                         if ( ! "Undo".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_r_current) )
                         {
-                           if (post1)
+                           if (make_backup)
                            {
                               C_Png.M_To_file(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)),100);
                               THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_24.set_bool((int)(backup_slot), ! AL4.AL4_system.Is_none(AL4.AL4_system.As_obj(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Image,C_Bitmap_24.NoneObj_C_Bitmap_24.hard_link)));
@@ -587,7 +587,7 @@ namespace EvviTor
                         }
                         else
                         {
-                           THIS.Do.M_Run_button(post.Obj.As<C_Combo>().Do.M_Current()+1);
+                           THIS.Do.M_Run_button(post_combo.Obj.As<C_Combo>().Do.M_Current()+1);
                         }
                         THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Satellite_param.Obj.As<C_Satellite_param>().F_Thumbnails.Obj.As<C_Paintbox>().Do.M_Invalidate_all();
                         break;
@@ -605,7 +605,7 @@ namespace EvviTor
             }
             finally
             {
-               THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = x_0000d_;;
+               THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = saved_executing;;
             }
          }
          catch (System.OutOfMemoryException aa)
@@ -624,7 +624,7 @@ namespace EvviTor
             Image_.Ref_dec_hard();
             Back_bitmap.Ref_dec_hard();
             Back_24.Ref_dec_hard();
-            post.Ref_dec_hard();
+            post_combo.Ref_dec_hard();
             pos.Discard_struct();
             pos2.Discard_struct();
          }
