@@ -55,28 +55,28 @@ namespace EvviTor
                   fields.Delete_range(0,2147483647);;
                   C_String_functions.M_Split(fields,X_Commands_s.get_str((int)(command_index)),";");
                   THIS.Do.M_hint_from_commands();
-                  int case_5 = -1;
+                  int command_case = -1;
                   // The first field picks the command: "CREATE" sets stamp parameters, and "1" to
                   // "3" run a post-processing slot. Any other text matches no case but still gets
                   // the refresh and processing below.
-                  string switch_6 = fields.get_str((int)(0));
-                  if (switch_6 == "CREATE")
+                  string command_name = fields.get_str((int)(0));
+                  if (command_name == "CREATE")
                   {
-                     case_5 = 0;
+                     command_case = 0;
                   }
-                  if (switch_6 == "1")
+                  if (command_name == "1")
                   {
-                     case_5 = 1;
+                     command_case = 1;
                   }
-                  if (switch_6 == "2")
+                  if (command_name == "2")
                   {
-                     case_5 = 1;
+                     command_case = 1;
                   }
-                  if (switch_6 == "3")
+                  if (command_name == "3")
                   {
-                     case_5 = 1;
+                     command_case = 1;
                   }
-                  switch (case_5)
+                  switch (command_case)
                   {
                      case 0:
                      {
@@ -91,58 +91,58 @@ namespace EvviTor
                            // M_After returns. Unknown keys are ignored.
                            parameter = AL4.AL4_system.Single_symbol(fields.get_str((int)(field_index)),0);
                            value = C_String_functions.M_After(fields.get_str((int)(field_index)),"=");
-                           int case_9 = -1;
-                           string switch_10 = parameter;
-                           if (switch_10 == "X")
+                           int parameter_case = -1;
+                           string parameter_key = parameter;
+                           if (parameter_key == "X")
                            {
-                              case_9 = 0;
+                              parameter_case = 0;
                            }
-                           if (switch_10 == "Y")
+                           if (parameter_key == "Y")
                            {
-                              case_9 = 1;
+                              parameter_case = 1;
                            }
-                           if (switch_10 == "V")
+                           if (parameter_key == "V")
                            {
-                              case_9 = 2;
+                              parameter_case = 2;
                            }
-                           if (switch_10 == "S")
+                           if (parameter_key == "S")
                            {
-                              case_9 = 3;
+                              parameter_case = 3;
                            }
-                           if (switch_10 == "T")
+                           if (parameter_key == "T")
                            {
-                              case_9 = 4;
+                              parameter_case = 4;
                            }
-                           if (switch_10 == "C")
+                           if (parameter_key == "C")
                            {
-                              case_9 = 5;
+                              parameter_case = 5;
                            }
-                           if (switch_10 == "M")
+                           if (parameter_key == "M")
                            {
-                              case_9 = 6;
+                              parameter_case = 6;
                            }
-                           if (switch_10 == "U")
+                           if (parameter_key == "U")
                            {
-                              case_9 = 7;
+                              parameter_case = 7;
                            }
-                           if (switch_10 == "R")
+                           if (parameter_key == "R")
                            {
-                              case_9 = 8;
+                              parameter_case = 8;
                            }
-                           if (switch_10 == "r")
+                           if (parameter_key == "r")
                            {
-                              case_9 = 9;
+                              parameter_case = 9;
                            }
-                           if (switch_10 == "2")
+                           if (parameter_key == "2")
                            {
-                              case_9 = 10;
+                              parameter_case = 10;
                            }
-                           if (switch_10 == "D")
+                           if (parameter_key == "D")
                            {
-                              case_9 = 11;
+                              parameter_case = 11;
                            }
-                           int case_11 = case_9;
-                           switch (case_11)
+                           int parameter_choice = parameter_case;
+                           switch (parameter_choice)
                            {
                               case 0:
                               {
@@ -232,8 +232,8 @@ namespace EvviTor
                         // For "RUN_POST_PROCESS_3" it is 3. F_Back_file and F_Back_24 are indexed
                         // by it, so it must stay within the 4 entries allocated below.
                         backup_slot = AL4.AL4_system.Int(AL4.AL4_system.Single_symbol(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias.Length-1));
-                        long switch_12 = backup_slot;
-                        if (switch_12 == 0)
+                        long slot_choice = backup_slot;
+                        if (slot_choice == 0)
                         {
                            if (THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Executing == 0)
                            {
@@ -266,15 +266,15 @@ namespace EvviTor
                              );
                            }
                         }
-                        else if (switch_12 == 1)
+                        else if (slot_choice == 1)
                         {
                            AL4.AL4_object.Object_assign_hard(ref post_combo,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_1.Obj);
                         }
-                        else if (switch_12 == 2)
+                        else if (slot_choice == 2)
                         {
                            AL4.AL4_object.Object_assign_hard(ref post_combo,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_2.Obj);
                         }
-                        else if (switch_12 == 3)
+                        else if (slot_choice == 3)
                         {
                            AL4.AL4_object.Object_assign_hard(ref post_combo,THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Post_processing_3.Obj);
                         }
@@ -437,8 +437,8 @@ namespace EvviTor
                      {
                         // The backup slot backup_slot is recomputed below from the rebuilt alias, so it
                         // is the digit in the command's first field.
-                        long case_19 = AL4.AL4_system.Int(fields.get_str((int)(0)));;
-                        switch (case_19)
+                        long post_slot = AL4.AL4_system.Int(fields.get_str((int)(0)));;
+                        switch (post_slot)
                         {
                            case 1:
                            {
