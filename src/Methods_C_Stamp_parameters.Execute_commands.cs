@@ -39,14 +39,14 @@ namespace EvviTor
                // test it for 0. The finally block puts the caller's value back, so a nested call
                // does not clear an outer replay's flag.
                THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = 1;
-               long i_3_ = 0;
+               long command_loop_index = 0;
                // The loop runs once per command in list order. An empty list runs nothing and
                // still restores F_Executing.
-               long step_4 = X_Commands_s.Count-1;
-               step_4++;
-               while ((step_4 > 0 && i_3_ <= X_Commands_s.Count - 1) || (step_4 < 0 && i_3_ >= X_Commands_s.Count - 1))
+               long command_count = X_Commands_s.Count-1;
+               command_count++;
+               while ((command_count > 0 && command_loop_index <= X_Commands_s.Count - 1) || (command_count < 0 && command_loop_index >= X_Commands_s.Count - 1))
                {
-                  command_index = i_3_;
+                  command_index = command_loop_index;
                   // The flag holds the 1-based index of the command being replayed. It stays
                   // nonzero even for the first command (index 0 gives 1).
                   THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = command_index+1;
@@ -80,12 +80,12 @@ namespace EvviTor
                   {
                      case 0:
                      {
-                        long i_7 = 1;
-                        long step_8 = fields.Count-1;
-                        step_8++;
-                        while ((step_8 > 0 && i_7 <= fields.Count - 1) || (step_8 < 0 && i_7 >= fields.Count - 1))
+                        long field_loop_index = 1;
+                        long field_count = fields.Count-1;
+                        field_count++;
+                        while ((field_count > 0 && field_loop_index <= fields.Count - 1) || (field_count < 0 && field_loop_index >= fields.Count - 1))
                         {
-                           field_index = i_7;
+                           field_index = field_loop_index;
                            // Only the first character of each field selects the setting, so the
                            // field "24=TRUE" is matched by "2". A field with no "=" gives whatever
                            // M_After returns. Unknown keys are ignored.
@@ -207,7 +207,7 @@ namespace EvviTor
                                  break;
                               }
                            }
-                           i_7++;
+                           field_loop_index++;
                         }
                         // The bitmap locals are reset to the none objects, so a previous command's
                         // references are dropped before this one uses them.
@@ -295,12 +295,12 @@ namespace EvviTor
                               // the folder path (special folder 26 plus the application name),
                               // creates it if needed, and appends a numbered "Backstamp-" name.
                               // The path left in the slot is the one from the final pass.
-                              long i_13 = 0;
-                              long end_14 = 100;
-                              end_14++;
-                              while (i_13 < end_14)
+                              long backup_loop_index = 0;
+                              long backup_loop_limit = 100;
+                              backup_loop_limit++;
+                              while (backup_loop_index < backup_loop_limit)
                               {
-                                 backup_number = i_13;
+                                 backup_number = backup_loop_index;
                                  THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(backup_slot),C_String_functions.M_Trailing_slash(C_System_functions.M_Get_special_dir(26))+
                                     C_String_functions.M_Trailing_slash(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_App_name));
                                  if ( ! C_File_path.M_Directory_exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))) )
@@ -312,7 +312,7 @@ namespace EvviTor
                                  // The result of this existence check is not used, so it does not
                                  // change the chosen name.
                                  C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)));
-                                 i_13++;
+                                 backup_loop_index++;
                               }
                            }
                         }
@@ -376,32 +376,32 @@ namespace EvviTor
                                  pos2.Obj.write.As<C_Geometry.St_point>().f_Y= 0.0;
                                  Back_bitmap.Obj.As<C_Bitmap>().Do.M_Draw(Back_24.Obj.As<C_Bitmap_24>().Do.M_Canvas(),pos2);
                                  X2 = 0;
-                                 long i_15 = 0;
-                                 long step_16 = Back_24.Obj.As<C_Bitmap_24>().F_Height-1;
-                                 step_16++;
-                                 while ((step_16 > 0 && i_15 <= Back_24.Obj.As<C_Bitmap_24>().F_Height - 1) || (step_16 < 0 && i_15 >= Back_24.Obj.As<C_Bitmap_24>().F_Height - 1))
+                                 long row_loop_index = 0;
+                                 long row_count = Back_24.Obj.As<C_Bitmap_24>().F_Height-1;
+                                 row_count++;
+                                 while ((row_count > 0 && row_loop_index <= Back_24.Obj.As<C_Bitmap_24>().F_Height - 1) || (row_count < 0 && row_loop_index >= Back_24.Obj.As<C_Bitmap_24>().F_Height - 1))
                                  {
-                                    Y2 = i_15;
+                                    Y2 = row_loop_index;
                                     // Only one row is locked at a time, so F_Pixels holds just
                                     // that row. That is why X2 restarts at 0 for every row.
                                     Back_24.Obj.As<C_Bitmap_24>().Do.M_Lock_rows(Y2,1,true);
                                     X2 = 0;
-                                    long i_17 = 0;
-                                    long step_18 = Back_24.Obj.As<C_Bitmap_24>().F_Width-1;
-                                    step_18++;
-                                    while ((step_18 > 0 && i_17 <= Back_24.Obj.As<C_Bitmap_24>().F_Width - 1) || (step_18 < 0 && i_17 >= Back_24.Obj.As<C_Bitmap_24>().F_Width - 1))
+                                    long column_loop_index = 0;
+                                    long column_count = Back_24.Obj.As<C_Bitmap_24>().F_Width-1;
+                                    column_count++;
+                                    while ((column_count > 0 && column_loop_index <= Back_24.Obj.As<C_Bitmap_24>().F_Width - 1) || (column_count < 0 && column_loop_index >= Back_24.Obj.As<C_Bitmap_24>().F_Width - 1))
                                     {
-                                       X = i_17;
+                                       X = column_loop_index;
                                        // Each pixel takes 3 bytes, and bytes 0 and 1 of each are
                                        // set to zero while the third is kept. For a width of 4
                                        // this clears bytes 0,1,3,4,6,7,9,10 of the row.
                                        Back_24.Obj.write.As<C_Bitmap_24>().F_Pixels.set_byte((int)(X2),0);
                                        Back_24.Obj.write.As<C_Bitmap_24>().F_Pixels.set_byte((int)(X2+1),0);
                                        X2+=3;
-                                       i_17++;
+                                       column_loop_index++;
                                     }
                                     Back_24.Obj.As<C_Bitmap_24>().Do.M_Unlock(true);
-                                    i_15++;
+                                    row_loop_index++;
                                  }
                                  THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.write.As<C_Main_plasma_tides>().F_All_images.set_obj((int)(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Current_image),Back_24);
                               }
@@ -491,12 +491,12 @@ namespace EvviTor
                         {
                            if (make_backup)
                            {
-                              long i_20 = 0;
-                              long end_21 = 100;
-                              end_21++;
-                              while (i_20 < end_21)
+                              long backup_loop_index = 0;
+                              long backup_loop_limit = 100;
+                              backup_loop_limit++;
+                              while (backup_loop_index < backup_loop_limit)
                               {
-                                 backup_number = i_20;
+                                 backup_number = backup_loop_index;
                                  THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(backup_slot),C_String_functions.M_Trailing_slash(C_System_functions.M_Get_special_dir(26))+
                                     C_String_functions.M_Trailing_slash(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_App_name));
                                  if ( ! C_File_path.M_Directory_exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))) )
@@ -506,7 +506,7 @@ namespace EvviTor
                                  THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Back_file.set_str((int)(backup_slot),THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot))+"Backstamp-"+
                                     AL4.AL4_system.Str(backup_number)+".png");
                                  C_File_path.M_Exists(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Back_file.get_str((int)(backup_slot)));
-                                 i_20++;
+                                 backup_loop_index++;
                               }
                            }
                         }
@@ -548,27 +548,27 @@ namespace EvviTor
                                  pos.Obj.write.As<C_Geometry.St_point>().f_Y= 0.0;
                                  Back_bitmap.Obj.As<C_Bitmap>().Do.M_Draw(Back_24.Obj.As<C_Bitmap_24>().Do.M_Canvas(),pos);
                                  xx = 0;
-                                 long i_22 = 0;
-                                 long step_23 = Back_24.Obj.As<C_Bitmap_24>().F_Height-1;
-                                 step_23++;
-                                 while ((step_23 > 0 && i_22 <= Back_24.Obj.As<C_Bitmap_24>().F_Height - 1) || (step_23 < 0 && i_22 >= Back_24.Obj.As<C_Bitmap_24>().F_Height - 1))
+                                 long row_loop_index = 0;
+                                 long row_count = Back_24.Obj.As<C_Bitmap_24>().F_Height-1;
+                                 row_count++;
+                                 while ((row_count > 0 && row_loop_index <= Back_24.Obj.As<C_Bitmap_24>().F_Height - 1) || (row_count < 0 && row_loop_index >= Back_24.Obj.As<C_Bitmap_24>().F_Height - 1))
                                  {
-                                    yy = i_22;
+                                    yy = row_loop_index;
                                     Back_24.Obj.As<C_Bitmap_24>().Do.M_Lock_rows(yy,1,true);
                                     xx = 0;
-                                    long i_24 = 0;
-                                    long step_25 = Back_24.Obj.As<C_Bitmap_24>().F_Width-1;
-                                    step_25++;
-                                    while ((step_25 > 0 && i_24 <= Back_24.Obj.As<C_Bitmap_24>().F_Width - 1) || (step_25 < 0 && i_24 >= Back_24.Obj.As<C_Bitmap_24>().F_Width - 1))
+                                    long column_loop_index = 0;
+                                    long column_count = Back_24.Obj.As<C_Bitmap_24>().F_Width-1;
+                                    column_count++;
+                                    while ((column_count > 0 && column_loop_index <= Back_24.Obj.As<C_Bitmap_24>().F_Width - 1) || (column_count < 0 && column_loop_index >= Back_24.Obj.As<C_Bitmap_24>().F_Width - 1))
                                     {
-                                       bb = i_24;
+                                       bb = column_loop_index;
                                        Back_24.Obj.write.As<C_Bitmap_24>().F_Pixels.set_byte((int)(xx),0);
                                        Back_24.Obj.write.As<C_Bitmap_24>().F_Pixels.set_byte((int)(xx+1),0);
                                        xx+=3;
-                                       i_24++;
+                                       column_loop_index++;
                                     }
                                     Back_24.Obj.As<C_Bitmap_24>().Do.M_Unlock(true);
-                                    i_22++;
+                                    row_loop_index++;
                                  }
                                  THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.write.As<C_Main_plasma_tides>().F_All_images.set_obj((int)(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Current_image),Back_24);
                               }
@@ -600,7 +600,7 @@ namespace EvviTor
                   THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Satellite_param.Obj.As<C_Satellite_param>().Do.M_Process();
                   THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_PBox.Obj.As<C_Paintbox>().Do.M_Invalidate_all();
                   THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().Do.M_Process();
-                  i_3_++;
+                  command_loop_index++;
                }
             }
             finally
