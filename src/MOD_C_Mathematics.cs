@@ -284,25 +284,25 @@ namespace EvviTor
             // 1000.0000005 gives a tolerance of 1e-6 and a difference of 5e-7, so the result is
             // true. Any NaN argument always gives false.
             bool Result = false;
-            double m_E = 0;
-            double l_E = 0;
+            double tolerance = 0;
+            double tolerance_c = 0;
             if ((M_Is_NAN(X_X) || M_Is_NAN(X_C)))
             {
                 return Result;
             }
-            m_E = M_abs(X_X)*1e-9;
-            l_E = M_abs(X_C)*1e-9;
-            if (m_E > l_E)
+            tolerance = M_abs(X_X)*1e-9;
+            tolerance_c = M_abs(X_C)*1e-9;
+            if (tolerance > tolerance_c)
             {
-                m_E = l_E;
+                tolerance = tolerance_c;
             }
             // When the relative tolerance is 1e-15 or less, an absolute floor of 1e-11 is used.
             // Near zero this keeps the test from becoming exact equality: Near(0, 5e-12) is true.
-            if (m_E*1e+6 <= 1e-9)
+            if (tolerance*1e+6 <= 1e-9)
             {
-                m_E = 1e-11;
+                tolerance = 1e-11;
             }
-            Result = M_abs(X_X - X_C) < m_E;
+            Result = M_abs(X_X - X_C) < tolerance;
             return Result;
         }
 
@@ -395,126 +395,126 @@ namespace EvviTor
             // gives 12, then 12.5, then times 10^2, then negated, so -1250. On an unexpected
             // character the value read so far is returned with its sign applied.
             double Result = 0;
-            long m_Negative = 0;
-            long l_I = 0;
-            long m_Stop = 0;
-            long p_Dot_pos = 0;
-            double q_Step = 0;
-            double r_Expon = 0;
-            m_Negative = 1;
-            long p_I = 0;
-            long q_ForLimit = X_S.Length - 1;
-            q_ForLimit++;
-            l_I = p_I;
-            int s_Case;
-            string t_P;
-            long r_ForLimit2, s_ForLimit3;
-            int t_Case;
-            string u_P;
-            int v_Case;
-            string w_P;
+            long sign_factor = 0;
+            long i = 0;
+            long stopped = 0;
+            long stop_char_pos = 0;
+            double place_value = 0;
+            double exponent = 0;
+            sign_factor = 1;
+            long int_part_start = 0;
+            long int_part_limit = X_S.Length - 1;
+            int_part_limit++;
+            i = int_part_start;
+            int int_part_case;
+            string int_part_symbol;
+            long fraction_start, fraction_limit;
+            int rest_case;
+            string fraction_symbol;
+            int exp_sign_case;
+            string exp_sign_symbol;
             // Integer part. It stops at the first '.', 'e' or 'E' and records that position in
-            // p_Dot_pos. If no such character occurs, p_Dot_pos stays 0.
-            for (; l_I < q_ForLimit; l_I++)
+            // stop_char_pos. If no such character occurs, stop_char_pos stays 0.
+            for (; i < int_part_limit; i++)
             {
-                s_Case = -1;
-                t_P = AL4_system.Single_symbol(X_S, (int) l_I);
-                switch ((t_P + "\0")[0])
+                int_part_case = -1;
+                int_part_symbol = AL4_system.Single_symbol(X_S, (int) i);
+                switch ((int_part_symbol + "\0")[0])
                 {
                     case '-':
-                        if (t_P == "-")
+                        if (int_part_symbol == "-")
                         {
-                            s_Case = 0;
+                            int_part_case = 0;
                         }
                         break;
                     case '+':
-                        if (t_P == "+")
+                        if (int_part_symbol == "+")
                         {
-                            s_Case = 1;
+                            int_part_case = 1;
                         }
                         break;
                     case '_':
-                        if (t_P == "_")
+                        if (int_part_symbol == "_")
                         {
-                            s_Case = 2;
+                            int_part_case = 2;
                         }
                         break;
                     case '0':
-                        if (t_P == "0")
+                        if (int_part_symbol == "0")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '1':
-                        if (t_P == "1")
+                        if (int_part_symbol == "1")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '2':
-                        if (t_P == "2")
+                        if (int_part_symbol == "2")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '3':
-                        if (t_P == "3")
+                        if (int_part_symbol == "3")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '4':
-                        if (t_P == "4")
+                        if (int_part_symbol == "4")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '5':
-                        if (t_P == "5")
+                        if (int_part_symbol == "5")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '6':
-                        if (t_P == "6")
+                        if (int_part_symbol == "6")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '7':
-                        if (t_P == "7")
+                        if (int_part_symbol == "7")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '8':
-                        if (t_P == "8")
+                        if (int_part_symbol == "8")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '9':
-                        if (t_P == "9")
+                        if (int_part_symbol == "9")
                         {
-                            s_Case = 3;
+                            int_part_case = 3;
                         }
                         break;
                     case '.':
-                        if (t_P == ".")
+                        if (int_part_symbol == ".")
                         {
-                            s_Case = 4;
+                            int_part_case = 4;
                         }
                         break;
                     case 'e':
-                        if (t_P == "e")
+                        if (int_part_symbol == "e")
                         {
-                            s_Case = 4;
+                            int_part_case = 4;
                         }
                         break;
                     case 'E':
-                        if (t_P == "E")
+                        if (int_part_symbol == "E")
                         {
-                            s_Case = 4;
+                            int_part_case = 4;
                         }
                         break;
                     case ',':
@@ -544,21 +544,21 @@ namespace EvviTor
                     case 'D':
                         break;
                 }
-                switch (s_Case)
+                switch (int_part_case)
                 {
                     case 2:
                         break;
                     case 0:
                         // A sign is accepted only as the very first character. A later '-' or '+'
                         // ends the parse with the digits read so far.
-                        if (l_I > 0)
+                        if (i > 0)
                         {
                             return Result;
                         }
-                        m_Negative = -1;
+                        sign_factor = -1;
                         break;
                     case 1:
-                        if (l_I > 0)
+                        if (i > 0)
                         {
                             return Result;
                         }
@@ -566,136 +566,136 @@ namespace EvviTor
                     case 3:
                         // Shifts the accumulated value left one decimal place and adds the new
                         // digit: "12" becomes 1*10 + 2.
-                        Result = Result*10 + C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) l_I)) -
+                        Result = Result*10 + C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) i)) -
                                  C_String_functions.M_Ord("0");
                         break;
                     case 4:
-                        p_Dot_pos = l_I;
-                        m_Stop = 1;
+                        stop_char_pos = i;
+                        stopped = 1;
                         break;
                     default:
-                        Result *= m_Negative;
+                        Result *= sign_factor;
                         return Result;
                 }
-                if (m_Stop != 0)
+                if (stopped != 0)
                 {
                     break;
                 }
             }
-            // q_Step holds the place value of the next fraction digit: 0.1, then 0.01, and so on.
-            q_Step = 1;
-            m_Stop = 0;
+            // place_value holds the place value of the next fraction digit: 0.1, then 0.01, and so on.
+            place_value = 1;
+            stopped = 0;
             // The fraction loop runs only when the stop character was '.'. An 'e' found directly
             // after the integer digits skips to the exponent step.
-            if (".".Equals(AL4_system.Single_symbol(X_S, (int) p_Dot_pos)))
+            if (".".Equals(AL4_system.Single_symbol(X_S, (int) stop_char_pos)))
             {
-                r_ForLimit2 = p_Dot_pos + 1;
-                s_ForLimit3 = X_S.Length - 1;
-                s_ForLimit3++;
-                l_I = r_ForLimit2;
-                for (; l_I < s_ForLimit3; l_I++)
+                fraction_start = stop_char_pos + 1;
+                fraction_limit = X_S.Length - 1;
+                fraction_limit++;
+                i = fraction_start;
+                for (; i < fraction_limit; i++)
                 {
-                    t_Case = -1;
-                    u_P = AL4_system.Single_symbol(X_S, (int) l_I);
-                    switch ((u_P + "\0")[0])
+                    rest_case = -1;
+                    fraction_symbol = AL4_system.Single_symbol(X_S, (int) i);
+                    switch ((fraction_symbol + "\0")[0])
                     {
                         case '_':
-                            if (u_P == "_")
+                            if (fraction_symbol == "_")
                             {
-                                t_Case = 0;
+                                rest_case = 0;
                             }
                             break;
                         case '0':
-                            if (u_P == "0")
+                            if (fraction_symbol == "0")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '1':
-                            if (u_P == "1")
+                            if (fraction_symbol == "1")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '2':
-                            if (u_P == "2")
+                            if (fraction_symbol == "2")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '3':
-                            if (u_P == "3")
+                            if (fraction_symbol == "3")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '4':
-                            if (u_P == "4")
+                            if (fraction_symbol == "4")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '5':
-                            if (u_P == "5")
+                            if (fraction_symbol == "5")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '6':
-                            if (u_P == "6")
+                            if (fraction_symbol == "6")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '7':
-                            if (u_P == "7")
+                            if (fraction_symbol == "7")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '8':
-                            if (u_P == "8")
+                            if (fraction_symbol == "8")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case '9':
-                            if (u_P == "9")
+                            if (fraction_symbol == "9")
                             {
-                                t_Case = 1;
+                                rest_case = 1;
                             }
                             break;
                         case 'e':
-                            if (u_P == "e")
+                            if (fraction_symbol == "e")
                             {
-                                t_Case = 2;
+                                rest_case = 2;
                             }
                             break;
                         case 'E':
-                            if (u_P == "E")
+                            if (fraction_symbol == "E")
                             {
-                                t_Case = 2;
+                                rest_case = 2;
                             }
                             break;
                     }
-                    switch (t_Case)
+                    switch (rest_case)
                     {
                         case 0:
                             break;
                         case 1:
-                            q_Step *= 0.1;
-                            Result += q_Step*(C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) l_I)) -
+                            place_value *= 0.1;
+                            Result += place_value*(C_String_functions.M_Ord(AL4_system.Single_symbol(X_S, (int) i)) -
                                               C_String_functions.M_Ord("0"));
                             break;
                         case 2:
-                            p_Dot_pos = l_I;
-                            m_Stop = 1;
+                            stop_char_pos = i;
+                            stopped = 1;
                             break;
                         default:
-                            Result *= m_Negative;
+                            Result *= sign_factor;
                             return Result;
                     }
-                    if (m_Stop != 0)
+                    if (stopped != 0)
                     {
                         break;
                     }
@@ -704,46 +704,46 @@ namespace EvviTor
             // The exponent part is read only if the recorded stop character is 'e' or 'E'. It is
             // taken as an integer from the rest of the string, with an optional sign just after
             // the letter.
-            if (AL4_system.Single_symbol(X_S, (int) p_Dot_pos).Length > 0 &&
-                "eE".IndexOf(AL4_system.Single_symbol(X_S, (int) p_Dot_pos)) >= 0)
+            if (AL4_system.Single_symbol(X_S, (int) stop_char_pos).Length > 0 &&
+                "eE".IndexOf(AL4_system.Single_symbol(X_S, (int) stop_char_pos)) >= 0)
             {
-                t_Case = -1;
-                v_Case = -1;
-                w_P = AL4_system.Single_symbol(X_S, (int) (p_Dot_pos + 1));
-                switch ((w_P + "\0")[0])
+                rest_case = -1;
+                exp_sign_case = -1;
+                exp_sign_symbol = AL4_system.Single_symbol(X_S, (int) (stop_char_pos + 1));
+                switch ((exp_sign_symbol + "\0")[0])
                 {
                     case '-':
-                        if (w_P == "-")
+                        if (exp_sign_symbol == "-")
                         {
-                            t_Case = 0;
+                            rest_case = 0;
                         }
                         break;
                     case '+':
-                        if (w_P == "+")
+                        if (exp_sign_symbol == "+")
                         {
-                            t_Case = 1;
+                            rest_case = 1;
                         }
                         break;
                 }
-                if (t_Case == 0 || t_Case == 1)
+                if (rest_case == 0 || rest_case == 1)
                 {
-                    v_Case = t_Case;
+                    exp_sign_case = rest_case;
                 }
-                switch (v_Case)
+                switch (exp_sign_case)
                 {
                     case 0:
-                        r_Expon = -AL4_system.Int(AL4_system.Substring(X_S, (int) (p_Dot_pos + 2), X_S.Length - 1));
+                        exponent = -AL4_system.Int(AL4_system.Substring(X_S, (int) (stop_char_pos + 2), X_S.Length - 1));
                         break;
                     case 1:
-                        r_Expon = AL4_system.Int(AL4_system.Substring(X_S, (int) (p_Dot_pos + 2), X_S.Length - 1));
+                        exponent = AL4_system.Int(AL4_system.Substring(X_S, (int) (stop_char_pos + 2), X_S.Length - 1));
                         break;
                     default:
-                        r_Expon = AL4_system.Int(AL4_system.Substring(X_S, (int) (p_Dot_pos + 1), X_S.Length - 1));
+                        exponent = AL4_system.Int(AL4_system.Substring(X_S, (int) (stop_char_pos + 1), X_S.Length - 1));
                         break;
                 }
-                Result *= M_Pow(10, r_Expon);
+                Result *= M_Pow(10, exponent);
             }
-            Result *= m_Negative;
+            Result *= sign_factor;
             return Result;
         }
 
@@ -760,51 +760,51 @@ namespace EvviTor
             // magnitude and switches how a cut exactly at digit 5 is rounded. AL4_system.Substring
             // takes inclusive start and end indices here.
             string Result = "";
-            long l_M = 0;
-            string m_Sgn = "";
-            long n_P = 0;
-            long o_Exp_val = 0;
-            long p_Tail_za = 0;
-            long q_J = 0;
+            long digit_count = 0;
+            string sign_prefix = "";
+            long pos = 0;
+            long exponent = 0;
+            long fraction_digits = 0;
+            long j = 0;
             // The default text form may use a comma or a lower-case 'e'. Both are normalised so
             // the rest of the method looks only for '.' and 'E'.
             Result = C_String_functions.M_Replace(C_String_functions.M_Upper(AL4_system.Str(X_R)), ",", ".");
-            l_M = X_Decimal_digits;
-            if (l_M < 0)
+            digit_count = X_Decimal_digits;
+            if (digit_count < 0)
             {
-                l_M = -l_M;
+                digit_count = -digit_count;
             }
-            int q_Case;
-            string r_P;
-            long t_ForStart, u_ForLimit, v_ForStart;
-            long u_ForLimit2, y_ForStart;
-            q_Case = -1;
-            r_P = AL4_system.Single_symbol(Result, 0);
-            // The sign is removed and kept in m_Sgn so the digit work below sees only the unsigned
+            int sign_case;
+            string first_symbol;
+            long exp_zeros_start, exp_zeros_limit, lead_zeros_start;
+            long zeros_limit, tail_zeros_start;
+            sign_case = -1;
+            first_symbol = AL4_system.Single_symbol(Result, 0);
+            // The sign is removed and kept in sign_prefix so the digit work below sees only the unsigned
             // text. It is put back in front of the final result.
-            switch ((r_P + "\0")[0])
+            switch ((first_symbol + "\0")[0])
             {
                 case '+':
-                    if (r_P == "+")
+                    if (first_symbol == "+")
                     {
-                        q_Case = 0;
+                        sign_case = 0;
                     }
                     break;
                 case '-':
-                    if (r_P == "-")
+                    if (first_symbol == "-")
                     {
-                        q_Case = 1;
+                        sign_case = 1;
                     }
                     break;
             }
-            switch (q_Case)
+            switch (sign_case)
             {
                 case 0:
                     Result = AL4_system.Substring(Result, 1, Result.Length - 1);
                     break;
                 case 1:
                     Result = AL4_system.Substring(Result, 1, Result.Length - 1);
-                    m_Sgn = "-";
+                    sign_prefix = "-";
                     break;
             }
             // Expands exponent notation into plain digits. Example: "1.5E-05" becomes "15" with
@@ -812,98 +812,98 @@ namespace EvviTor
             // "0.000015".
             if ("E".Length > 0 && Result.IndexOf("E") >= 0)
             {
-                n_P = Result.IndexOf("E");
-                o_Exp_val = AL4_system.Int(AL4_system.Substring(Result, (int) (n_P + 1), Result.Length - 1));
-                Result = AL4_system.Substring(Result, 0, (int) (n_P - 1));
-                if (o_Exp_val != 0 && ".".Length > 0 && Result.IndexOf(".") >= 0)
+                pos = Result.IndexOf("E");
+                exponent = AL4_system.Int(AL4_system.Substring(Result, (int) (pos + 1), Result.Length - 1));
+                Result = AL4_system.Substring(Result, 0, (int) (pos - 1));
+                if (exponent != 0 && ".".Length > 0 && Result.IndexOf(".") >= 0)
                 {
-                    n_P = Result.IndexOf(".");
-                    p_Tail_za = Result.Length - n_P - 1;
+                    pos = Result.IndexOf(".");
+                    fraction_digits = Result.Length - pos - 1;
                     Result = C_String_functions.M_Replace(Result, ".", "");
-                    o_Exp_val -= p_Tail_za;
+                    exponent -= fraction_digits;
                 }
-                // A positive exponent is turned into trailing zeros, with l_M extra zeros so the
-                // rounding stage has digits to cut. o_Exp_val then places the point l_M digits
+                // A positive exponent is turned into trailing zeros, with digit_count extra zeros so the
+                // rounding stage has digits to cut. exponent then places the point digit_count digits
                 // from the end.
-                if (o_Exp_val > 0)
+                if (exponent > 0)
                 {
-                    t_ForStart = 1;
-                    u_ForLimit = o_Exp_val + l_M;
-                    u_ForLimit++;
-                    q_J = t_ForStart;
-                    for (; q_J < u_ForLimit; q_J++)
+                    exp_zeros_start = 1;
+                    exp_zeros_limit = exponent + digit_count;
+                    exp_zeros_limit++;
+                    j = exp_zeros_start;
+                    for (; j < exp_zeros_limit; j++)
                     {
                         Result += "0";
                     }
-                    o_Exp_val = -l_M;
+                    exponent = -digit_count;
                 }
                 // Leading zeros are added so the number has at least one digit before the inserted
                 // point.
-                if (o_Exp_val < 0 && -o_Exp_val > Result.Length)
+                if (exponent < 0 && -exponent > Result.Length)
                 {
-                    v_ForStart = Result.Length;
-                    u_ForLimit2 = -o_Exp_val;
-                    u_ForLimit2++;
-                    q_J = v_ForStart;
-                    for (; q_J < u_ForLimit2; q_J++)
+                    lead_zeros_start = Result.Length;
+                    zeros_limit = -exponent;
+                    zeros_limit++;
+                    j = lead_zeros_start;
+                    for (; j < zeros_limit; j++)
                     {
                         Result = "0" + Result;
                     }
                 }
-                p_Tail_za = -o_Exp_val;
-                n_P = Result.Length - p_Tail_za;
-                Result = AL4_system.Substring(Result, 0, (int) (n_P - 1)) + "." +
-                         AL4_system.Substring(Result, (int) n_P, Result.Length - 1);
+                fraction_digits = -exponent;
+                pos = Result.Length - fraction_digits;
+                Result = AL4_system.Substring(Result, 0, (int) (pos - 1)) + "." +
+                         AL4_system.Substring(Result, (int) pos, Result.Length - 1);
             }
             if (".".Equals(AL4_system.Single_symbol(Result, 0)))
             {
                 Result = "0" + Result;
             }
-            n_P = Result.IndexOf(".");
-            if (n_P < 0)
+            pos = Result.IndexOf(".");
+            if (pos < 0)
             {
-                n_P = Result.Length;
+                pos = Result.Length;
                 Result = Result + ".";
             }
             // When the number has no more fraction digits than requested, it is padded with zeros
             // instead of rounded. With zero digits the trailing '.' is removed, so 3 formats as
             // "3".
-            p_Tail_za = Result.Length - n_P - 1;
-            if (l_M >= p_Tail_za)
+            fraction_digits = Result.Length - pos - 1;
+            if (digit_count >= fraction_digits)
             {
-                y_ForStart = p_Tail_za + 1;
-                u_ForLimit2 = l_M;
-                u_ForLimit2++;
-                q_J = y_ForStart;
-                for (; q_J < u_ForLimit2; q_J++)
+                tail_zeros_start = fraction_digits + 1;
+                zeros_limit = digit_count;
+                zeros_limit++;
+                j = tail_zeros_start;
+                for (; j < zeros_limit; j++)
                 {
                     Result += "0";
                 }
-                Result = m_Sgn + Result;
+                Result = sign_prefix + Result;
                 if (".".Equals(AL4_system.Single_symbol(Result, Result.Length - 1)))
                 {
                     Result = AL4_system.Substring(Result, 0, Result.Length - 1 - 1);
                 }
                 return Result;
             }
-            // n_P is the index of the last kept digit. For "3.14159" with 2 digits: n_P = 7-5+2-1
+            // pos is the index of the last kept digit. For "3.14159" with 2 digits: pos = 7-5+2-1
             // = 3, the next digit is '1', and the result is cut to "3.14".
-            if (l_M == 0)
+            if (digit_count == 0)
             {
-                Result = AL4_system.Substring(Result, 0, (int) (n_P - 1)) +
-                         AL4_system.Substring(Result, (int) (n_P + 1), Result.Length - 1);
+                Result = AL4_system.Substring(Result, 0, (int) (pos - 1)) +
+                         AL4_system.Substring(Result, (int) (pos + 1), Result.Length - 1);
             }
-            n_P = Result.Length - p_Tail_za + l_M - 1;
-            if (AL4_system.Single_symbol(Result, (int) (n_P + 1)).Length > 0 &&
-                "01234".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 1))) >= 0)
+            pos = Result.Length - fraction_digits + digit_count - 1;
+            if (AL4_system.Single_symbol(Result, (int) (pos + 1)).Length > 0 &&
+                "01234".IndexOf(AL4_system.Single_symbol(Result, (int) (pos + 1))) >= 0)
             {
-                Result = m_Sgn + AL4_system.Substring(Result, 0, (int) n_P);
+                Result = sign_prefix + AL4_system.Substring(Result, 0, (int) pos);
                 return Result;
             }
-            if (AL4_system.Single_symbol(Result, (int) (n_P + 1)).Length > 0 &&
-                "6789".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 1))) >= 0)
+            if (AL4_system.Single_symbol(Result, (int) (pos + 1)).Length > 0 &&
+                "6789".IndexOf(AL4_system.Single_symbol(Result, (int) (pos + 1))) >= 0)
             {
-                Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
+                Result = sign_prefix + M_increment(AL4_system.Substring(Result, 0, (int) pos));
                 return Result;
             }
             // The cut digit is exactly 5. With a non-negative digit count, rounding goes up if any
@@ -912,25 +912,25 @@ namespace EvviTor
             // after it, the value is truncated.
             if (X_Decimal_digits >= 0)
             {
-                if (Result.IndexOfAny("123456789".ToCharArray(), (int) (n_P + 2)) >= 0 ||
-                    (AL4_system.Single_symbol(Result, (int) n_P).Length > 0 &&
-                     "13579".IndexOf(AL4_system.Single_symbol(Result, (int) n_P)) >= 0))
+                if (Result.IndexOfAny("123456789".ToCharArray(), (int) (pos + 2)) >= 0 ||
+                    (AL4_system.Single_symbol(Result, (int) pos).Length > 0 &&
+                     "13579".IndexOf(AL4_system.Single_symbol(Result, (int) pos)) >= 0))
                 {
-                    Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
+                    Result = sign_prefix + M_increment(AL4_system.Substring(Result, 0, (int) pos));
                 }
                 else
                 {
-                    Result = m_Sgn + AL4_system.Substring(Result, 0, (int) n_P);
+                    Result = sign_prefix + AL4_system.Substring(Result, 0, (int) pos);
                 }
             }
-            else if (AL4_system.Single_symbol(Result, (int) (n_P + 2)).Length > 0 &&
-                     "56789".IndexOf(AL4_system.Single_symbol(Result, (int) (n_P + 2))) >= 0)
+            else if (AL4_system.Single_symbol(Result, (int) (pos + 2)).Length > 0 &&
+                     "56789".IndexOf(AL4_system.Single_symbol(Result, (int) (pos + 2))) >= 0)
             {
-                Result = m_Sgn + M_increment(AL4_system.Substring(Result, 0, (int) n_P));
+                Result = sign_prefix + M_increment(AL4_system.Substring(Result, 0, (int) pos));
             }
             else
             {
-                Result = m_Sgn + AL4_system.Substring(Result, 0, (int) n_P);
+                Result = sign_prefix + AL4_system.Substring(Result, 0, (int) pos);
             }
             return Result;
         }
@@ -942,107 +942,107 @@ namespace EvviTor
             // Adds one to the last digit of a decimal string, carrying leftwards and skipping '.'.
             // Example: "9.99" gives "10.00" and "1.24" gives "1.25".
             string Result = "";
-            long l_I = 0;
+            long i = 0;
             Result = X_S;
-            long n_ForStop = Result.Length - 1;
-            long o_ForStep = 0;
-            o_ForStep--;
-            l_I = n_ForStop;
-            int q_Case;
-            string r_P;
-            int s_Case;
-            string t_P;
-            for (; l_I > o_ForStep; l_I--)
+            long last_index = Result.Length - 1;
+            long before_first = 0;
+            before_first--;
+            i = last_index;
+            int point_case;
+            string symbol;
+            int digit_case;
+            string digit_symbol;
+            for (; i > before_first; i--)
             {
-                q_Case = -1;
-                r_P = AL4_system.Single_symbol(Result, (int) l_I);
-                switch ((r_P + "\0")[0])
+                point_case = -1;
+                symbol = AL4_system.Single_symbol(Result, (int) i);
+                switch ((symbol + "\0")[0])
                 {
                     case '.':
-                        if (r_P == ".")
+                        if (symbol == ".")
                         {
-                            q_Case = 0;
+                            point_case = 0;
                         }
                         break;
                 }
-                switch (q_Case)
+                switch (point_case)
                 {
                     case 0:
                         break;
                     default:
-                        s_Case = -1;
-                        t_P = AL4_system.Single_symbol(Result, (int) l_I);
-                        switch ((t_P + "\0")[0])
+                        digit_case = -1;
+                        digit_symbol = AL4_system.Single_symbol(Result, (int) i);
+                        switch ((digit_symbol + "\0")[0])
                         {
                             case '0':
-                                if (t_P == "0")
+                                if (digit_symbol == "0")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '1':
-                                if (t_P == "1")
+                                if (digit_symbol == "1")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '2':
-                                if (t_P == "2")
+                                if (digit_symbol == "2")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '3':
-                                if (t_P == "3")
+                                if (digit_symbol == "3")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '4':
-                                if (t_P == "4")
+                                if (digit_symbol == "4")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '5':
-                                if (t_P == "5")
+                                if (digit_symbol == "5")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '6':
-                                if (t_P == "6")
+                                if (digit_symbol == "6")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '7':
-                                if (t_P == "7")
+                                if (digit_symbol == "7")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                             case '8':
-                                if (t_P == "8")
+                                if (digit_symbol == "8")
                                 {
-                                    s_Case = 0;
+                                    digit_case = 0;
                                 }
                                 break;
                         }
-                        switch (s_Case)
+                        switch (digit_case)
                         {
                             case 0:
                                 // A digit 0–8 is bumped in place, which ends the carry.
-                                Result = AL4_system.Substring(Result, 0, (int) (l_I - 1)) +
+                                Result = AL4_system.Substring(Result, 0, (int) (i - 1)) +
                                          C_String_functions.M_Char(C_String_functions.M_Ord(AL4_system.Single_symbol(
-                                             Result, (int) l_I)) + 1) + AL4_system.Substring(Result, (int) (l_I + 1),
+                                             Result, (int) i)) + 1) + AL4_system.Substring(Result, (int) (i + 1),
                                              Result.Length - 1);
                                 return Result;
                             default:
                                 // A '9', or any other non-point character, becomes '0' and the
                                 // carry moves one place left.
-                                Result = AL4_system.Substring(Result, 0, (int) (l_I - 1)) + "0" +
-                                         AL4_system.Substring(Result, (int) (l_I + 1), Result.Length - 1);
+                                Result = AL4_system.Substring(Result, 0, (int) (i - 1)) + "0" +
+                                         AL4_system.Substring(Result, (int) (i + 1), Result.Length - 1);
                                 break;
                         }
                         break;
