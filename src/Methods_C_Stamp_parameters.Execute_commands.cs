@@ -52,7 +52,7 @@ namespace EvviTor
                   THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = command_index+1;
                   // The split buffer is reused across commands and must be emptied. Otherwise
                   // fields from the previous line would remain after the new ones.
-                  fields.Delete_range(0,2147483647);;
+                  fields.Delete_range(0,int.MaxValue);;
                   C_String_functions.M_Split(fields,X_Commands_s.get_str((int)(command_index)),";");
                   THIS.Do.M_hint_from_commands();
                   int command_case = -1;
