@@ -8,7 +8,7 @@ namespace EvviTor
       public virtual  void M_Execute_commands (ArrayStr X_Commands_s)
       {
          long command_index = 0;
-         DynAStr fields = new DynAStr();;
+         DynAStr fields = new DynAStr();
          long field_index = 0;
          string parameter = "";
          string value = "";
@@ -32,7 +32,7 @@ namespace EvviTor
          long X2 = 0;
          try
          {
-            long saved_executing = THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Executing;;
+            long saved_executing = THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Executing;
             try
             {
                // A nonzero F_Executing marks a replay in progress. The backup and recording steps
@@ -52,7 +52,7 @@ namespace EvviTor
                   THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = command_index+1;
                   // The split buffer is reused across commands and must be emptied. Otherwise
                   // fields from the previous line would remain after the new ones.
-                  fields.Delete_range(0,int.MaxValue);;
+                  fields.Delete_range(0,int.MaxValue);
                   C_String_functions.M_Split(fields,X_Commands_s.get_str((int)(command_index)),";");
                   THIS.Do.M_hint_from_commands();
                   int command_case = -1;
@@ -218,7 +218,7 @@ namespace EvviTor
                         // of commands recorded so far is cleared first.
                         if ("BUTTON_STAMP".Equals(THIS.hard_link.Obj.As<C_Stamp_parameters>().F_s_alias))
                         {
-                           THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Satellite_param.Obj.As<C_Satellite_param>().F_Commands_s.Clear();;
+                           THIS.hard_link.Obj.As<C_Stamp_parameters>().F_Main_.Obj.As<C_Main_plasma_tides>().F_Satellite_param.Obj.As<C_Satellite_param>().F_Commands_s.Clear();
                         }
                         // The action name comes from F_Current of the sender when it is a paint
                         // turtle. Otherwise the none object's value is used.
@@ -437,7 +437,7 @@ namespace EvviTor
                      {
                         // The backup slot backup_slot is recomputed below from the rebuilt alias, so it
                         // is the digit in the command's first field.
-                        long post_slot = AL4.AL4_system.Int(fields.get_str((int)(0)));;
+                        long post_slot = AL4.AL4_system.Int(fields.get_str((int)(0)));
                         switch (post_slot)
                         {
                            case 1:
@@ -605,7 +605,7 @@ namespace EvviTor
             }
             finally
             {
-               THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = saved_executing;;
+               THIS.hard_link.Obj.write.As<C_Stamp_parameters>().F_Executing = saved_executing;
             }
          }
          catch (System.OutOfMemoryException aa)
