@@ -48,21 +48,21 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			AL4.Ref_obj l_1 = C_Form.St_sizes_col.New();
-			AL4.Ref_obj l_2 = C_Form.St_sizes_col.New();
+			AL4.Ref_obj l_left_col_sizes = C_Form.St_sizes_col.New();
+			AL4.Ref_obj l_right_col_sizes = C_Form.St_sizes_col.New();
 		try
 		{
 			//in_construct:=true
-				bool l_3 = ((C_Transform_model)THIS.hard_link.Obj).F_in_construct;
+				bool l_in_construct_saved = ((C_Transform_model)THIS.hard_link.Obj).F_in_construct;
 		try
 			{
 				((C_Transform_model)THIS.hard_link.Obj.write).F_in_construct = true;
 				//left column
-				AL4.AL4_object.Object_assign_hard(ref l_1, EvviTor.C_Form.St_sizes_col.New().Obj);
-				((C_Form.St_sizes_col)l_1.Obj.write).f_Label = 120;
+				AL4.AL4_object.Object_assign_hard(ref l_left_col_sizes, EvviTor.C_Form.St_sizes_col.New().Obj);
+				((C_Form.St_sizes_col)l_left_col_sizes.Obj.write).f_Label = 120;
 				// The left column uses labels 120 wide. This width is also the divisor for the
 				// drag-to-rotate and drag-to-scale maths.
-				THIS.Do.M_new_column("", 0, l_1);
+				THIS.Do.M_new_column("", 0, l_left_col_sizes);
 				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Active, EvviTor.C_Checkbox.M_New_checkbox(THIS.hard_link, "ACTIVE", "Active").Obj);
 				((C_Transform_model)THIS.hard_link.Obj).F_Active.Ref_dec_hard();
 				((C_Checkbox)((C_Transform_model)THIS.hard_link.Obj).F_Active.Obj).Do.M_Set_check(true);
@@ -90,8 +90,8 @@ namespace EvviTor
 				((C_Transform_model)THIS.hard_link.Obj).F_Bar.Ref_dec_hard();
 				((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Set_anchor_bottom(true);
 				//right column
-				AL4.AL4_object.Object_assign_hard(ref l_2, EvviTor.C_Form.St_sizes_col.NoneObj_St_sizes_col.hard_link.Obj);
-				THIS.Do.M_new_column("COL_1", 4, l_2);
+				AL4.AL4_object.Object_assign_hard(ref l_right_col_sizes, EvviTor.C_Form.St_sizes_col.NoneObj_St_sizes_col.hard_link.Obj);
+				THIS.Do.M_new_column("COL_1", 4, l_right_col_sizes);
 				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Apply, EvviTor.C_Button.M_New_button(THIS.hard_link, "APPLY", "Apply").Obj);
 				((C_Transform_model)THIS.hard_link.Obj).F_Apply.Ref_dec_hard();
 				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Reset_offsets, EvviTor.C_Button.M_New_button(THIS.hard_link, "RESET_OFFSETS", "Reset offsets").Obj);
@@ -111,12 +111,12 @@ namespace EvviTor
 			}
 			finally
 			{
-				((C_Transform_model)THIS.hard_link.Obj.write).F_in_construct = l_3;
+				((C_Transform_model)THIS.hard_link.Obj.write).F_in_construct = l_in_construct_saved;
 			}
 			}
-			catch(AL4.TooDeepRecursionException l_4)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_4);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -126,8 +126,8 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_1.Discard_struct();
-				l_2.Discard_struct();
+				l_left_col_sizes.Discard_struct();
+				l_right_col_sizes.Discard_struct();
 			}
 		}
 
