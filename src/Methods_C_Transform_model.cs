@@ -151,9 +151,9 @@ namespace EvviTor
 			// Bounds are saved on every move, so the last position survives a restart.
 			THIS.Do.M_Save_bounds(((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_App_name, "Transform_model", "whlt");
 		}
-			catch(AL4.TooDeepRecursionException l_1)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_1);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -178,9 +178,9 @@ namespace EvviTor
 		{
 			THIS.Do.M_Save_bounds(((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_App_name, "Transform_model", "whlt");
 		}
-			catch(AL4.TooDeepRecursionException l_1)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_1);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -778,9 +778,9 @@ namespace EvviTor
 			((C_Transform_model)THIS.hard_link.Obj.write).F_R_down = false;
 			((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).Do.M_Show();
 		}
-			catch(AL4.TooDeepRecursionException l_1)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_1);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
