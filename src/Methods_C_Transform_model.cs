@@ -201,19 +201,19 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			byte l_1 = 0;
+			byte l_keep_open = 0;
 		try
 		{
 			// Closing hides the window and returns 1, so the form and its fields stay alive and
 			// can be shown again.
-			l_1 = 1;
+			l_keep_open = 1;
 			//hide
 			THIS.Do.M_Hide();
-			return l_1;
+			return l_keep_open;
 		}
-			catch(AL4.TooDeepRecursionException l_2)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_2);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
