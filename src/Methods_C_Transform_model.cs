@@ -801,16 +801,16 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			bool l_1 = false;
+			bool l_result = false;
 		try
 		{
 			((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Select_spiral_by_wheel(THIS.Do.M_vertical_wheel());
 			// The wheel event is passed on to select a spiral, and the method reports false.
-			return l_1;
+			return l_result;
 		}
-			catch(AL4.TooDeepRecursionException l_2)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 		{
-				AL4.AL4_system.Any_exception(l_2);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
