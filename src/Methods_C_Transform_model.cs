@@ -236,33 +236,33 @@ namespace EvviTor
 			AL4.AL4_system.Recursion_counter++;
 		try
 		{
-			int l_2 = -1;
-			string l_1 = THIS.Do.M_sender_alias();
+			int l_branch = -1;
+			string l_sender = THIS.Do.M_sender_alias();
 			// A '\0' is appended so that an empty alias still has a first character to switch on.
-			switch ((l_1 + '\0')[0])
+			switch ((l_sender + '\0')[0])
 			{
 				case 'S':
-					if (l_1 == "SCALE_RELATIVE")
+					if (l_sender == "SCALE_RELATIVE")
 					{
-					l_2 = 0;
+					l_branch = 0;
 					}
-					else if (l_1 == "SCALEING")
+					else if (l_sender == "SCALEING")
 					{
-					l_2 = 0;
+					l_branch = 0;
 					}
 				break;
 				
 				case 'R':
-					if (l_1 == "ROTATION")
+					if (l_sender == "ROTATION")
 					{
-					l_2 = 0;
+					l_branch = 0;
 					}
 				break;
 				
 			}
 			// A change to rotation or scale only repaints the main view. Nothing is transformed
 			// until Apply is clicked.
-			switch (l_2)
+			switch (l_branch)
 			{
 				case 0:
 					((C_Paintbox)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_PBox.Obj).Do.M_Invalidate_all();
@@ -270,9 +270,9 @@ namespace EvviTor
 				
 			}
 			}
-			catch(AL4.TooDeepRecursionException l_3)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_3);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
