@@ -293,62 +293,62 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			AL4.Ref_obj l_1 = EvviTor.C_Canvas.NoneObj_C_Canvas.hard_link;
-			AL4.Ref_obj l_2 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_3 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_4 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_5 = C_Geometry.St_point.New();
-			double l_6 = 0;
-			double l_7 = 0;
-			double l_8 = 0;
-			double l_9 = 0;
-			double l_10 = 0;
-			double l_11 = 0;
+			AL4.Ref_obj l_canvas = EvviTor.C_Canvas.NoneObj_C_Canvas.hard_link;
+			AL4.Ref_obj l_vert_top = C_Geometry.St_point.New();
+			AL4.Ref_obj l_vert_bottom = C_Geometry.St_point.New();
+			AL4.Ref_obj l_horz_left = C_Geometry.St_point.New();
+			AL4.Ref_obj l_horz_right = C_Geometry.St_point.New();
+			double l_horz_right_x = 0;
+			double l_horz_right_y = 0;
+			double l_horz_left_y = 0;
+			double l_vert_bottom_x = 0;
+			double l_vert_bottom_y = 0;
+			double l_vert_top_x = 0;
 		try
 		{
-			int l_13 = -1;
-			string l_12 = THIS.Do.M_sender_alias();
-			switch ((l_12 + '\0')[0])
+			int l_branch = -1;
+			string l_sender = THIS.Do.M_sender_alias();
+			switch ((l_sender + '\0')[0])
 			{
 				case 'B':
-					if (l_12 == "BAR")
+					if (l_sender == "BAR")
 					{
-					l_13 = 0;
+					l_branch = 0;
 					}
 				break;
 				
 			}
-			switch (l_13)
+			switch (l_branch)
 			{
 				case 0:
 					//Canvas with a cross in it
-					AL4.AL4_object.Object_assign_hard(ref l_1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).F_Canvas.Obj);
-					((C_Canvas)l_1.Obj.write).F_Foreground = 0xFFFFFFFF;
-					((C_Canvas)l_1.Obj.write).F_Background = 0xFF800000;
-					((C_Canvas)l_1.Obj).Do.M_Erase();
+					AL4.AL4_object.Object_assign_hard(ref l_canvas, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).F_Canvas.Obj);
+					((C_Canvas)l_canvas.Obj.write).F_Foreground = 0xFFFFFFFF;
+					((C_Canvas)l_canvas.Obj.write).F_Background = 0xFF800000;
+					((C_Canvas)l_canvas.Obj).Do.M_Erase();
 					// The vertical line of the crosshair is drawn at F_X_offset times the box
 					// width. The horizontal line is drawn at F_Y_offset times the box height. At
 					// 0.5 the cross sits in the middle.
-					l_11 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
-					AL4.AL4_object.Object_assign_hard(ref l_2, C_Geometry.St_point.New().Obj);
-					((C_Geometry.St_point)l_2.Obj.write).f_X = l_11;
-					((C_Geometry.St_point)l_2.Obj.write).f_Y = 0;
-					l_9 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
-					l_10 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height();
-					AL4.AL4_object.Object_assign_hard(ref l_3, C_Geometry.St_point.New().Obj);
-					((C_Geometry.St_point)l_3.Obj.write).f_X = l_9;
-					((C_Geometry.St_point)l_3.Obj.write).f_Y = l_10;
-					((C_Canvas)l_1.Obj).Do.M_Line(l_2, l_3);
-					l_8 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
-					AL4.AL4_object.Object_assign_hard(ref l_4, C_Geometry.St_point.New().Obj);
-					((C_Geometry.St_point)l_4.Obj.write).f_X = 0;
-					((C_Geometry.St_point)l_4.Obj.write).f_Y = l_8;
-					l_6 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width();
-					l_7 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
-					AL4.AL4_object.Object_assign_hard(ref l_5, C_Geometry.St_point.New().Obj);
-					((C_Geometry.St_point)l_5.Obj.write).f_X = l_6;
-					((C_Geometry.St_point)l_5.Obj.write).f_Y = l_7;
-					((C_Canvas)l_1.Obj).Do.M_Line(l_4, l_5);
+					l_vert_top_x = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
+					AL4.AL4_object.Object_assign_hard(ref l_vert_top, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_vert_top.Obj.write).f_X = l_vert_top_x;
+					((C_Geometry.St_point)l_vert_top.Obj.write).f_Y = 0;
+					l_vert_bottom_x = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
+					l_vert_bottom_y = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height();
+					AL4.AL4_object.Object_assign_hard(ref l_vert_bottom, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_vert_bottom.Obj.write).f_X = l_vert_bottom_x;
+					((C_Geometry.St_point)l_vert_bottom.Obj.write).f_Y = l_vert_bottom_y;
+					((C_Canvas)l_canvas.Obj).Do.M_Line(l_vert_top, l_vert_bottom);
+					l_horz_left_y = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
+					AL4.AL4_object.Object_assign_hard(ref l_horz_left, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_horz_left.Obj.write).f_X = 0;
+					((C_Geometry.St_point)l_horz_left.Obj.write).f_Y = l_horz_left_y;
+					l_horz_right_x = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width();
+					l_horz_right_y = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
+					AL4.AL4_object.Object_assign_hard(ref l_horz_right, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_horz_right.Obj.write).f_X = l_horz_right_x;
+					((C_Geometry.St_point)l_horz_right.Obj.write).f_Y = l_horz_right_y;
+					((C_Canvas)l_canvas.Obj).Do.M_Line(l_horz_left, l_horz_right);
 				break;
 				
 				// Senders other than the box fall back to the base painting.
@@ -360,9 +360,9 @@ namespace EvviTor
 				
 			}
 			}
-			catch(AL4.TooDeepRecursionException l_14)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_14);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -372,11 +372,11 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_1.Ref_dec_hard();
-				l_2.Discard_struct();
-				l_3.Discard_struct();
-				l_4.Discard_struct();
-				l_5.Discard_struct();
+				l_canvas.Ref_dec_hard();
+				l_vert_top.Discard_struct();
+				l_vert_bottom.Discard_struct();
+				l_horz_left.Discard_struct();
+				l_horz_right.Discard_struct();
 			}
 		}
 
