@@ -389,35 +389,35 @@ namespace EvviTor
 			}
 			AL4.AL4_system.Recursion_counter++;
 			long l_41 = 0;
-			AL4.Ref_obj l_42 = C_Geometry.St_point.New();
-			double l_43 = 0;
-			AL4.Ref_obj l_44 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_45 = C_Geometry.St_point.New();
-			double l_46 = 0;
-			double l_47 = 0;
-			double l_48 = 0;
+			AL4.Ref_obj l_rel = C_Geometry.St_point.New();
+			double l_angle = 0;
+			AL4.Ref_obj l_pos = C_Geometry.St_point.New();
+			AL4.Ref_obj l_center = C_Geometry.St_point.New();
+			double l_old_box_width = 0;
+			double l_dx = 0;
+			double l_dy = 0;
 		try
 		{
-			int l_50 = -1;
-			string l_49 = THIS.Do.M_sender_alias();
-			switch ((l_49 + '\0')[0])
+			int l_branch = -1;
+			string l_sender = THIS.Do.M_sender_alias();
+			switch ((l_sender + '\0')[0])
 			{
 				case 'A':
-					if (l_49 == "APPLY")
+					if (l_sender == "APPLY")
 					{
-					l_50 = 0;
+					l_branch = 0;
 					}
 				break;
 				
 				case 'R':
-					if (l_49 == "RESET_OFFSETS")
+					if (l_sender == "RESET_OFFSETS")
 					{
-					l_50 = 1;
+					l_branch = 1;
 					}
 				break;
 				
 			}
-			switch (l_50)
+			switch (l_branch)
 			{
 				case 0:
 					// This flag stops a nested Apply while one is running. The finally block
@@ -427,78 +427,78 @@ namespace EvviTor
 						return;
 					}
 					{
-						bool l_59 = ((C_Transform_model)THIS.hard_link.Obj).F_Applying;
+						bool l_applying_saved = ((C_Transform_model)THIS.hard_link.Obj).F_Applying;
 					try
 					{
 						((C_Transform_model)THIS.hard_link.Obj.write).F_Applying = true;
 						//rotate all satellites
 						{
-							long l_57 = 0;
-							long l_58 = ((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.Count - 1;
+							long l_sat_i = 0;
+							long l_sat_end = ((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.Count - 1;
 						// The bound is incremented before the loop so it runs exactly Count times.
 						// With an empty list, Count - 1 is -1 and becomes 0, so the loop body
 						// never runs.
-						for (l_58++;l_57 != l_58;l_57++)
+						for (l_sat_end++;l_sat_i != l_sat_end;l_sat_i++)
 						{
-							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj.write).f_Rotate = System.Math.Truncate((((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Rotate + C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text())) * (10)) / (10.0);
-							AL4.AL4_object.Object_assign_hard(ref l_42, C_Geometry.St_point.New().Obj);
-							l_43 = 0;
-							//n := center of the satellite moved by the offsets
-							AL4.AL4_object.Object_assign_hard(ref l_44, C_Geometry.M_Pt(((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Center_gal.Obj).f_X + ((C_Transform_model)THIS.hard_link.Obj).F_X_offset - 0.5, ((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Center_gal.Obj).f_Y + ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset - 0.5).Obj);
-							l_44.Ref_dec_hard();
+							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj.write).f_Rotate = System.Math.Truncate((((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Rotate + C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text())) * (10)) / (10.0);
+							AL4.AL4_object.Object_assign_hard(ref l_rel, C_Geometry.St_point.New().Obj);
+							l_angle = 0;
+							//pos := center of the satellite moved by the offsets
+							AL4.AL4_object.Object_assign_hard(ref l_pos, C_Geometry.M_Pt(((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Center_gal.Obj).f_X + ((C_Transform_model)THIS.hard_link.Obj).F_X_offset - 0.5, ((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Center_gal.Obj).f_Y + ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset - 0.5).Obj);
+							l_pos.Ref_dec_hard();
 							// Index 0 always becomes the pivot. Any later satellite whose name
 							// matches the first one's non-empty name is moved but not rotated, and
 							// it becomes the new pivot. Every other satellite is rotated around
 							// the current pivot, so the first entry must be visited before the
 							// rest.
-							if (l_57 == 0 || ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name.Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Name) && !"".Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name))
+							if (l_sat_i == 0 || ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name.Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Name) && !"".Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name))
 							{
-									//center := n
-									AL4.AL4_object.Object_assign_hard(ref l_45, ((AL4.Structure_any)l_44.Obj).Clone().Obj);
-									l_45.Ref_dec_hard();
+									//center := pos
+									AL4.AL4_object.Object_assign_hard(ref l_center, ((AL4.Structure_any)l_pos.Obj).Clone().Obj);
+									l_center.Ref_dec_hard();
 								}
 								else
 								{
-								//d := n.X - center.X
-								l_47 = ((C_Geometry.St_point)l_44.Obj).f_X - ((C_Geometry.St_point)l_45.Obj).f_X;
-								//d1 := n.Y - center.Y
-								l_48 = ((C_Geometry.St_point)l_44.Obj).f_Y - ((C_Geometry.St_point)l_45.Obj).f_Y;
-								//p := Pt(d, d1)
-								AL4.AL4_object.Object_assign_hard(ref l_42, C_Geometry.St_point.New().Obj);
-								((C_Geometry.St_point)l_42.Obj.write).f_X = l_47;
-								((C_Geometry.St_point)l_42.Obj.write).f_Y = l_48;
+								//dx := pos.X - center.X
+								l_dx = ((C_Geometry.St_point)l_pos.Obj).f_X - ((C_Geometry.St_point)l_center.Obj).f_X;
+								//dy := pos.Y - center.Y
+								l_dy = ((C_Geometry.St_point)l_pos.Obj).f_Y - ((C_Geometry.St_point)l_center.Obj).f_Y;
+								//rel := Pt(dx, dy)
+								AL4.AL4_object.Object_assign_hard(ref l_rel, C_Geometry.St_point.New().Obj);
+								((C_Geometry.St_point)l_rel.Obj.write).f_X = l_dx;
+								((C_Geometry.St_point)l_rel.Obj.write).f_Y = l_dy;
 								//if Rotation != ""
 								if (!"".Equals(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text()))
 								{
-									l_43 = C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text());
+									l_angle = C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text());
 									// The angle is converted from degrees to radians with its sign
 									// flipped. For example, 90 becomes -pi/2.
-									l_43 = (-l_43) / (180) * C_Mathematics.M_pi();
+									l_angle = (-l_angle) / (180) * C_Mathematics.M_pi();
 									// This is a 2D rotation of (x, y) by the angle: x' = cos*x +
 									// sin*y and y' = -sin*x + cos*y. With the negated angle,
 									// positive degrees turn in the opposite sense to the plain
 									// matrix.
-									AL4.AL4_object.Object_assign_hard(ref l_42, C_Geometry.M_Pt(C_Mathematics.M_cos(l_43) * ((C_Geometry.St_point)l_42.Obj).f_X + C_Mathematics.M_sin(l_43) * ((C_Geometry.St_point)l_42.Obj).f_Y, -C_Mathematics.M_sin(l_43) * ((C_Geometry.St_point)l_42.Obj).f_X + C_Mathematics.M_cos(l_43) * ((C_Geometry.St_point)l_42.Obj).f_Y).Obj);
-									l_42.Ref_dec_hard();
+									AL4.AL4_object.Object_assign_hard(ref l_rel, C_Geometry.M_Pt(C_Mathematics.M_cos(l_angle) * ((C_Geometry.St_point)l_rel.Obj).f_X + C_Mathematics.M_sin(l_angle) * ((C_Geometry.St_point)l_rel.Obj).f_Y, -C_Mathematics.M_sin(l_angle) * ((C_Geometry.St_point)l_rel.Obj).f_X + C_Mathematics.M_cos(l_angle) * ((C_Geometry.St_point)l_rel.Obj).f_Y).Obj);
+									l_rel.Ref_dec_hard();
 								}
-								//n := center + p
-								AL4.AL4_object.Object_assign_hard(ref l_44, C_Geometry.M_Offset(l_45, ((C_Geometry.St_point)l_42.Obj).f_X, ((C_Geometry.St_point)l_42.Obj).f_Y).Obj);
-								l_44.Ref_dec_hard();
+								//pos := center + rel
+								AL4.AL4_object.Object_assign_hard(ref l_pos, C_Geometry.M_Offset(l_center, ((C_Geometry.St_point)l_rel.Obj).f_X, ((C_Geometry.St_point)l_rel.Obj).f_Y).Obj);
+								l_pos.Ref_dec_hard();
 							}
 							// A clone is stored so that later changes to the working point do not
 							// alter the satellite's centre.
-							AL4.AL4_object.Object_assign_hard(ref ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj.write).f_Center_gal, ((AL4.Structure_any)l_44.Obj).Clone().Obj);
-							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Center_gal.Ref_dec_hard();
-							((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj.write).F_All_satellites.set_obj((int)l_57, ((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).Clone().Obj).Clone());
+							AL4.AL4_object.Object_assign_hard(ref ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj.write).f_Center_gal, ((AL4.Structure_any)l_pos.Obj).Clone().Obj);
+							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Center_gal.Ref_dec_hard();
+							((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj.write).F_All_satellites.set_obj((int)l_sat_i, ((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).Clone().Obj).Clone());
 						}
 						}
 						// The box width is read before the scale is applied so the division uses
 						// the old value.
-						l_46 = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Text());
+						l_old_box_width = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Text());
 						// An empty scale field leaves the box width untouched.
 						if (!"".Equals(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Text()))
 						{
-							((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Set_text(AL4.AL4_system.Str(System.Math.Truncate(AL4.AL4_system.Safe_div(l_46, AL4.AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Text()), 100)))));
+							((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Set_text(AL4.AL4_system.Str(System.Math.Truncate(AL4.AL4_system.Safe_div(l_old_box_width, AL4.AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Text()), 100)))));
 						}
 						((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Set_text("");
 						((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Set_text("100");
@@ -509,7 +509,7 @@ namespace EvviTor
 					}
 					finally
 					{
-						((C_Transform_model)THIS.hard_link.Obj.write).F_Applying = l_59;
+						((C_Transform_model)THIS.hard_link.Obj.write).F_Applying = l_applying_saved;
 					}
 					}
 				break;
@@ -523,9 +523,9 @@ namespace EvviTor
 				
 			}
 			}
-			catch(AL4.TooDeepRecursionException l_51)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_51);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -535,9 +535,9 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_42.Discard_struct();
-				l_44.Discard_struct();
-				l_45.Discard_struct();
+				l_rel.Discard_struct();
+				l_pos.Discard_struct();
+				l_center.Discard_struct();
 			}
 		}
 
