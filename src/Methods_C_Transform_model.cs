@@ -549,12 +549,12 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			AL4.Ref_obj l_41 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_42 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_43 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_44 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_45 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_46 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_bar_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_scale_label_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_scale_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_rotate_label_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_rotate_mouse = C_Geometry.St_point.New();
 		try
 		{
 			// When Active is unchecked, mouse presses are ignored. Because the drag flags are then
@@ -570,14 +570,14 @@ namespace EvviTor
 			//Down_pos := mouse
 			AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Down_pos, THIS.Do.M_mouse().Obj);
 			((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Ref_dec_hard();
-			AL4.AL4_object.Object_assign_hard(ref l_41, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
-			l_41.Ref_dec_hard();
-			AL4.AL4_object.Object_assign_hard(ref l_42, THIS.Do.M_mouse().Obj);
-			l_42.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_bar_bounds, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+			l_bar_bounds.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_mouse, THIS.Do.M_mouse().Obj);
+			l_mouse.Ref_dec_hard();
 			// A press inside the box saves the current offsets in F_XY as the base for a
 			// left-button drag. F_XY is only set here, so a left drag needs to start inside the
 			// box.
-			if (C_Geometry.M_Contains(l_41, l_42))
+			if (C_Geometry.M_Contains(l_bar_bounds, l_mouse))
 			{
 				//XY := Pt(X_offset, Y_offset)
 				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_XY, C_Geometry.St_point.New().Obj);
@@ -586,16 +586,16 @@ namespace EvviTor
 			}
 			else
 			{
-				AL4.AL4_object.Object_assign_hard(ref l_43, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Bounds().Obj);
-				l_43.Ref_dec_hard();
-				AL4.AL4_object.Object_assign_hard(ref l_44, THIS.Do.M_mouse().Obj);
-				l_44.Ref_dec_hard();
-				((C_Transform_model)THIS.hard_link.Obj.write).F_change_scale = ((C_Geometry.St_point)l_44.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_44.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_44.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_43.Obj).f_Width && ((C_Geometry.St_point)l_44.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_43.Obj).f_Height;
-				AL4.AL4_object.Object_assign_hard(ref l_45, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Bounds().Obj);
-				l_45.Ref_dec_hard();
-				AL4.AL4_object.Object_assign_hard(ref l_46, THIS.Do.M_mouse().Obj);
-				l_46.Ref_dec_hard();
-				((C_Transform_model)THIS.hard_link.Obj.write).F_change_rotate = ((C_Geometry.St_point)l_46.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_46.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_46.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_45.Obj).f_Width && ((C_Geometry.St_point)l_46.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_45.Obj).f_Height;
+				AL4.AL4_object.Object_assign_hard(ref l_scale_label_bounds, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Bounds().Obj);
+				l_scale_label_bounds.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_scale_mouse, THIS.Do.M_mouse().Obj);
+				l_scale_mouse.Ref_dec_hard();
+				((C_Transform_model)THIS.hard_link.Obj.write).F_change_scale = ((C_Geometry.St_point)l_scale_mouse.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_scale_mouse.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_scale_mouse.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Width && ((C_Geometry.St_point)l_scale_mouse.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Height;
+				AL4.AL4_object.Object_assign_hard(ref l_rotate_label_bounds, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Bounds().Obj);
+				l_rotate_label_bounds.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_rotate_mouse, THIS.Do.M_mouse().Obj);
+				l_rotate_mouse.Ref_dec_hard();
+				((C_Transform_model)THIS.hard_link.Obj.write).F_change_rotate = ((C_Geometry.St_point)l_rotate_mouse.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_rotate_mouse.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_rotate_mouse.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Width && ((C_Geometry.St_point)l_rotate_mouse.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Height;
 				if (!((C_Transform_model)THIS.hard_link.Obj).F_change_rotate && !((C_Transform_model)THIS.hard_link.Obj).F_change_rotate)
 				{
 					return;
@@ -604,9 +604,9 @@ namespace EvviTor
 			((C_Transform_model)THIS.hard_link.Obj.write).F_L_down = THIS.Do.M_mouse_button() == 1;
 			((C_Transform_model)THIS.hard_link.Obj.write).F_R_down = THIS.Do.M_mouse_button() == 2;
 		}
-			catch(AL4.TooDeepRecursionException l_2)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_2);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -616,12 +616,12 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_41.Discard_struct();
-				l_42.Discard_struct();
-				l_43.Discard_struct();
-				l_44.Discard_struct();
-				l_45.Discard_struct();
-				l_46.Discard_struct();
+				l_bar_bounds.Discard_struct();
+				l_mouse.Discard_struct();
+				l_scale_label_bounds.Discard_struct();
+				l_scale_mouse.Discard_struct();
+				l_rotate_label_bounds.Discard_struct();
+				l_rotate_mouse.Discard_struct();
 		}
 		}
 
