@@ -633,99 +633,99 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			double l_31 = 0;
-			AL4.Ref_obj l_32 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_33 = C_Geometry.St_point.New();
+			double l_new_value = 0;
+			AL4.Ref_obj l_scale_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_rotate_mouse = C_Geometry.St_point.New();
 			AL4.Ref_obj l_34 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_35 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_36 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_37 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_38 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_39 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_40 = C_Geometry.St_rect.New();
-			double l_54 = 0;
-			double l_55 = 0;
-			AL4.Ref_obj l_56 = C_Geometry.St_point.New();
-			double l_57 = 0;
-			AL4.Ref_obj l_58 = C_Geometry.St_point.New();
-			double l_59 = 0;
-			double l_60 = 0;
-			double l_61 = 0;
+			AL4.Ref_obj l_bar_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_x_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_x_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_y_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_y_bounds = C_Geometry.St_rect.New();
+			double l_speed = 0;
+			double l_dx = 0;
+			AL4.Ref_obj l_dx_mouse = C_Geometry.St_point.New();
+			double l_dy = 0;
+			AL4.Ref_obj l_dy_mouse = C_Geometry.St_point.New();
+			double l_image_angle = 0;
+			double l_cos = 0;
+			double l_sin = 0;
 		try
 		{
 			if (!((C_Checkbox)((C_Transform_model)THIS.hard_link.Obj).F_Active.Obj).Do.M_Checked())
 			{
 				return;
 			}
-			AL4.AL4_object.Object_assign_hard(ref l_35, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
-			l_35.Ref_dec_hard();
-			AL4.AL4_object.Object_assign_hard(ref l_36, THIS.Do.M_mouse().Obj);
-			l_36.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_bar_bounds, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+			l_bar_bounds.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_mouse, THIS.Do.M_mouse().Obj);
+			l_mouse.Ref_dec_hard();
 			if (((C_Transform_model)THIS.hard_link.Obj).F_change_rotate)
 			{
-				AL4.AL4_object.Object_assign_hard(ref l_33, THIS.Do.M_mouse().Obj);
-				l_33.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_rotate_mouse, THIS.Do.M_mouse().Obj);
+				l_rotate_mouse.Ref_dec_hard();
 				// Dragging across the full width of the rotate label adds 180 degrees to the angle
 				// captured at mouse down. For example, with a label width of 120, a drag of 60
 				// adds 90. The result is then cut to tenths and passed through M_mod180.
-				l_31 = ((C_Transform_model)THIS.hard_link.Obj).F_rotate_0 + AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_33.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * 180, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Width());
-				l_31 = C_Main_plasma_tides.M_mod180(AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_31 * 10), 10));
-				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_31));
+				l_new_value = ((C_Transform_model)THIS.hard_link.Obj).F_rotate_0 + AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_rotate_mouse.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * 180, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Width());
+				l_new_value = C_Main_plasma_tides.M_mod180(AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_new_value * 10), 10));
+				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_new_value));
 			}
 			else if (((C_Transform_model)THIS.hard_link.Obj).F_change_scale)
 			{
-				AL4.AL4_object.Object_assign_hard(ref l_32, THIS.Do.M_mouse().Obj);
-				l_32.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_scale_mouse, THIS.Do.M_mouse().Obj);
+				l_scale_mouse.Ref_dec_hard();
 				// The scale changes by half of the drag fraction, relative to the scale captured
 				// at mouse down. For example, with scale 100, label width 120 and a drag of 60,
 				// the result is 100 + 100*60/120/2 = 125.
-				l_31 = ((C_Transform_model)THIS.hard_link.Obj).F_scale_0 + AL4.AL4_system.Safe_div((AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_32.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * ((C_Transform_model)THIS.hard_link.Obj).F_scale_0, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Width())), 2);
+				l_new_value = ((C_Transform_model)THIS.hard_link.Obj).F_scale_0 + AL4.AL4_system.Safe_div((AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_scale_mouse.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * ((C_Transform_model)THIS.hard_link.Obj).F_scale_0, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Width())), 2);
 				// The value is cut to tenths before it is written into the edit field.
-				l_31 = AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_31 * 10), 10);
-				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_31));
+				l_new_value = AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_new_value * 10), 10);
+				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_new_value));
 			}
 			else
 			{
 				// Offset dragging only works while the pointer is inside the crosshair box.
-				if (!C_Geometry.M_Contains(l_35, l_36))
+				if (!C_Geometry.M_Contains(l_bar_bounds, l_mouse))
 				{
 					return;
 				}
 				if (((C_Transform_model)THIS.hard_link.Obj).F_R_down)
 				{
-					AL4.AL4_object.Object_assign_hard(ref l_37, THIS.Do.M_mouse().Obj);
-					l_37.Ref_dec_hard();
-					AL4.AL4_object.Object_assign_hard(ref l_38, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
-					l_38.Ref_dec_hard();
-					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_37.Obj).f_X - ((C_Geometry.St_point)((C_Geometry.St_rect)l_38.Obj).f_Loc.Obj).f_X) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
-					AL4.AL4_object.Object_assign_hard(ref l_39, THIS.Do.M_mouse().Obj);
-					l_39.Ref_dec_hard();
-					AL4.AL4_object.Object_assign_hard(ref l_40, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
-					l_40.Ref_dec_hard();
-					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_39.Obj).f_Y - ((C_Geometry.St_point)((C_Geometry.St_rect)l_40.Obj).f_Loc.Obj).f_Y) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
+					AL4.AL4_object.Object_assign_hard(ref l_x_mouse, THIS.Do.M_mouse().Obj);
+					l_x_mouse.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref l_x_bounds, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+					l_x_bounds.Ref_dec_hard();
+					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_x_mouse.Obj).f_X - ((C_Geometry.St_point)((C_Geometry.St_rect)l_x_bounds.Obj).f_Loc.Obj).f_X) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
+					AL4.AL4_object.Object_assign_hard(ref l_y_mouse, THIS.Do.M_mouse().Obj);
+					l_y_mouse.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref l_y_bounds, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+					l_y_bounds.Ref_dec_hard();
+					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_y_mouse.Obj).f_Y - ((C_Geometry.St_point)((C_Geometry.St_rect)l_y_bounds.Obj).f_Loc.Obj).f_Y) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
 				}
 				else if (((C_Transform_model)THIS.hard_link.Obj).F_L_down)
 				{
 					// A left drag moves the centre in steps of a tenth of a box per box-width of
 					// mouse travel. Holding the key with code 17 switches to full speed.
-					l_54 = 0.1;
-					AL4.AL4_object.Object_assign_hard(ref l_56, THIS.Do.M_mouse().Obj);
-					l_56.Ref_dec_hard();
-					l_55 = ((C_Geometry.St_point)l_56.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X;
-					AL4.AL4_object.Object_assign_hard(ref l_58, THIS.Do.M_mouse().Obj);
-					l_58.Ref_dec_hard();
-					l_57 = ((C_Geometry.St_point)l_58.Obj).f_Y - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_Y;
+					l_speed = 0.1;
+					AL4.AL4_object.Object_assign_hard(ref l_dx_mouse, THIS.Do.M_mouse().Obj);
+					l_dx_mouse.Ref_dec_hard();
+					l_dx = ((C_Geometry.St_point)l_dx_mouse.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X;
+					AL4.AL4_object.Object_assign_hard(ref l_dy_mouse, THIS.Do.M_mouse().Obj);
+					l_dy_mouse.Ref_dec_hard();
+					l_dy = ((C_Geometry.St_point)l_dy_mouse.Obj).f_Y - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_Y;
 					// The mouse delta is rotated by the image rotation angle so the drag follows
 					// the rotated view.
-					l_59 = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text());
-					l_60 = C_Mathematics.M_cos(AL4.AL4_system.Safe_div((l_59 * C_Mathematics.M_pi()), 180));
-					l_61 = C_Mathematics.M_sin(AL4.AL4_system.Safe_div((l_59 * C_Mathematics.M_pi()), 180));
+					l_image_angle = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text());
+					l_cos = C_Mathematics.M_cos(AL4.AL4_system.Safe_div((l_image_angle * C_Mathematics.M_pi()), 180));
+					l_sin = C_Mathematics.M_sin(AL4.AL4_system.Safe_div((l_image_angle * C_Mathematics.M_pi()), 180));
 					if (C_Console.M_Key_pressed(17))
 					{
-						l_54 = 1;
+						l_speed = 1;
 					}
-					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_X + AL4.AL4_system.Safe_div((l_60 * l_55 + l_61 * l_57) * l_54, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
-					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_Y + AL4.AL4_system.Safe_div((-l_61 * l_55 + l_60 * l_57) * l_54, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
+					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_X + AL4.AL4_system.Safe_div((l_cos * l_dx + l_sin * l_dy) * l_speed, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
+					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_Y + AL4.AL4_system.Safe_div((-l_sin * l_dx + l_cos * l_dy) * l_speed, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
 				}
 				else
 				{
@@ -736,9 +736,9 @@ namespace EvviTor
 			((C_Paintbox)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_PBox.Obj).Do.M_Invalidate_all();
 			((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Process();
 		}
-			catch(AL4.TooDeepRecursionException l_1)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_1);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -748,17 +748,17 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_32.Discard_struct();
-				l_33.Discard_struct();
+				l_scale_mouse.Discard_struct();
+				l_rotate_mouse.Discard_struct();
 				l_34.Discard_struct();
-				l_35.Discard_struct();
-				l_36.Discard_struct();
-				l_37.Discard_struct();
-				l_38.Discard_struct();
-				l_39.Discard_struct();
-				l_40.Discard_struct();
-				l_56.Discard_struct();
-				l_58.Discard_struct();
+				l_bar_bounds.Discard_struct();
+				l_mouse.Discard_struct();
+				l_x_mouse.Discard_struct();
+				l_x_bounds.Discard_struct();
+				l_y_mouse.Discard_struct();
+				l_y_bounds.Discard_struct();
+				l_dx_mouse.Discard_struct();
+				l_dy_mouse.Discard_struct();
 			}
 		}
 
