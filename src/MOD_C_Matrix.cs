@@ -39,15 +39,15 @@ namespace EvviTor
         public virtual double M_(long X_I, long X_J)
         {
             double Result = 0;
-            long l_V = 0;
+            long cell_index = 0;
             // Values are stored row by row: cell (i, j) is at index i*F_NColumns + j. A column
             // outside 0..F_NColumns-1 reads as 0. The row index is not checked here.
             if ((X_J < 0 || X_J >= ((C_Matrix) THIS.hard_link.Obj).F_NColumns))
             {
                 return Result;
             }
-            l_V = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
-            Result = ((C_Matrix) THIS.hard_link.Obj).F_Items.get_real((int) l_V);
+            cell_index = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
+            Result = ((C_Matrix) THIS.hard_link.Obj).F_Items.get_real((int) cell_index);
             return Result;
         }
 
@@ -61,15 +61,15 @@ namespace EvviTor
         /// </param>
         public virtual void M_set_items(long X_I, long X_J, double X_Value)
         {
-            long l_V = 0;
+            long cell_index = 0;
             // An out-of-range column is ignored silently. The write goes through the write target,
             // so a write on the "none" matrix lands on its dummy.
             if ((X_J < 0 || X_J >= ((C_Matrix) THIS.hard_link.Obj).F_NColumns))
             {
                 return;
             }
-            l_V = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
-            ((C_Matrix) THIS.hard_link.Obj.write).F_Items.set_real((int) l_V, X_Value);
+            cell_index = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
+            ((C_Matrix) THIS.hard_link.Obj.write).F_Items.set_real((int) cell_index, X_Value);
         }
 
         /// <summary>  Заносит вектор в строку матрицы
