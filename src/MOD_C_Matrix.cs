@@ -80,15 +80,15 @@ namespace EvviTor
         /// </param>
         public virtual void M_Set_row(long X_R, AL4.Ref_obj X_V)
         {
-            long j_ForLimit = 0;
-            long k_ForStep = 0;
+            long col = 0;
+            long first_col = 0;
             // Copies exactly F_NColumns entries from the vector, whatever the vector's own length.
-            long l_ForLimit = ((C_Matrix) THIS.hard_link.Obj).F_NColumns - 1;
-            l_ForLimit++;
-            j_ForLimit = k_ForStep;
-            for (; j_ForLimit < l_ForLimit; j_ForLimit++)
+            long col_end = ((C_Matrix) THIS.hard_link.Obj).F_NColumns - 1;
+            col_end++;
+            col = first_col;
+            for (; col < col_end; col++)
             {
-                THIS.Do.M_set_items(X_R, j_ForLimit, ((C_Vector) X_V.Obj).Do.M_(j_ForLimit));
+                THIS.Do.M_set_items(X_R, col, ((C_Vector) X_V.Obj).Do.M_(col));
             }
         }
 
