@@ -120,14 +120,14 @@ namespace EvviTor
 
         public static new AL4.Ref_obj New()
         {
-            C_Matrix a_4 = new C_Matrix();
-            a_4.hard_link = new AL4.Ref_obj(a_4, 0);
-            a_4.weak_link = new AL4.Ref_obj(a_4, 1);
-            a_4.Write = a_4;
-            a_4.Do.This_obj = a_4.weak_link.Obj;
-            Do_init_fields_simple(a_4);
-            Do_init_fields_not_simple(a_4);
-            return a_4.hard_link;
+            C_Matrix matrix = new C_Matrix();
+            matrix.hard_link = new AL4.Ref_obj(matrix, 0);
+            matrix.weak_link = new AL4.Ref_obj(matrix, 1);
+            matrix.Write = matrix;
+            matrix.Do.This_obj = matrix.weak_link.Obj;
+            Do_init_fields_simple(matrix);
+            Do_init_fields_not_simple(matrix);
+            return matrix.hard_link;
         }
 
         public static new void Do_init_fields_simple(C_Matrix Result)
@@ -143,19 +143,19 @@ namespace EvviTor
 
         public static new AL4.Ref_obj New_nofields()
         {
-            C_Matrix a_5 = new C_Matrix();
-            a_5.hard_link = new AL4.Ref_obj(a_5, 2);
-            a_5.weak_link = new AL4.Ref_obj(a_5, 1);
-            a_5.Write = a_5;
-            a_5.Do.This_obj = a_5.weak_link.Obj;
-            return a_5.hard_link;
+            C_Matrix matrix = new C_Matrix();
+            matrix.hard_link = new AL4.Ref_obj(matrix, 2);
+            matrix.weak_link = new AL4.Ref_obj(matrix, 1);
+            matrix.Write = matrix;
+            matrix.Do.This_obj = matrix.weak_link.Obj;
+            return matrix.hard_link;
         }
 
         public static new AL4.Ref_obj New_owned(AL4.Ref_obj owner)
         {
-            AL4.Ref_obj a_6 = New();
-            a_6.Obj.Owned_by(owner);
-            return a_6;
+            AL4.Ref_obj matrix_ref = New();
+            matrix_ref.Obj.Owned_by(owner);
+            return matrix_ref;
         }
 
         public static new void init_class_C_Matrix()
