@@ -214,25 +214,25 @@ namespace EvviTor
             // Dimensions are raised to at least 1, so M_New_matrix(0, 5) gives 1x5. All
             // F_NRows*F_NColumns cells start at 0.
             AL4.Ref_obj Result = NoneObj_C_Matrix.hard_link;
-            long l_I = 0;
+            long cell = 0;
             try
             {
                 Object_assign_hard(ref Result, New().Obj);
                 ((C_Matrix) Result.Obj.write).F_NRows = C_Sorting.M_Max1(1, X_Row);
                 ((C_Matrix) Result.Obj.write).F_NColumns = C_Sorting.M_Max1(1, X_Col);
-                long o_ForStart = 1;
-                long p_ForLimit = ((C_Matrix) Result.Obj).F_NRows*((C_Matrix) Result.Obj).F_NColumns;
-                p_ForLimit++;
-                l_I = o_ForStart;
-                for (; l_I < p_ForLimit; l_I++)
+                long first_cell = 1;
+                long cell_end = ((C_Matrix) Result.Obj).F_NRows*((C_Matrix) Result.Obj).F_NColumns;
+                cell_end++;
+                cell = first_cell;
+                for (; cell < cell_end; cell++)
                 {
                     ((C_Matrix) Result.Obj.write).F_Items.Add(0);
                 }
                 return Result;
             }
-            catch (OutOfMemoryException exc8)
+            catch (OutOfMemoryException exc)
             {
-                AL4_system.Any_exception(exc8);
+                AL4_system.Any_exception(exc);
                 if (AL4_system.Recursion_counter > 1)
                 {
                     throw;
