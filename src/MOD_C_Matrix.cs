@@ -265,27 +265,27 @@ namespace EvviTor
             // column of B. The sum runs over the vector's length, so a vector longer than B's row
             // count picks up zero reads only if B's storage ends there.
             AL4.Ref_obj Result = C_Vector.NoneObj_C_Vector.hard_link;
-            long i_I = 0;
-            double j_V = 0;
-            long k_J = 0;
+            long col = 0;
+            double sum = 0;
+            long row = 0;
             Object_assign_hard(ref Result, C_Vector.M_New_vector(((C_Matrix) X_B.Obj).F_NColumns).Obj);
             Result.Ref_dec_hard();
-            long l_ForStart = 0;
-            long m_ForLimit = ((C_Matrix) X_B.Obj).F_NColumns - 1;
-            m_ForLimit++;
-            i_I = l_ForStart;
-            for (; i_I < m_ForLimit; i_I++)
+            long first_col = 0;
+            long col_end = ((C_Matrix) X_B.Obj).F_NColumns - 1;
+            col_end++;
+            col = first_col;
+            for (; col < col_end; col++)
             {
-                j_V = 0;
-                long n_ForStart = 0;
-                long o_ForLimit = ((C_Vector) X_A.Obj).Do.M_Count() - 1;
-                o_ForLimit++;
-                k_J = n_ForStart;
-                for (; k_J < o_ForLimit; k_J++)
+                sum = 0;
+                long first_row = 0;
+                long row_end = ((C_Vector) X_A.Obj).Do.M_Count() - 1;
+                row_end++;
+                row = first_row;
+                for (; row < row_end; row++)
                 {
-                    j_V += ((C_Vector) X_A.Obj).Do.M_(k_J)*((C_Matrix) X_B.Obj).Do.M_(k_J, i_I);
+                    sum += ((C_Vector) X_A.Obj).Do.M_(row)*((C_Matrix) X_B.Obj).Do.M_(row, col);
                 }
-                ((C_Vector) Result.Obj).Do.M_set_item(i_I, j_V);
+                ((C_Vector) Result.Obj).Do.M_set_item(col, sum);
             }
             return Result;
         }
