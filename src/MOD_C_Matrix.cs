@@ -297,35 +297,35 @@ namespace EvviTor
             // Standard product, with the result sized as A's rows by B's columns. The inner sum
             // runs over A's columns, so those should equal B's rows.
             AL4.Ref_obj Result = NoneObj_C_Matrix.hard_link;
-            long i_I = 0;
-            long j_J = 0;
-            double k_V = 0;
-            long l_K = 0;
+            long row = 0;
+            long col = 0;
+            double sum = 0;
+            long inner = 0;
             Object_assign_hard(ref Result,
                 M_New_matrix(((C_Matrix) X_A.Obj).F_NRows, ((C_Matrix) X_B.Obj).F_NColumns).Obj);
             Result.Ref_dec_hard();
-            long m_ForStart = 0;
-            long n_ForLimit = ((C_Matrix) X_A.Obj).F_NRows - 1;
-            n_ForLimit++;
-            i_I = m_ForStart;
-            for (; i_I < n_ForLimit; i_I++)
+            long first_row = 0;
+            long row_end = ((C_Matrix) X_A.Obj).F_NRows - 1;
+            row_end++;
+            row = first_row;
+            for (; row < row_end; row++)
             {
-                long o_ForStart = 0;
-                long p_ForLimit = ((C_Matrix) X_B.Obj).F_NColumns - 1;
-                p_ForLimit++;
-                j_J = o_ForStart;
-                for (; j_J < p_ForLimit; j_J++)
+                long first_col = 0;
+                long col_end = ((C_Matrix) X_B.Obj).F_NColumns - 1;
+                col_end++;
+                col = first_col;
+                for (; col < col_end; col++)
                 {
-                    k_V = 0;
-                    long q_ForStart = 0;
-                    long r_ForLimit = ((C_Matrix) X_A.Obj).F_NColumns - 1;
-                    r_ForLimit++;
-                    l_K = q_ForStart;
-                    for (; l_K < r_ForLimit; l_K++)
+                    sum = 0;
+                    long first_inner = 0;
+                    long inner_end = ((C_Matrix) X_A.Obj).F_NColumns - 1;
+                    inner_end++;
+                    inner = first_inner;
+                    for (; inner < inner_end; inner++)
                     {
-                        k_V += ((C_Matrix) X_A.Obj).Do.M_(i_I, l_K)*((C_Matrix) X_B.Obj).Do.M_(l_K, j_J);
+                        sum += ((C_Matrix) X_A.Obj).Do.M_(row, inner)*((C_Matrix) X_B.Obj).Do.M_(inner, col);
                     }
-                    ((C_Matrix) Result.Obj).Do.M_set_items(i_I, j_J, k_V);
+                    ((C_Matrix) Result.Obj).Do.M_set_items(row, col, sum);
                 }
             }
             return Result;
