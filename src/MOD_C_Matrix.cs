@@ -334,9 +334,9 @@ namespace EvviTor
         static C_Matrix()
         {
             First_localize_item_C_Matrix = 0;
-            string[] tmp_DATA_20 = new string[1];
-            tmp_DATA_20[0] = "";
-            DATA = new FixAStr(tmp_DATA_20);
+            string[] data_strings = new string[1];
+            data_strings[0] = "";
+            DATA = new FixAStr(data_strings);
         }
     }
 
