@@ -39,15 +39,15 @@ namespace EvviTor
         public virtual double M_(long X_I, long X_J)
         {
             double Result = 0;
-            long l_V = 0;
+            long cell_index = 0;
             // Values are stored row by row: cell (i, j) is at index i*F_NColumns + j. A column
             // outside 0..F_NColumns-1 reads as 0. The row index is not checked here.
             if ((X_J < 0 || X_J >= ((C_Matrix) THIS.hard_link.Obj).F_NColumns))
             {
                 return Result;
             }
-            l_V = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
-            Result = ((C_Matrix) THIS.hard_link.Obj).F_Items.get_real((int) l_V);
+            cell_index = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
+            Result = ((C_Matrix) THIS.hard_link.Obj).F_Items.get_real((int) cell_index);
             return Result;
         }
 
@@ -61,15 +61,15 @@ namespace EvviTor
         /// </param>
         public virtual void M_set_items(long X_I, long X_J, double X_Value)
         {
-            long l_V = 0;
+            long cell_index = 0;
             // An out-of-range column is ignored silently. The write goes through the write target,
             // so a write on the "none" matrix lands on its dummy.
             if ((X_J < 0 || X_J >= ((C_Matrix) THIS.hard_link.Obj).F_NColumns))
             {
                 return;
             }
-            l_V = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
-            ((C_Matrix) THIS.hard_link.Obj.write).F_Items.set_real((int) l_V, X_Value);
+            cell_index = X_I*((C_Matrix) THIS.hard_link.Obj).F_NColumns + X_J;
+            ((C_Matrix) THIS.hard_link.Obj.write).F_Items.set_real((int) cell_index, X_Value);
         }
 
         /// <summary>  Заносит вектор в строку матрицы
@@ -80,15 +80,15 @@ namespace EvviTor
         /// </param>
         public virtual void M_Set_row(long X_R, AL4.Ref_obj X_V)
         {
-            long j_ForLimit = 0;
-            long k_ForStep = 0;
+            long col = 0;
+            long first_col = 0;
             // Copies exactly F_NColumns entries from the vector, whatever the vector's own length.
-            long l_ForLimit = ((C_Matrix) THIS.hard_link.Obj).F_NColumns - 1;
-            l_ForLimit++;
-            j_ForLimit = k_ForStep;
-            for (; j_ForLimit < l_ForLimit; j_ForLimit++)
+            long col_end = ((C_Matrix) THIS.hard_link.Obj).F_NColumns - 1;
+            col_end++;
+            col = first_col;
+            for (; col < col_end; col++)
             {
-                THIS.Do.M_set_items(X_R, j_ForLimit, ((C_Vector) X_V.Obj).Do.M_(j_ForLimit));
+                THIS.Do.M_set_items(X_R, col, ((C_Vector) X_V.Obj).Do.M_(col));
             }
         }
 
@@ -120,14 +120,14 @@ namespace EvviTor
 
         public static new AL4.Ref_obj New()
         {
-            C_Matrix a_4 = new C_Matrix();
-            a_4.hard_link = new AL4.Ref_obj(a_4, 0);
-            a_4.weak_link = new AL4.Ref_obj(a_4, 1);
-            a_4.Write = a_4;
-            a_4.Do.This_obj = a_4.weak_link.Obj;
-            Do_init_fields_simple(a_4);
-            Do_init_fields_not_simple(a_4);
-            return a_4.hard_link;
+            C_Matrix matrix = new C_Matrix();
+            matrix.hard_link = new AL4.Ref_obj(matrix, 0);
+            matrix.weak_link = new AL4.Ref_obj(matrix, 1);
+            matrix.Write = matrix;
+            matrix.Do.This_obj = matrix.weak_link.Obj;
+            Do_init_fields_simple(matrix);
+            Do_init_fields_not_simple(matrix);
+            return matrix.hard_link;
         }
 
         public static new void Do_init_fields_simple(C_Matrix Result)
@@ -143,19 +143,19 @@ namespace EvviTor
 
         public static new AL4.Ref_obj New_nofields()
         {
-            C_Matrix a_5 = new C_Matrix();
-            a_5.hard_link = new AL4.Ref_obj(a_5, 2);
-            a_5.weak_link = new AL4.Ref_obj(a_5, 1);
-            a_5.Write = a_5;
-            a_5.Do.This_obj = a_5.weak_link.Obj;
-            return a_5.hard_link;
+            C_Matrix matrix = new C_Matrix();
+            matrix.hard_link = new AL4.Ref_obj(matrix, 2);
+            matrix.weak_link = new AL4.Ref_obj(matrix, 1);
+            matrix.Write = matrix;
+            matrix.Do.This_obj = matrix.weak_link.Obj;
+            return matrix.hard_link;
         }
 
         public static new AL4.Ref_obj New_owned(AL4.Ref_obj owner)
         {
-            AL4.Ref_obj a_6 = New();
-            a_6.Obj.Owned_by(owner);
-            return a_6;
+            AL4.Ref_obj matrix_ref = New();
+            matrix_ref.Obj.Owned_by(owner);
+            return matrix_ref;
         }
 
         public static new void init_class_C_Matrix()
@@ -214,25 +214,25 @@ namespace EvviTor
             // Dimensions are raised to at least 1, so M_New_matrix(0, 5) gives 1x5. All
             // F_NRows*F_NColumns cells start at 0.
             AL4.Ref_obj Result = NoneObj_C_Matrix.hard_link;
-            long l_I = 0;
+            long cell = 0;
             try
             {
                 Object_assign_hard(ref Result, New().Obj);
                 ((C_Matrix) Result.Obj.write).F_NRows = C_Sorting.M_Max1(1, X_Row);
                 ((C_Matrix) Result.Obj.write).F_NColumns = C_Sorting.M_Max1(1, X_Col);
-                long o_ForStart = 1;
-                long p_ForLimit = ((C_Matrix) Result.Obj).F_NRows*((C_Matrix) Result.Obj).F_NColumns;
-                p_ForLimit++;
-                l_I = o_ForStart;
-                for (; l_I < p_ForLimit; l_I++)
+                long first_cell = 1;
+                long cell_end = ((C_Matrix) Result.Obj).F_NRows*((C_Matrix) Result.Obj).F_NColumns;
+                cell_end++;
+                cell = first_cell;
+                for (; cell < cell_end; cell++)
                 {
                     ((C_Matrix) Result.Obj.write).F_Items.Add(0);
                 }
                 return Result;
             }
-            catch (OutOfMemoryException exc8)
+            catch (OutOfMemoryException exc)
             {
-                AL4_system.Any_exception(exc8);
+                AL4_system.Any_exception(exc);
                 if (AL4_system.Recursion_counter > 1)
                 {
                     throw;
@@ -265,27 +265,27 @@ namespace EvviTor
             // column of B. The sum runs over the vector's length, so a vector longer than B's row
             // count picks up zero reads only if B's storage ends there.
             AL4.Ref_obj Result = C_Vector.NoneObj_C_Vector.hard_link;
-            long i_I = 0;
-            double j_V = 0;
-            long k_J = 0;
+            long col = 0;
+            double sum = 0;
+            long row = 0;
             Object_assign_hard(ref Result, C_Vector.M_New_vector(((C_Matrix) X_B.Obj).F_NColumns).Obj);
             Result.Ref_dec_hard();
-            long l_ForStart = 0;
-            long m_ForLimit = ((C_Matrix) X_B.Obj).F_NColumns - 1;
-            m_ForLimit++;
-            i_I = l_ForStart;
-            for (; i_I < m_ForLimit; i_I++)
+            long first_col = 0;
+            long col_end = ((C_Matrix) X_B.Obj).F_NColumns - 1;
+            col_end++;
+            col = first_col;
+            for (; col < col_end; col++)
             {
-                j_V = 0;
-                long n_ForStart = 0;
-                long o_ForLimit = ((C_Vector) X_A.Obj).Do.M_Count() - 1;
-                o_ForLimit++;
-                k_J = n_ForStart;
-                for (; k_J < o_ForLimit; k_J++)
+                sum = 0;
+                long first_row = 0;
+                long row_end = ((C_Vector) X_A.Obj).Do.M_Count() - 1;
+                row_end++;
+                row = first_row;
+                for (; row < row_end; row++)
                 {
-                    j_V += ((C_Vector) X_A.Obj).Do.M_(k_J)*((C_Matrix) X_B.Obj).Do.M_(k_J, i_I);
+                    sum += ((C_Vector) X_A.Obj).Do.M_(row)*((C_Matrix) X_B.Obj).Do.M_(row, col);
                 }
-                ((C_Vector) Result.Obj).Do.M_set_item(i_I, j_V);
+                ((C_Vector) Result.Obj).Do.M_set_item(col, sum);
             }
             return Result;
         }
@@ -297,35 +297,35 @@ namespace EvviTor
             // Standard product, with the result sized as A's rows by B's columns. The inner sum
             // runs over A's columns, so those should equal B's rows.
             AL4.Ref_obj Result = NoneObj_C_Matrix.hard_link;
-            long i_I = 0;
-            long j_J = 0;
-            double k_V = 0;
-            long l_K = 0;
+            long row = 0;
+            long col = 0;
+            double sum = 0;
+            long inner = 0;
             Object_assign_hard(ref Result,
                 M_New_matrix(((C_Matrix) X_A.Obj).F_NRows, ((C_Matrix) X_B.Obj).F_NColumns).Obj);
             Result.Ref_dec_hard();
-            long m_ForStart = 0;
-            long n_ForLimit = ((C_Matrix) X_A.Obj).F_NRows - 1;
-            n_ForLimit++;
-            i_I = m_ForStart;
-            for (; i_I < n_ForLimit; i_I++)
+            long first_row = 0;
+            long row_end = ((C_Matrix) X_A.Obj).F_NRows - 1;
+            row_end++;
+            row = first_row;
+            for (; row < row_end; row++)
             {
-                long o_ForStart = 0;
-                long p_ForLimit = ((C_Matrix) X_B.Obj).F_NColumns - 1;
-                p_ForLimit++;
-                j_J = o_ForStart;
-                for (; j_J < p_ForLimit; j_J++)
+                long first_col = 0;
+                long col_end = ((C_Matrix) X_B.Obj).F_NColumns - 1;
+                col_end++;
+                col = first_col;
+                for (; col < col_end; col++)
                 {
-                    k_V = 0;
-                    long q_ForStart = 0;
-                    long r_ForLimit = ((C_Matrix) X_A.Obj).F_NColumns - 1;
-                    r_ForLimit++;
-                    l_K = q_ForStart;
-                    for (; l_K < r_ForLimit; l_K++)
+                    sum = 0;
+                    long first_inner = 0;
+                    long inner_end = ((C_Matrix) X_A.Obj).F_NColumns - 1;
+                    inner_end++;
+                    inner = first_inner;
+                    for (; inner < inner_end; inner++)
                     {
-                        k_V += ((C_Matrix) X_A.Obj).Do.M_(i_I, l_K)*((C_Matrix) X_B.Obj).Do.M_(l_K, j_J);
+                        sum += ((C_Matrix) X_A.Obj).Do.M_(row, inner)*((C_Matrix) X_B.Obj).Do.M_(inner, col);
                     }
-                    ((C_Matrix) Result.Obj).Do.M_set_items(i_I, j_J, k_V);
+                    ((C_Matrix) Result.Obj).Do.M_set_items(row, col, sum);
                 }
             }
             return Result;
@@ -334,9 +334,9 @@ namespace EvviTor
         static C_Matrix()
         {
             First_localize_item_C_Matrix = 0;
-            string[] tmp_DATA_20 = new string[1];
-            tmp_DATA_20[0] = "";
-            DATA = new FixAStr(tmp_DATA_20);
+            string[] data_strings = new string[1];
+            data_strings[0] = "";
+            DATA = new FixAStr(data_strings);
         }
     }
 

@@ -48,21 +48,21 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			AL4.Ref_obj l_1 = C_Form.St_sizes_col.New();
-			AL4.Ref_obj l_2 = C_Form.St_sizes_col.New();
+			AL4.Ref_obj l_left_col_sizes = C_Form.St_sizes_col.New();
+			AL4.Ref_obj l_right_col_sizes = C_Form.St_sizes_col.New();
 		try
 		{
 			//in_construct:=true
-				bool l_3 = ((C_Transform_model)THIS.hard_link.Obj).F_in_construct;
+				bool l_in_construct_saved = ((C_Transform_model)THIS.hard_link.Obj).F_in_construct;
 		try
 			{
 				((C_Transform_model)THIS.hard_link.Obj.write).F_in_construct = true;
 				//left column
-				AL4.AL4_object.Object_assign_hard(ref l_1, EvviTor.C_Form.St_sizes_col.New().Obj);
-				((C_Form.St_sizes_col)l_1.Obj.write).f_Label = 120;
+				AL4.AL4_object.Object_assign_hard(ref l_left_col_sizes, EvviTor.C_Form.St_sizes_col.New().Obj);
+				((C_Form.St_sizes_col)l_left_col_sizes.Obj.write).f_Label = 120;
 				// The left column uses labels 120 wide. This width is also the divisor for the
 				// drag-to-rotate and drag-to-scale maths.
-				THIS.Do.M_new_column("", 0, l_1);
+				THIS.Do.M_new_column("", 0, l_left_col_sizes);
 				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Active, EvviTor.C_Checkbox.M_New_checkbox(THIS.hard_link, "ACTIVE", "Active").Obj);
 				((C_Transform_model)THIS.hard_link.Obj).F_Active.Ref_dec_hard();
 				((C_Checkbox)((C_Transform_model)THIS.hard_link.Obj).F_Active.Obj).Do.M_Set_check(true);
@@ -90,8 +90,8 @@ namespace EvviTor
 				((C_Transform_model)THIS.hard_link.Obj).F_Bar.Ref_dec_hard();
 				((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Set_anchor_bottom(true);
 				//right column
-				AL4.AL4_object.Object_assign_hard(ref l_2, EvviTor.C_Form.St_sizes_col.NoneObj_St_sizes_col.hard_link.Obj);
-				THIS.Do.M_new_column("COL_1", 4, l_2);
+				AL4.AL4_object.Object_assign_hard(ref l_right_col_sizes, EvviTor.C_Form.St_sizes_col.NoneObj_St_sizes_col.hard_link.Obj);
+				THIS.Do.M_new_column("COL_1", 4, l_right_col_sizes);
 				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Apply, EvviTor.C_Button.M_New_button(THIS.hard_link, "APPLY", "Apply").Obj);
 				((C_Transform_model)THIS.hard_link.Obj).F_Apply.Ref_dec_hard();
 				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Reset_offsets, EvviTor.C_Button.M_New_button(THIS.hard_link, "RESET_OFFSETS", "Reset offsets").Obj);
@@ -111,12 +111,12 @@ namespace EvviTor
 			}
 			finally
 			{
-				((C_Transform_model)THIS.hard_link.Obj.write).F_in_construct = l_3;
+				((C_Transform_model)THIS.hard_link.Obj.write).F_in_construct = l_in_construct_saved;
 			}
 			}
-			catch(AL4.TooDeepRecursionException l_4)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_4);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -126,8 +126,8 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_1.Discard_struct();
-				l_2.Discard_struct();
+				l_left_col_sizes.Discard_struct();
+				l_right_col_sizes.Discard_struct();
 			}
 		}
 
@@ -151,9 +151,9 @@ namespace EvviTor
 			// Bounds are saved on every move, so the last position survives a restart.
 			THIS.Do.M_Save_bounds(((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_App_name, "Transform_model", "whlt");
 		}
-			catch(AL4.TooDeepRecursionException l_1)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_1);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -178,9 +178,9 @@ namespace EvviTor
 		{
 			THIS.Do.M_Save_bounds(((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_App_name, "Transform_model", "whlt");
 		}
-			catch(AL4.TooDeepRecursionException l_1)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_1);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -201,19 +201,19 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			byte l_1 = 0;
+			byte l_keep_open = 0;
 		try
 		{
 			// Closing hides the window and returns 1, so the form and its fields stay alive and
 			// can be shown again.
-			l_1 = 1;
+			l_keep_open = 1;
 			//hide
 			THIS.Do.M_Hide();
-			return l_1;
+			return l_keep_open;
 		}
-			catch(AL4.TooDeepRecursionException l_2)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_2);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -236,33 +236,33 @@ namespace EvviTor
 			AL4.AL4_system.Recursion_counter++;
 		try
 		{
-			int l_2 = -1;
-			string l_1 = THIS.Do.M_sender_alias();
+			int l_branch = -1;
+			string l_sender = THIS.Do.M_sender_alias();
 			// A '\0' is appended so that an empty alias still has a first character to switch on.
-			switch ((l_1 + '\0')[0])
+			switch ((l_sender + '\0')[0])
 			{
 				case 'S':
-					if (l_1 == "SCALE_RELATIVE")
+					if (l_sender == "SCALE_RELATIVE")
 					{
-					l_2 = 0;
+					l_branch = 0;
 					}
-					else if (l_1 == "SCALEING")
+					else if (l_sender == "SCALEING")
 					{
-					l_2 = 0;
+					l_branch = 0;
 					}
 				break;
 				
 				case 'R':
-					if (l_1 == "ROTATION")
+					if (l_sender == "ROTATION")
 					{
-					l_2 = 0;
+					l_branch = 0;
 					}
 				break;
 				
 			}
 			// A change to rotation or scale only repaints the main view. Nothing is transformed
 			// until Apply is clicked.
-			switch (l_2)
+			switch (l_branch)
 			{
 				case 0:
 					((C_Paintbox)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_PBox.Obj).Do.M_Invalidate_all();
@@ -270,9 +270,9 @@ namespace EvviTor
 				
 			}
 			}
-			catch(AL4.TooDeepRecursionException l_3)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_3);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -293,62 +293,62 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			AL4.Ref_obj l_1 = EvviTor.C_Canvas.NoneObj_C_Canvas.hard_link;
-			AL4.Ref_obj l_2 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_3 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_4 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_5 = C_Geometry.St_point.New();
-			double l_6 = 0;
-			double l_7 = 0;
-			double l_8 = 0;
-			double l_9 = 0;
-			double l_10 = 0;
-			double l_11 = 0;
+			AL4.Ref_obj l_canvas = EvviTor.C_Canvas.NoneObj_C_Canvas.hard_link;
+			AL4.Ref_obj l_vert_top = C_Geometry.St_point.New();
+			AL4.Ref_obj l_vert_bottom = C_Geometry.St_point.New();
+			AL4.Ref_obj l_horz_left = C_Geometry.St_point.New();
+			AL4.Ref_obj l_horz_right = C_Geometry.St_point.New();
+			double l_horz_right_x = 0;
+			double l_horz_right_y = 0;
+			double l_horz_left_y = 0;
+			double l_vert_bottom_x = 0;
+			double l_vert_bottom_y = 0;
+			double l_vert_top_x = 0;
 		try
 		{
-			int l_13 = -1;
-			string l_12 = THIS.Do.M_sender_alias();
-			switch ((l_12 + '\0')[0])
+			int l_branch = -1;
+			string l_sender = THIS.Do.M_sender_alias();
+			switch ((l_sender + '\0')[0])
 			{
 				case 'B':
-					if (l_12 == "BAR")
+					if (l_sender == "BAR")
 					{
-					l_13 = 0;
+					l_branch = 0;
 					}
 				break;
 				
 			}
-			switch (l_13)
+			switch (l_branch)
 			{
 				case 0:
 					//Canvas with a cross in it
-					AL4.AL4_object.Object_assign_hard(ref l_1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).F_Canvas.Obj);
-					((C_Canvas)l_1.Obj.write).F_Foreground = 0xFFFFFFFF;
-					((C_Canvas)l_1.Obj.write).F_Background = 0xFF800000;
-					((C_Canvas)l_1.Obj).Do.M_Erase();
+					AL4.AL4_object.Object_assign_hard(ref l_canvas, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).F_Canvas.Obj);
+					((C_Canvas)l_canvas.Obj.write).F_Foreground = 0xFFFFFFFF;
+					((C_Canvas)l_canvas.Obj.write).F_Background = 0xFF800000;
+					((C_Canvas)l_canvas.Obj).Do.M_Erase();
 					// The vertical line of the crosshair is drawn at F_X_offset times the box
 					// width. The horizontal line is drawn at F_Y_offset times the box height. At
 					// 0.5 the cross sits in the middle.
-					l_11 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
-					AL4.AL4_object.Object_assign_hard(ref l_2, C_Geometry.St_point.New().Obj);
-					((C_Geometry.St_point)l_2.Obj.write).f_X = l_11;
-					((C_Geometry.St_point)l_2.Obj.write).f_Y = 0;
-					l_9 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
-					l_10 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height();
-					AL4.AL4_object.Object_assign_hard(ref l_3, C_Geometry.St_point.New().Obj);
-					((C_Geometry.St_point)l_3.Obj.write).f_X = l_9;
-					((C_Geometry.St_point)l_3.Obj.write).f_Y = l_10;
-					((C_Canvas)l_1.Obj).Do.M_Line(l_2, l_3);
-					l_8 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
-					AL4.AL4_object.Object_assign_hard(ref l_4, C_Geometry.St_point.New().Obj);
-					((C_Geometry.St_point)l_4.Obj.write).f_X = 0;
-					((C_Geometry.St_point)l_4.Obj.write).f_Y = l_8;
-					l_6 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width();
-					l_7 = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
-					AL4.AL4_object.Object_assign_hard(ref l_5, C_Geometry.St_point.New().Obj);
-					((C_Geometry.St_point)l_5.Obj.write).f_X = l_6;
-					((C_Geometry.St_point)l_5.Obj.write).f_Y = l_7;
-					((C_Canvas)l_1.Obj).Do.M_Line(l_4, l_5);
+					l_vert_top_x = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
+					AL4.AL4_object.Object_assign_hard(ref l_vert_top, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_vert_top.Obj.write).f_X = l_vert_top_x;
+					((C_Geometry.St_point)l_vert_top.Obj.write).f_Y = 0;
+					l_vert_bottom_x = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width() * ((C_Transform_model)THIS.hard_link.Obj).F_X_offset;
+					l_vert_bottom_y = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height();
+					AL4.AL4_object.Object_assign_hard(ref l_vert_bottom, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_vert_bottom.Obj.write).f_X = l_vert_bottom_x;
+					((C_Geometry.St_point)l_vert_bottom.Obj.write).f_Y = l_vert_bottom_y;
+					((C_Canvas)l_canvas.Obj).Do.M_Line(l_vert_top, l_vert_bottom);
+					l_horz_left_y = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
+					AL4.AL4_object.Object_assign_hard(ref l_horz_left, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_horz_left.Obj.write).f_X = 0;
+					((C_Geometry.St_point)l_horz_left.Obj.write).f_Y = l_horz_left_y;
+					l_horz_right_x = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width();
+					l_horz_right_y = ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height() * ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset;
+					AL4.AL4_object.Object_assign_hard(ref l_horz_right, C_Geometry.St_point.New().Obj);
+					((C_Geometry.St_point)l_horz_right.Obj.write).f_X = l_horz_right_x;
+					((C_Geometry.St_point)l_horz_right.Obj.write).f_Y = l_horz_right_y;
+					((C_Canvas)l_canvas.Obj).Do.M_Line(l_horz_left, l_horz_right);
 				break;
 				
 				// Senders other than the box fall back to the base painting.
@@ -360,9 +360,9 @@ namespace EvviTor
 				
 			}
 			}
-			catch(AL4.TooDeepRecursionException l_14)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_14);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -372,11 +372,11 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_1.Ref_dec_hard();
-				l_2.Discard_struct();
-				l_3.Discard_struct();
-				l_4.Discard_struct();
-				l_5.Discard_struct();
+				l_canvas.Ref_dec_hard();
+				l_vert_top.Discard_struct();
+				l_vert_bottom.Discard_struct();
+				l_horz_left.Discard_struct();
+				l_horz_right.Discard_struct();
 			}
 		}
 
@@ -389,35 +389,35 @@ namespace EvviTor
 			}
 			AL4.AL4_system.Recursion_counter++;
 			long l_41 = 0;
-			AL4.Ref_obj l_42 = C_Geometry.St_point.New();
-			double l_43 = 0;
-			AL4.Ref_obj l_44 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_45 = C_Geometry.St_point.New();
-			double l_46 = 0;
-			double l_47 = 0;
-			double l_48 = 0;
+			AL4.Ref_obj l_rel = C_Geometry.St_point.New();
+			double l_angle = 0;
+			AL4.Ref_obj l_pos = C_Geometry.St_point.New();
+			AL4.Ref_obj l_center = C_Geometry.St_point.New();
+			double l_old_box_width = 0;
+			double l_dx = 0;
+			double l_dy = 0;
 		try
 		{
-			int l_50 = -1;
-			string l_49 = THIS.Do.M_sender_alias();
-			switch ((l_49 + '\0')[0])
+			int l_branch = -1;
+			string l_sender = THIS.Do.M_sender_alias();
+			switch ((l_sender + '\0')[0])
 			{
 				case 'A':
-					if (l_49 == "APPLY")
+					if (l_sender == "APPLY")
 					{
-					l_50 = 0;
+					l_branch = 0;
 					}
 				break;
 				
 				case 'R':
-					if (l_49 == "RESET_OFFSETS")
+					if (l_sender == "RESET_OFFSETS")
 					{
-					l_50 = 1;
+					l_branch = 1;
 					}
 				break;
 				
 			}
-			switch (l_50)
+			switch (l_branch)
 			{
 				case 0:
 					// This flag stops a nested Apply while one is running. The finally block
@@ -427,78 +427,78 @@ namespace EvviTor
 						return;
 					}
 					{
-						bool l_59 = ((C_Transform_model)THIS.hard_link.Obj).F_Applying;
+						bool l_applying_saved = ((C_Transform_model)THIS.hard_link.Obj).F_Applying;
 					try
 					{
 						((C_Transform_model)THIS.hard_link.Obj.write).F_Applying = true;
 						//rotate all satellites
 						{
-							long l_57 = 0;
-							long l_58 = ((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.Count - 1;
+							long l_sat_i = 0;
+							long l_sat_end = ((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.Count - 1;
 						// The bound is incremented before the loop so it runs exactly Count times.
 						// With an empty list, Count - 1 is -1 and becomes 0, so the loop body
 						// never runs.
-						for (l_58++;l_57 != l_58;l_57++)
+						for (l_sat_end++;l_sat_i != l_sat_end;l_sat_i++)
 						{
-							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj.write).f_Rotate = System.Math.Truncate((((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Rotate + C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text())) * (10)) / (10.0);
-							AL4.AL4_object.Object_assign_hard(ref l_42, C_Geometry.St_point.New().Obj);
-							l_43 = 0;
-							//n := center of the satellite moved by the offsets
-							AL4.AL4_object.Object_assign_hard(ref l_44, C_Geometry.M_Pt(((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Center_gal.Obj).f_X + ((C_Transform_model)THIS.hard_link.Obj).F_X_offset - 0.5, ((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Center_gal.Obj).f_Y + ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset - 0.5).Obj);
-							l_44.Ref_dec_hard();
+							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj.write).f_Rotate = System.Math.Truncate((((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Rotate + C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text())) * (10)) / (10.0);
+							AL4.AL4_object.Object_assign_hard(ref l_rel, C_Geometry.St_point.New().Obj);
+							l_angle = 0;
+							//pos := center of the satellite moved by the offsets
+							AL4.AL4_object.Object_assign_hard(ref l_pos, C_Geometry.M_Pt(((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Center_gal.Obj).f_X + ((C_Transform_model)THIS.hard_link.Obj).F_X_offset - 0.5, ((C_Geometry.St_point)((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Center_gal.Obj).f_Y + ((C_Transform_model)THIS.hard_link.Obj).F_Y_offset - 0.5).Obj);
+							l_pos.Ref_dec_hard();
 							// Index 0 always becomes the pivot. Any later satellite whose name
 							// matches the first one's non-empty name is moved but not rotated, and
 							// it becomes the new pivot. Every other satellite is rotated around
 							// the current pivot, so the first entry must be visited before the
 							// rest.
-							if (l_57 == 0 || ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name.Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Name) && !"".Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name))
+							if (l_sat_i == 0 || ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name.Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Name) && !"".Equals(((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj(0).Obj).f_Name))
 							{
-									//center := n
-									AL4.AL4_object.Object_assign_hard(ref l_45, ((AL4.Structure_any)l_44.Obj).Clone().Obj);
-									l_45.Ref_dec_hard();
+									//center := pos
+									AL4.AL4_object.Object_assign_hard(ref l_center, ((AL4.Structure_any)l_pos.Obj).Clone().Obj);
+									l_center.Ref_dec_hard();
 								}
 								else
 								{
-								//d := n.X - center.X
-								l_47 = ((C_Geometry.St_point)l_44.Obj).f_X - ((C_Geometry.St_point)l_45.Obj).f_X;
-								//d1 := n.Y - center.Y
-								l_48 = ((C_Geometry.St_point)l_44.Obj).f_Y - ((C_Geometry.St_point)l_45.Obj).f_Y;
-								//p := Pt(d, d1)
-								AL4.AL4_object.Object_assign_hard(ref l_42, C_Geometry.St_point.New().Obj);
-								((C_Geometry.St_point)l_42.Obj.write).f_X = l_47;
-								((C_Geometry.St_point)l_42.Obj.write).f_Y = l_48;
+								//dx := pos.X - center.X
+								l_dx = ((C_Geometry.St_point)l_pos.Obj).f_X - ((C_Geometry.St_point)l_center.Obj).f_X;
+								//dy := pos.Y - center.Y
+								l_dy = ((C_Geometry.St_point)l_pos.Obj).f_Y - ((C_Geometry.St_point)l_center.Obj).f_Y;
+								//rel := Pt(dx, dy)
+								AL4.AL4_object.Object_assign_hard(ref l_rel, C_Geometry.St_point.New().Obj);
+								((C_Geometry.St_point)l_rel.Obj.write).f_X = l_dx;
+								((C_Geometry.St_point)l_rel.Obj.write).f_Y = l_dy;
 								//if Rotation != ""
 								if (!"".Equals(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text()))
 								{
-									l_43 = C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text());
+									l_angle = C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Text());
 									// The angle is converted from degrees to radians with its sign
 									// flipped. For example, 90 becomes -pi/2.
-									l_43 = (-l_43) / (180) * C_Mathematics.M_pi();
+									l_angle = (-l_angle) / (180) * C_Mathematics.M_pi();
 									// This is a 2D rotation of (x, y) by the angle: x' = cos*x +
 									// sin*y and y' = -sin*x + cos*y. With the negated angle,
 									// positive degrees turn in the opposite sense to the plain
 									// matrix.
-									AL4.AL4_object.Object_assign_hard(ref l_42, C_Geometry.M_Pt(C_Mathematics.M_cos(l_43) * ((C_Geometry.St_point)l_42.Obj).f_X + C_Mathematics.M_sin(l_43) * ((C_Geometry.St_point)l_42.Obj).f_Y, -C_Mathematics.M_sin(l_43) * ((C_Geometry.St_point)l_42.Obj).f_X + C_Mathematics.M_cos(l_43) * ((C_Geometry.St_point)l_42.Obj).f_Y).Obj);
-									l_42.Ref_dec_hard();
+									AL4.AL4_object.Object_assign_hard(ref l_rel, C_Geometry.M_Pt(C_Mathematics.M_cos(l_angle) * ((C_Geometry.St_point)l_rel.Obj).f_X + C_Mathematics.M_sin(l_angle) * ((C_Geometry.St_point)l_rel.Obj).f_Y, -C_Mathematics.M_sin(l_angle) * ((C_Geometry.St_point)l_rel.Obj).f_X + C_Mathematics.M_cos(l_angle) * ((C_Geometry.St_point)l_rel.Obj).f_Y).Obj);
+									l_rel.Ref_dec_hard();
 								}
-								//n := center + p
-								AL4.AL4_object.Object_assign_hard(ref l_44, C_Geometry.M_Offset(l_45, ((C_Geometry.St_point)l_42.Obj).f_X, ((C_Geometry.St_point)l_42.Obj).f_Y).Obj);
-								l_44.Ref_dec_hard();
+								//pos := center + rel
+								AL4.AL4_object.Object_assign_hard(ref l_pos, C_Geometry.M_Offset(l_center, ((C_Geometry.St_point)l_rel.Obj).f_X, ((C_Geometry.St_point)l_rel.Obj).f_Y).Obj);
+								l_pos.Ref_dec_hard();
 							}
 							// A clone is stored so that later changes to the working point do not
 							// alter the satellite's centre.
-							AL4.AL4_object.Object_assign_hard(ref ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj.write).f_Center_gal, ((AL4.Structure_any)l_44.Obj).Clone().Obj);
-							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).f_Center_gal.Ref_dec_hard();
-							((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj.write).F_All_satellites.set_obj((int)l_57, ((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_57).Obj).Clone().Obj).Clone());
+							AL4.AL4_object.Object_assign_hard(ref ((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj.write).f_Center_gal, ((AL4.Structure_any)l_pos.Obj).Clone().Obj);
+							((C_Satellite_param.St_satellite_param)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).f_Center_gal.Ref_dec_hard();
+							((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj.write).F_All_satellites.set_obj((int)l_sat_i, ((AL4.Structure_any)((AL4.Structure_any)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)l_sat_i).Obj).Clone().Obj).Clone());
 						}
 						}
 						// The box width is read before the scale is applied so the division uses
 						// the old value.
-						l_46 = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Text());
+						l_old_box_width = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Text());
 						// An empty scale field leaves the box width untouched.
 						if (!"".Equals(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Text()))
 						{
-							((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Set_text(AL4.AL4_system.Str(System.Math.Truncate(AL4.AL4_system.Safe_div(l_46, AL4.AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Text()), 100)))));
+							((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Set_text(AL4.AL4_system.Str(System.Math.Truncate(AL4.AL4_system.Safe_div(l_old_box_width, AL4.AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Text()), 100)))));
 						}
 						((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Set_text("");
 						((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Set_text("100");
@@ -509,7 +509,7 @@ namespace EvviTor
 					}
 					finally
 					{
-						((C_Transform_model)THIS.hard_link.Obj.write).F_Applying = l_59;
+						((C_Transform_model)THIS.hard_link.Obj.write).F_Applying = l_applying_saved;
 					}
 					}
 				break;
@@ -523,9 +523,9 @@ namespace EvviTor
 				
 			}
 			}
-			catch(AL4.TooDeepRecursionException l_51)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_51);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -535,9 +535,9 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_42.Discard_struct();
-				l_44.Discard_struct();
-				l_45.Discard_struct();
+				l_rel.Discard_struct();
+				l_pos.Discard_struct();
+				l_center.Discard_struct();
 			}
 		}
 
@@ -549,12 +549,12 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			AL4.Ref_obj l_41 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_42 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_43 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_44 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_45 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_46 = C_Geometry.St_point.New();
+			AL4.Ref_obj l_bar_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_scale_label_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_scale_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_rotate_label_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_rotate_mouse = C_Geometry.St_point.New();
 		try
 		{
 			// When Active is unchecked, mouse presses are ignored. Because the drag flags are then
@@ -570,14 +570,14 @@ namespace EvviTor
 			//Down_pos := mouse
 			AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_Down_pos, THIS.Do.M_mouse().Obj);
 			((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Ref_dec_hard();
-			AL4.AL4_object.Object_assign_hard(ref l_41, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
-			l_41.Ref_dec_hard();
-			AL4.AL4_object.Object_assign_hard(ref l_42, THIS.Do.M_mouse().Obj);
-			l_42.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_bar_bounds, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+			l_bar_bounds.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_mouse, THIS.Do.M_mouse().Obj);
+			l_mouse.Ref_dec_hard();
 			// A press inside the box saves the current offsets in F_XY as the base for a
 			// left-button drag. F_XY is only set here, so a left drag needs to start inside the
 			// box.
-			if (C_Geometry.M_Contains(l_41, l_42))
+			if (C_Geometry.M_Contains(l_bar_bounds, l_mouse))
 			{
 				//XY := Pt(X_offset, Y_offset)
 				AL4.AL4_object.Object_assign_hard(ref ((C_Transform_model)THIS.hard_link.Obj.write).F_XY, C_Geometry.St_point.New().Obj);
@@ -586,16 +586,16 @@ namespace EvviTor
 			}
 			else
 			{
-				AL4.AL4_object.Object_assign_hard(ref l_43, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Bounds().Obj);
-				l_43.Ref_dec_hard();
-				AL4.AL4_object.Object_assign_hard(ref l_44, THIS.Do.M_mouse().Obj);
-				l_44.Ref_dec_hard();
-				((C_Transform_model)THIS.hard_link.Obj.write).F_change_scale = ((C_Geometry.St_point)l_44.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_44.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_44.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_43.Obj).f_Width && ((C_Geometry.St_point)l_44.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_43.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_43.Obj).f_Height;
-				AL4.AL4_object.Object_assign_hard(ref l_45, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Bounds().Obj);
-				l_45.Ref_dec_hard();
-				AL4.AL4_object.Object_assign_hard(ref l_46, THIS.Do.M_mouse().Obj);
-				l_46.Ref_dec_hard();
-				((C_Transform_model)THIS.hard_link.Obj.write).F_change_rotate = ((C_Geometry.St_point)l_46.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_46.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_46.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_45.Obj).f_Width && ((C_Geometry.St_point)l_46.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_45.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_45.Obj).f_Height;
+				AL4.AL4_object.Object_assign_hard(ref l_scale_label_bounds, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Bounds().Obj);
+				l_scale_label_bounds.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_scale_mouse, THIS.Do.M_mouse().Obj);
+				l_scale_mouse.Ref_dec_hard();
+				((C_Transform_model)THIS.hard_link.Obj.write).F_change_scale = ((C_Geometry.St_point)l_scale_mouse.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_scale_mouse.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_scale_mouse.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Width && ((C_Geometry.St_point)l_scale_mouse.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_scale_label_bounds.Obj).f_Height;
+				AL4.AL4_object.Object_assign_hard(ref l_rotate_label_bounds, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Bounds().Obj);
+				l_rotate_label_bounds.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_rotate_mouse, THIS.Do.M_mouse().Obj);
+				l_rotate_mouse.Ref_dec_hard();
+				((C_Transform_model)THIS.hard_link.Obj.write).F_change_rotate = ((C_Geometry.St_point)l_rotate_mouse.Obj).f_X >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Loc.Obj).f_X && ((C_Geometry.St_point)l_rotate_mouse.Obj).f_Y >= ((C_Geometry.St_point)((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Loc.Obj).f_Y && ((C_Geometry.St_point)l_rotate_mouse.Obj).f_X <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Loc.Obj).f_X + ((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Width && ((C_Geometry.St_point)l_rotate_mouse.Obj).f_Y <= ((C_Geometry.St_point)((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Loc.Obj).f_Y + ((C_Geometry.St_rect)l_rotate_label_bounds.Obj).f_Height;
 				if (!((C_Transform_model)THIS.hard_link.Obj).F_change_rotate && !((C_Transform_model)THIS.hard_link.Obj).F_change_rotate)
 				{
 					return;
@@ -604,9 +604,9 @@ namespace EvviTor
 			((C_Transform_model)THIS.hard_link.Obj.write).F_L_down = THIS.Do.M_mouse_button() == 1;
 			((C_Transform_model)THIS.hard_link.Obj.write).F_R_down = THIS.Do.M_mouse_button() == 2;
 		}
-			catch(AL4.TooDeepRecursionException l_2)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_2);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -616,12 +616,12 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_41.Discard_struct();
-				l_42.Discard_struct();
-				l_43.Discard_struct();
-				l_44.Discard_struct();
-				l_45.Discard_struct();
-				l_46.Discard_struct();
+				l_bar_bounds.Discard_struct();
+				l_mouse.Discard_struct();
+				l_scale_label_bounds.Discard_struct();
+				l_scale_mouse.Discard_struct();
+				l_rotate_label_bounds.Discard_struct();
+				l_rotate_mouse.Discard_struct();
 		}
 		}
 
@@ -633,99 +633,99 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			double l_31 = 0;
-			AL4.Ref_obj l_32 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_33 = C_Geometry.St_point.New();
+			double l_new_value = 0;
+			AL4.Ref_obj l_scale_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_rotate_mouse = C_Geometry.St_point.New();
 			AL4.Ref_obj l_34 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_35 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_36 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_37 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_38 = C_Geometry.St_rect.New();
-			AL4.Ref_obj l_39 = C_Geometry.St_point.New();
-			AL4.Ref_obj l_40 = C_Geometry.St_rect.New();
-			double l_54 = 0;
-			double l_55 = 0;
-			AL4.Ref_obj l_56 = C_Geometry.St_point.New();
-			double l_57 = 0;
-			AL4.Ref_obj l_58 = C_Geometry.St_point.New();
-			double l_59 = 0;
-			double l_60 = 0;
-			double l_61 = 0;
+			AL4.Ref_obj l_bar_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_x_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_x_bounds = C_Geometry.St_rect.New();
+			AL4.Ref_obj l_y_mouse = C_Geometry.St_point.New();
+			AL4.Ref_obj l_y_bounds = C_Geometry.St_rect.New();
+			double l_speed = 0;
+			double l_dx = 0;
+			AL4.Ref_obj l_dx_mouse = C_Geometry.St_point.New();
+			double l_dy = 0;
+			AL4.Ref_obj l_dy_mouse = C_Geometry.St_point.New();
+			double l_image_angle = 0;
+			double l_cos = 0;
+			double l_sin = 0;
 		try
 		{
 			if (!((C_Checkbox)((C_Transform_model)THIS.hard_link.Obj).F_Active.Obj).Do.M_Checked())
 			{
 				return;
 			}
-			AL4.AL4_object.Object_assign_hard(ref l_35, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
-			l_35.Ref_dec_hard();
-			AL4.AL4_object.Object_assign_hard(ref l_36, THIS.Do.M_mouse().Obj);
-			l_36.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_bar_bounds, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+			l_bar_bounds.Ref_dec_hard();
+			AL4.AL4_object.Object_assign_hard(ref l_mouse, THIS.Do.M_mouse().Obj);
+			l_mouse.Ref_dec_hard();
 			if (((C_Transform_model)THIS.hard_link.Obj).F_change_rotate)
 			{
-				AL4.AL4_object.Object_assign_hard(ref l_33, THIS.Do.M_mouse().Obj);
-				l_33.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_rotate_mouse, THIS.Do.M_mouse().Obj);
+				l_rotate_mouse.Ref_dec_hard();
 				// Dragging across the full width of the rotate label adds 180 degrees to the angle
 				// captured at mouse down. For example, with a label width of 120, a drag of 60
 				// adds 90. The result is then cut to tenths and passed through M_mod180.
-				l_31 = ((C_Transform_model)THIS.hard_link.Obj).F_rotate_0 + AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_33.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * 180, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Width());
-				l_31 = C_Main_plasma_tides.M_mod180(AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_31 * 10), 10));
-				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_31));
+				l_new_value = ((C_Transform_model)THIS.hard_link.Obj).F_rotate_0 + AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_rotate_mouse.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * 180, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_rotate.Obj).Do.M_Width());
+				l_new_value = C_Main_plasma_tides.M_mod180(AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_new_value * 10), 10));
+				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Rotation.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_new_value));
 			}
 			else if (((C_Transform_model)THIS.hard_link.Obj).F_change_scale)
 			{
-				AL4.AL4_object.Object_assign_hard(ref l_32, THIS.Do.M_mouse().Obj);
-				l_32.Ref_dec_hard();
+				AL4.AL4_object.Object_assign_hard(ref l_scale_mouse, THIS.Do.M_mouse().Obj);
+				l_scale_mouse.Ref_dec_hard();
 				// The scale changes by half of the drag fraction, relative to the scale captured
 				// at mouse down. For example, with scale 100, label width 120 and a drag of 60,
 				// the result is 100 + 100*60/120/2 = 125.
-				l_31 = ((C_Transform_model)THIS.hard_link.Obj).F_scale_0 + AL4.AL4_system.Safe_div((AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_32.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * ((C_Transform_model)THIS.hard_link.Obj).F_scale_0, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Width())), 2);
+				l_new_value = ((C_Transform_model)THIS.hard_link.Obj).F_scale_0 + AL4.AL4_system.Safe_div((AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_scale_mouse.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X) * ((C_Transform_model)THIS.hard_link.Obj).F_scale_0, ((C_Label)((C_Transform_model)THIS.hard_link.Obj).F_Label_scale.Obj).Do.M_Width())), 2);
 				// The value is cut to tenths before it is written into the edit field.
-				l_31 = AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_31 * 10), 10);
-				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_31));
+				l_new_value = AL4.AL4_system.Safe_div((long)System.Math.Truncate(l_new_value * 10), 10);
+				((C_Edit)((C_Transform_model)THIS.hard_link.Obj).F_Scaleing.Obj).Do.M_Set_text(AL4.AL4_system.Str(l_new_value));
 			}
 			else
 			{
 				// Offset dragging only works while the pointer is inside the crosshair box.
-				if (!C_Geometry.M_Contains(l_35, l_36))
+				if (!C_Geometry.M_Contains(l_bar_bounds, l_mouse))
 				{
 					return;
 				}
 				if (((C_Transform_model)THIS.hard_link.Obj).F_R_down)
 				{
-					AL4.AL4_object.Object_assign_hard(ref l_37, THIS.Do.M_mouse().Obj);
-					l_37.Ref_dec_hard();
-					AL4.AL4_object.Object_assign_hard(ref l_38, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
-					l_38.Ref_dec_hard();
-					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_37.Obj).f_X - ((C_Geometry.St_point)((C_Geometry.St_rect)l_38.Obj).f_Loc.Obj).f_X) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
-					AL4.AL4_object.Object_assign_hard(ref l_39, THIS.Do.M_mouse().Obj);
-					l_39.Ref_dec_hard();
-					AL4.AL4_object.Object_assign_hard(ref l_40, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
-					l_40.Ref_dec_hard();
-					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_39.Obj).f_Y - ((C_Geometry.St_point)((C_Geometry.St_rect)l_40.Obj).f_Loc.Obj).f_Y) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
+					AL4.AL4_object.Object_assign_hard(ref l_x_mouse, THIS.Do.M_mouse().Obj);
+					l_x_mouse.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref l_x_bounds, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+					l_x_bounds.Ref_dec_hard();
+					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_x_mouse.Obj).f_X - ((C_Geometry.St_point)((C_Geometry.St_rect)l_x_bounds.Obj).f_Loc.Obj).f_X) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
+					AL4.AL4_object.Object_assign_hard(ref l_y_mouse, THIS.Do.M_mouse().Obj);
+					l_y_mouse.Ref_dec_hard();
+					AL4.AL4_object.Object_assign_hard(ref l_y_bounds, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Bounds().Obj);
+					l_y_bounds.Ref_dec_hard();
+					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = AL4.AL4_system.Safe_div((((C_Geometry.St_point)l_y_mouse.Obj).f_Y - ((C_Geometry.St_point)((C_Geometry.St_rect)l_y_bounds.Obj).f_Loc.Obj).f_Y) * 1, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
 				}
 				else if (((C_Transform_model)THIS.hard_link.Obj).F_L_down)
 				{
 					// A left drag moves the centre in steps of a tenth of a box per box-width of
 					// mouse travel. Holding the key with code 17 switches to full speed.
-					l_54 = 0.1;
-					AL4.AL4_object.Object_assign_hard(ref l_56, THIS.Do.M_mouse().Obj);
-					l_56.Ref_dec_hard();
-					l_55 = ((C_Geometry.St_point)l_56.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X;
-					AL4.AL4_object.Object_assign_hard(ref l_58, THIS.Do.M_mouse().Obj);
-					l_58.Ref_dec_hard();
-					l_57 = ((C_Geometry.St_point)l_58.Obj).f_Y - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_Y;
+					l_speed = 0.1;
+					AL4.AL4_object.Object_assign_hard(ref l_dx_mouse, THIS.Do.M_mouse().Obj);
+					l_dx_mouse.Ref_dec_hard();
+					l_dx = ((C_Geometry.St_point)l_dx_mouse.Obj).f_X - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_X;
+					AL4.AL4_object.Object_assign_hard(ref l_dy_mouse, THIS.Do.M_mouse().Obj);
+					l_dy_mouse.Ref_dec_hard();
+					l_dy = ((C_Geometry.St_point)l_dy_mouse.Obj).f_Y - ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_Down_pos.Obj).f_Y;
 					// The mouse delta is rotated by the image rotation angle so the drag follows
 					// the rotated view.
-					l_59 = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text());
-					l_60 = C_Mathematics.M_cos(AL4.AL4_system.Safe_div((l_59 * C_Mathematics.M_pi()), 180));
-					l_61 = C_Mathematics.M_sin(AL4.AL4_system.Safe_div((l_59 * C_Mathematics.M_pi()), 180));
+					l_image_angle = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text());
+					l_cos = C_Mathematics.M_cos(AL4.AL4_system.Safe_div((l_image_angle * C_Mathematics.M_pi()), 180));
+					l_sin = C_Mathematics.M_sin(AL4.AL4_system.Safe_div((l_image_angle * C_Mathematics.M_pi()), 180));
 					if (C_Console.M_Key_pressed(17))
 					{
-						l_54 = 1;
+						l_speed = 1;
 					}
-					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_X + AL4.AL4_system.Safe_div((l_60 * l_55 + l_61 * l_57) * l_54, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
-					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_Y + AL4.AL4_system.Safe_div((-l_61 * l_55 + l_60 * l_57) * l_54, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
+					((C_Transform_model)THIS.hard_link.Obj.write).F_X_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_X + AL4.AL4_system.Safe_div((l_cos * l_dx + l_sin * l_dy) * l_speed, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Width());
+					((C_Transform_model)THIS.hard_link.Obj.write).F_Y_offset = ((C_Geometry.St_point)((C_Transform_model)THIS.hard_link.Obj).F_XY.Obj).f_Y + AL4.AL4_system.Safe_div((-l_sin * l_dx + l_cos * l_dy) * l_speed, ((C_Paintbox)((C_Transform_model)THIS.hard_link.Obj).F_Bar.Obj).Do.M_Height());
 				}
 				else
 				{
@@ -736,9 +736,9 @@ namespace EvviTor
 			((C_Paintbox)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_PBox.Obj).Do.M_Invalidate_all();
 			((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Process();
 		}
-			catch(AL4.TooDeepRecursionException l_1)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_1);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -748,17 +748,17 @@ namespace EvviTor
 			finally
 			{
 				AL4.AL4_system.Recursion_counter--;
-				l_32.Discard_struct();
-				l_33.Discard_struct();
+				l_scale_mouse.Discard_struct();
+				l_rotate_mouse.Discard_struct();
 				l_34.Discard_struct();
-				l_35.Discard_struct();
-				l_36.Discard_struct();
-				l_37.Discard_struct();
-				l_38.Discard_struct();
-				l_39.Discard_struct();
-				l_40.Discard_struct();
-				l_56.Discard_struct();
-				l_58.Discard_struct();
+				l_bar_bounds.Discard_struct();
+				l_mouse.Discard_struct();
+				l_x_mouse.Discard_struct();
+				l_x_bounds.Discard_struct();
+				l_y_mouse.Discard_struct();
+				l_y_bounds.Discard_struct();
+				l_dx_mouse.Discard_struct();
+				l_dy_mouse.Discard_struct();
 			}
 		}
 
@@ -778,9 +778,9 @@ namespace EvviTor
 			((C_Transform_model)THIS.hard_link.Obj.write).F_R_down = false;
 			((C_Satellite_param)((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).F_Satellite_param.Obj).Do.M_Show();
 		}
-			catch(AL4.TooDeepRecursionException l_1)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 			{
-				AL4.AL4_system.Any_exception(l_1);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
@@ -801,16 +801,16 @@ namespace EvviTor
 				throw new AL4.TooDeepRecursionException();
 			}
 			AL4.AL4_system.Recursion_counter++;
-			bool l_1 = false;
+			bool l_result = false;
 		try
 		{
 			((C_Main_plasma_tides)((C_Transform_model)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Select_spiral_by_wheel(THIS.Do.M_vertical_wheel());
 			// The wheel event is passed on to select a spiral, and the method reports false.
-			return l_1;
+			return l_result;
 		}
-			catch(AL4.TooDeepRecursionException l_2)
+			catch(AL4.TooDeepRecursionException l_rec_ex)
 		{
-				AL4.AL4_system.Any_exception(l_2);
+				AL4.AL4_system.Any_exception(l_rec_ex);
 				if (AL4.AL4_system.Recursion_counter > 1)
 				{
 					throw;
