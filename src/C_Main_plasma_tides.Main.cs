@@ -1,12 +1,12 @@
 using AL4;
 
 namespace EvviTor {
-partial class C_Main_plasma_tides { //rpj
+partial class C_Main_plasma_tides {
 /// <summary>
 /// Sets up the language folder, the screen, the main form and the satellite parameters, then runs
 /// the form. The finally block releases both hard references even if M_Run throws.
 /// </summary>
-public static void M_Main() { //Zr
+public static void M_Main() {
 Ref_obj  Screen = C_Screen.NoneObj_C_Screen.hard_link;
 Ref_obj  Form_1 = NoneObj_C_Main_plasma_tides.hard_link;
 try {
@@ -21,8 +21,8 @@ C_Localize_str.M_Save_untranslated("EN", "English" );
 // The screen is built and its default font set before the form, which refers to it.
 AL4_object.Object_assign_hard(ref Screen, C_Screen.New().Obj);
 ((C_Screen)Screen.Obj).Do.CONSTRUCT();
-((C_Screen)Screen.Obj.write).F_Default_font_face/*DMCS.29.5926*/ = "Arial";
-((C_Screen)Screen.Obj.write).F_Default_font_size/*DMCS.29.5926*/ = 12;
+((C_Screen)Screen.Obj.write).F_Default_font_face = "Arial";
+((C_Screen)Screen.Obj.write).F_Default_font_size = 12;
 // The form's F_Screen_ is set with a weak link, not a hard one, before CONSTRUCT, so construction
 // can use it.
 AL4_object.Object_assign_hard(ref Form_1, New().Obj);
@@ -46,7 +46,7 @@ Form_1.Ref_dec_hard();
 /// <summary>
 /// Square of X_Q, for example 3 gives 9.
 /// </summary>
-public static double M_qq(double X_Q) { //Zr
+public static double M_qq(double X_Q) {
 double Result = 0;
 Result/*?XR*/ = X_Q * X_Q;
 return Result;
@@ -57,7 +57,7 @@ return Result;
 /// 330. 720 gives 360, not 0, because 360 itself is kept. Inputs more than ten turns outside this
 /// range are returned still out of range.
 /// </summary>
-public static double M_mod360(double X_v) { //Zr
+public static double M_mod360(double X_v) {
 double Result = 0;
 long  I = 0;
 Result/*?XR*/ = X_v;
@@ -73,7 +73,7 @@ return Result;
 /// <summary>
 /// Maps an angle into -180 to 180. For example 190 gives -170, 360 gives 0, and 180 stays 180.
 /// </summary>
-public static double M_mod180(double X_V) { //Zr
+public static double M_mod180(double X_V) {
 double Result = 0;
 Result/*?XR*/ = M_mod360(X_V);
 if (Result/*?XR*/ > 180) Result/*?XR*/ = Result/*?XR*/ - 360;
@@ -82,5 +82,5 @@ if (Result/*?XR*/ < -180) Result/*?XR*/ = Result/*?XR*/ + 360;
 return Result;
 } //F_mod180
 
-} //rpj
+}
 } //along
