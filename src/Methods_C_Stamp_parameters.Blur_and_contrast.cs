@@ -518,7 +518,7 @@ namespace EvviTor
 							{
 								diff_k_b_temp = diff_center_b;
 							}
-							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Sorting.M_Max1(C_Sorting.M_Min1(diff_k_b_temp, 255L), 0L));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Stamp3D.M_range255(diff_k_b_temp));
 							// All three indices advance together so output, centre and window
 							// sampling stay on the same channel.
 							diff_out_index_b++;
@@ -578,7 +578,7 @@ namespace EvviTor
 							{
 								diff_k_b_temp = diff_center_b;
 							}
-							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Sorting.M_Max1(C_Sorting.M_Min1(diff_k_b_temp, 255L), 0L));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Stamp3D.M_range255(diff_k_b_temp));
 							diff_out_index_b++;
 							diff_in_offset_b++;
 							diff_channel_b++;
@@ -634,7 +634,7 @@ namespace EvviTor
 							{
 								diff_k_b_temp = diff_center_b;
 							}
-							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Sorting.M_Max1(C_Sorting.M_Min1(diff_k_b_temp, 255L), 0L));
+							((C_Bitmap_direct) out_bitmap.Obj.write).F_Pixels.set_byte((int) diff_out_index_b, (byte) C_Stamp3D.M_range255(diff_k_b_temp));
 							diff_out_index_b++;
 							diff_in_offset_b++;
 							diff_channel_b++;
