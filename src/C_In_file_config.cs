@@ -465,9 +465,9 @@ namespace EvviTor
         finally {}
       }
       /// <summary>
-      /// Removes key lines from F_Section by deleting at the first matching index over and over.
-      /// Each deletion moves the next line up, and the inner loop stops once a header reaches that
-      /// index.
+      /// Removes the section X_Name, its header and its key lines, by deleting at the header's index
+      /// over and over. Each deletion moves the next line up, and the inner loop stops once the next
+      /// header reaches that index.
       /// </summary>
       public override void M_Delete_subkey( string X_Name )
       {
@@ -490,7 +490,7 @@ namespace EvviTor
                    {
                       T_Section = EvviTor.C_String_functions.M_Trim(EvviTor.C_String_functions.M_Remove_ending(EvviTor.C_String_functions.M_Trim(AL4.AL4_system.Substring(T_Line,1,T_Line.Length - 1)),@"]"));
                    }
-                   if (((C_In_file_config)this.THIS.hard_link.Obj).F_Section.Equals(T_Section) && @"=".Length>0 && T_Line.IndexOf(@"=")>=0)
+                   if (X_Name.Equals(T_Section) && "[".Equals(AL4.AL4_system.Single_symbol(T_Line,0)))
                    {
                       ((C_In_file_config)this.THIS.hard_link.Obj.write).F_found = F_Line;
                       for (long F_Line_loop2 = ((int)(AL4.AL4_system.imax(((C_In_file_config)this.THIS.hard_link.Obj).F_found,0))),F_Line_cnt2=(((C_In_file_config)this.THIS.hard_link.Obj).F_line.Count - 1)+1;F_Line_loop2<F_Line_cnt2;F_Line_loop2+=(1))
@@ -509,7 +509,7 @@ namespace EvviTor
                       }
                    }
                 }
-                // F_found is still -1 when no key line was found, so the file is left as it was.
+                // F_found is still -1 when no header of that name was found, so the file is left as it was.
                 if (((C_In_file_config)this.THIS.hard_link.Obj).F_found<0)
                 {
                     return;

@@ -397,15 +397,15 @@ namespace EvviTor {
 					((C_Geometry.St_point)f_point_source.Obj.write).f_X = 0;
 					((C_Geometry.St_point)f_point_source.Obj.write).f_Y = 0;
 					((C_Bitmap_direct)f_bmp_direct_line_blank.Obj).Do.M_Draw(((C_Bitmap_direct)f_bmp_direct_no_bld.Obj).Do.M_Canvas(), f_point_source);
-					// Writes back copies of the saved satellites, so the later renders see the
-					// activity values from before the shifts.
-					for(f_i = 0;f_i <= f_all_satellites_original.Count - 1;f_i++) {
-						((C_Satellite_param)THIS.hard_link.Obj.write).F_All_satellites.set_obj((int32)(f_i), ((AL4.Structure_any)((AL4.Structure_any)f_all_satellites_original.get_obj((int32)(f_i)).Obj).Clone().Obj).Clone());
-					}
 					((C_Progress)(((C_Satellite_param)THIS.hard_link.Obj).F_Progress_long.Obj)).Do.M_Set_progress(0);
 				}
 				finally {
 					((C_Satellite_param)THIS.hard_link.Obj.write).F_Transp = f_old_transparency;
+					// Writes back copies of the saved satellites on every path, so the later
+					// renders see the activity values from before the shifts.
+					for(f_i = 0;f_i <= f_all_satellites_original.Count - 1;f_i++) {
+						((C_Satellite_param)THIS.hard_link.Obj.write).F_All_satellites.set_obj((int32)(f_i), ((AL4.Structure_any)((AL4.Structure_any)f_all_satellites_original.get_obj((int32)(f_i)).Obj).Clone().Obj).Clone());
+					}
 				}
 				return f_bmp_direct_no_bld;
 			}

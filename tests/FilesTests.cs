@@ -84,13 +84,21 @@ namespace GalaxyModel.Tests
       }
 
       [Fact]
-      public void A_write_outside_a_batch_rewrites_the_file_and_a_new_section_is_appended()
+      public void A_write_outside_a_batch_rewrites_the_file_a_new_section_is_appended_and_a_deleted_one_goes_whole()
       {
          string path = Path.Combine(F_dir, "direct.gal");
          Ref_obj w = C_In_file_config.M_New_write_in_file_config(path, "5");
          Cfg(w).Do.M_Set_s("Name", "x");
          Cfg(w).Do.M_Set_s("Name", "y");
          Assert.Equal(new[] { "[5]", "Name=y" }, File.ReadAllLines(path));
+
+         // The named section goes, header and keys; the current one and those after it stay.
+         Cfg(w).Write.F_Section = "6";
+         Cfg(w).Do.M_Set_s("Name", "z");
+         Cfg(w).Write.F_Section = "7";
+         Cfg(w).Do.M_Set_s("Name", "w");
+         Cfg(w).Do.M_Delete_subkey("6");
+         Assert.Equal(new[] { "[5]", "Name=y", "[7]", "Name=w" }, File.ReadAllLines(path));
       }
 
       [Fact]

@@ -156,11 +156,11 @@ namespace GalaxyModel.Tests
                // In the box the right button sets the centre where it is, the left one moves it a tenth as fast as the mouse.
                Control bar = Native(t.F_Bar);
                Drag(t.F_Bar, MouseButtons.Right, 1, 1, bar.Width / 4, bar.Height / 2);
-               Assert.Equal(new[] { (double)(bar.Width / 4) / bar.Width, 0.5 }, new[] { t.F_X_offset, t.F_Y_offset });
-               double x = t.F_X_offset, angle = C_Mathematics.M_Real(Native(p.F_Rotate_image).Text) * System.Math.PI / 180;
+               Assert.Equal(new[] { (double)(bar.Width / 4) / bar.Width, (double)(bar.Height / 2) / bar.Height }, new[] { t.F_X_offset, t.F_Y_offset });
+               double x = t.F_X_offset, y = t.F_Y_offset, angle = C_Mathematics.M_Real(Native(p.F_Rotate_image).Text) * System.Math.PI / 180;
                Drag(t.F_Bar, MouseButtons.Left, 1, 1, bar.Width - 2, 1);
                Assert.Equal(x + System.Math.Cos(angle) * (bar.Width - 3) * 0.1 / bar.Width, t.F_X_offset, 9);
-               Assert.Equal(0.5 - System.Math.Sin(angle) * (bar.Width - 3) * 0.1 / bar.Height, t.F_Y_offset, 9);
+               Assert.Equal(y - System.Math.Sin(angle) * (bar.Width - 3) * 0.1 / bar.Height, t.F_Y_offset, 9);
                ((Button)Native(t.F_Reset_offsets)).PerformClick();
                Assert.Equal(new[] { 0.5, 0.5 }, new[] { t.F_X_offset, t.F_Y_offset });
                // Not active: no drag, and the main window draws the model as it is.
