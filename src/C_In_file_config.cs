@@ -465,9 +465,9 @@ namespace EvviTor
         finally {}
       }
       /// <summary>
-      /// Removes the section X_Name, its header and its key lines, by deleting at the header's index
-      /// over and over. Each deletion moves the next line up, and the inner loop stops once the next
-      /// header reaches that index.
+      /// Removes the section X_Name, its header and its key lines, by deleting at the header's
+      /// index over and over. Each deletion moves the next line up, and the inner loop stops once
+      /// the next header reaches that index.
       /// </summary>
       public override void M_Delete_subkey( string X_Name )
       {
@@ -509,7 +509,8 @@ namespace EvviTor
                       }
                    }
                 }
-                // F_found is still -1 when no header of that name was found, so the file is left as it was.
+                // F_found is still -1 when no header of that name was found, so the file is left as
+                // it was.
                 if (((C_In_file_config)this.THIS.hard_link.Obj).F_found<0)
                 {
                     return;
